@@ -1,0 +1,108 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Data;
+using System.Windows.Forms;
+namespace DirectoryDownload
+{
+	public partial class FormMain : Form
+    {
+        /// <summary>
+        /// 医院目录对照
+        /// </summary>
+        private void Mapping()
+        {
+            
+            int hisIndex = this.dgvHISDirectory.CurrentRow.Index;
+            if (this.dgvCenterDirectory.CurrentRow == null)
+            {
+                MessageBox.Show("请查询中心目录");
+                return;
+            }
+            int insuIndex = this.dgvCenterDirectory.CurrentRow.Index;
+            // Both tables are indexed by the grids' current row index, so this relies on each grid
+            // showing its rows in table order.
+            DataTable dtHis = (DataTable)this.dgvHISDirectory.DataSource;
+            DataTable dtInsu = (DataTable)this.dgvCenterDirectory.DataSource;
+            // The centre code and name are written into the item grid before the service is
+            // called, so if the call fails they stay shown while the flag reads "对照失败".
+            this.dgvHISDirectory.Rows[hisIndex].Cells["insuCode"].Value = this.dgvCenterDirectory.Rows[insuIndex].Cells["Code"].Value.ToString();
+            this.dgvHISDirectory.Rows[hisIndex].Cells["insuName"].Value = this.dgvCenterDirectory.Rows[insuIndex].Cells["Name"].Value.ToString();
+            // SelectedIndex is zero-based and HisType is one-based. For example, the first option
+            // (index 0) is sent as type 1, with that option's text as its name.
+            var hisType = this.rbgDirecType_C.SelectedIndex + 1;
+            var hisTypeName = this.rbgDirecType_C.Items[hisType - 1].ToString();
+
+            JArray jArray = new JArray();
+            dynamic JObject = new JObject();
+            // MapID is sent as the mapping record's ID, and ChargeItemDr and DiretoryDr carry the
+            // two rows' own IDs.
+            JObject.ID = dtHis.Rows[hisIndex]["MapID"];
+            JObject.HospitalDr = GlobalVariables.hospitalDr;
+            JObject.updateUserID = GlobalVariables.operatorNO;
+            JObject.InterfaceDr = int.Parse(this.cbxInterface.SelectedValue.ToString());
+            JObject.HISCode = dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
+            JObject.HISName = dgvHISDirectory.Rows[hisIndex].Cells["itemDesc"].Value;            
+            JObject.ChargeItemDr = dtHis.Rows[hisIndex]["ID"];
+            JObject.DiretoryDr = dtInsu.Rows[insuIndex]["ID"];
+            JObject.State = 1;
+            JObject.HisType = hisType;
+            JObject.HisTypeName = hisTypeName;
+            JObject.InsuCode = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Code"].Value;
+            JObject.InsuName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;
+            JObject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            jArray.Add(JObject);
+            JObject jo = new JObject();
+            jo.Add(new JProperty("params", jArray));
+            // The code value selects the service operation, here inserting the mapping.
+            jo.Add("code", "09010040");
+            Helper.InvokeHelper helper = new Helper.InvokeHelper();
+            JObject outData = helper.invokeInsuService(jo.ToString(), "插入对照信息");
+            // An errorCode of 0 counts as success, and any other value marks the row as failed.
+            if ((int)outData["errorCode"] == 0)
+            {
+                this.dgvHISDirectory.Rows[hisIndex].Cells["flag"].Value = "已对照";
+            }
+            else
+            {
+                this.dgvHISDirectory.Rows[hisIndex].Cells["flag"].Value = "对照失败";
+            }
+        }
+        /// <summary>
+        /// 取消对照
+        /// </summary>
+        private void CancleMapping()
+        {
+            int hisIndex = this.dgvHISDirectory.CurrentRow.Index;
+            DataTable dtHis = (DataTable)this.dgvHISDirectory.DataSource;
+
+            JArray jArray = new JArray();
+            dynamic JObject = new JObject();
+            JObject.ID = dtHis.Rows[hisIndex]["MapID"];
+            JObject.HospitalDr = GlobalVariables.hospitalDr;
+            JObject.updateUserID = GlobalVariables.operatorNO;
+            JObject.InterfaceDr = GlobalVariables.interfaceDr;
+            JObject.HISCode = this.dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
+            JObject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            jArray.Add(JObject);
+            JObject jo = new JObject();
+            jo.Add(new JProperty("params", jArray));
+            // The code value selects the cancel operation, and MapID names the mapping to remove.
+            jo.Add("code", "09010041");
+            Helper.InvokeHelper helper = new Helper.InvokeHelper();
+            JObject outData = helper.invokeInsuService(jo.ToString(), "取消对照");
+            // The centre code and name are cleared only after the service confirms. On failure the
+            // row keeps its mapping and only the flag changes.
+            if ((int)outData["errorCode"] == 0)
+            {
+                this.dgvHISDirectory.Rows[hisIndex].Cells["insuCode"].Value = "";
+                this.dgvHISDirectory.Rows[hisIndex].Cells["insuName"].Value = "";
+                this.dgvHISDirectory.Rows[hisIndex].Cells["flag"].Value = "未对照";
+            }
+            else
+            {
+                this.dgvHISDirectory.Rows[hisIndex].Cells["flag"].Value = "取消失败";
+            }
+        }
+    }
+}

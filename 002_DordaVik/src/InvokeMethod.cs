@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace DordaVik
+{
+    class InvokeMethod
+    {
+        public string Post(string Url, string jsonParas)
+        {
+            GlobalVariables.writeLog("URL:" + Url);
+            GlobalVariables.writeLog("jsonParas:" + jsonParas);
+            string strURL = Url;
+            //创建一个HTTP请求 
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(strURL);
+            //Post请求方式 
+            request.Method = "POST";
+            //内容类型
+            request.ContentType = "application/json";
+
+            string paraUrlCoded = jsonParas;
+
+            byte[] payload = System.Text.Encoding.UTF8.GetBytes(paraUrlCoded);
+
+            //设置请求的 ContentLength 
+            request.ContentLength = payload.Length;
+            //发送请求 
+            System.IO.Stream writer;
+            try
+            {
+                writer = request.GetRequestStream();
+            }
+            catch (System.Exception ex)
+            {
+                writer = null;
+                GlobalVariables.writeLog("连接服务器失败!");
+            }
+            writer.Write(payload, 0, payload.Length);
+            writer.Close();
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e)
+            {
+                response = e.Response as HttpWebResponse;
+
+            }
+
+            //获取互联网返回值流
+            Stream s = response.GetResponseStream();
+            StreamReader sr = new StreamReader(s);
+            string content2 = sr.ReadToEnd();
+            sr.Close();
+
+            IrisServices irisService = new IrisServices();
+
+
+            dynamic res = new JObject();
+            JObject inOut = new JObject();
+
+            inOut.Add("In", jsonParas);
+            inOut.Add("out", content2);
+
+            res.code = "09010021";
+            res.Add("params", JObject.FromObject(inOut));
+            irisService.Invoke(res.ToString());
+
+            return content2;
+        }
+
+        public bool Download(string url, string strParams)
+        {
+            try
+            {
+                GlobalVariables.writeLog("strParams" + strParams);
+                JObject obj = JObject.Parse(strParams);
+                string filename = (string)obj["input"]["fsDownloadIn"]["filename"];
+                GlobalVariables.writeLog("filename" + filename);
+
+
+                //创建本地文件写入流
+                string baseDir = Path.GetFullPath(Environment.CurrentDirectory);
+                string basePrefix = baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseDir : baseDir + Path.DirectorySeparatorChar;
+                string path = Path.GetFullPath(Environment.CurrentDirectory + "\\" + filename);
+                if (!path.StartsWith(basePrefix, StringComparison.OrdinalIgnoreCase))
+                {
+                    GlobalVariables.writeLog("filename不合法:" + filename);
+                    return false;
+                }
+                if (System.IO.File.Exists(path))
+                {
+                    System.IO.File.Delete(path);
+                }
+
+                Stream stream = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+
+                string Url = url;
+                //创建一个HTTP请求 
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
+                //Post请求方式 
+                request.Method = "POST";
+                //内容类型
+                request.ContentType = "application/json";
+
+                string paraUrlCoded = strParams;
+
+                byte[] payload = System.Text.Encoding.UTF8.GetBytes(paraUrlCoded);
+                //设置请求的 ContentLength 
+                request.ContentLength = payload.Length;
+                //发送请求 
+                System.IO.Stream writer;
+                try
+                {
+                    writer = request.GetRequestStream();
+                }
+                catch (System.Exception ex)
+                {
+                    writer = null;
+                    Console.Write("连接服务器失败!");
+                }
+                writer.Write(payload, 0, payload.Length);
+                writer.Close();
+
+                HttpWebResponse respon = request.GetResponse() as HttpWebResponse;
+
+                Stream respStream = respon.GetResponseStream();
+
+                byte[] bArr = new byte[1024];
+                int size = respStream.Read(bArr, 0, (int)bArr.Length);
+                int sumSize = 0;
+                while (size > 0)
+                {
+                    sumSize += size;
+                    stream.Write(bArr, 0, size);
+                    size = respStream.Read(bArr, 0, (int)bArr.Length);
+                }
+                stream.Close();
+                respStream.Close();
+
+                return true;
+            }
+            catch (System.Exception ex)
+            {
+                return false;
+            }
+        }
+
+        
+    }
+}

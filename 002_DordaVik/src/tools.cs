@@ -1,0 +1,21 @@
+using Microsoft.Win32;
+using Newtonsoft.Json;
+using System;
+using System.Management;
+
+namespace DordaVik
+{
+    public class tools
+    {
+
+
+        public static string getDestPosStrBySpliter(string source,int pos,string spliter="|")
+        {
+            string[] sArray = source.Split(new string[] { spliter }, StringSplitOptions.None);
+            return sArray[pos - 1];
+        }
+
+        
+
+    }
+}
