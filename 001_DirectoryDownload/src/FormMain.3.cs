@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SunnyUI;
+using DordaVik;
 using System.Data;
 using System.Management;
 using System.Net.NetworkInformation;

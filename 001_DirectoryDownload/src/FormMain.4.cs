@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using DordaVik;
 namespace DirectoryDownload
 {
 	public partial class FormMain : Form
@@ -56,7 +57,7 @@ namespace DirectoryDownload
             jo.Add(new JProperty("params", jArray));
             // The code value selects the service operation, here inserting the mapping.
             jo.Add("code", "09010040");
-            Helper.InvokeHelper helper = new Helper.InvokeHelper();
+            DordaVik.Helper.InvokeHelper helper = new DordaVik.Helper.InvokeHelper();
             JObject outData = helper.invokeInsuService(jo.ToString(), "插入对照信息");
             // An errorCode of 0 counts as success, and any other value marks the row as failed.
             if ((int)outData["errorCode"] == 0)
@@ -89,7 +90,7 @@ namespace DirectoryDownload
             jo.Add(new JProperty("params", jArray));
             // The code value selects the cancel operation, and MapID names the mapping to remove.
             jo.Add("code", "09010041");
-            Helper.InvokeHelper helper = new Helper.InvokeHelper();
+            DordaVik.Helper.InvokeHelper helper = new DordaVik.Helper.InvokeHelper();
             JObject outData = helper.invokeInsuService(jo.ToString(), "取消对照");
             // The centre code and name are cleared only after the service confirms. On failure the
             // row keeps its mapping and only the flag changes.

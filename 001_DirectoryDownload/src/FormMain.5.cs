@@ -3,11 +3,10 @@ using Sunny.UI;
 using System.Drawing;
 using Newtonsoft.Json;
 using System.Windows.Forms;
-using DirectoryDownload.Model;
 using Newtonsoft.Json.Linq;
-using DirectoryDownload.Logger;
-using DirectoryDownload.Business;
-using DirectoryDownload.FormSetter;
+using DordaVik;
+using DordaVik.Business;
+using DordaVik.FormSetter;
 
 namespace DirectoryDownload
 {
@@ -71,7 +70,7 @@ namespace DirectoryDownload
             try
             {
                 this.WindowState = FormWindowState.Maximized;
-                FormSetter.ComboxSetter comboxSetter = new FormSetter.ComboxSetter();
+                DordaVik.FormSetter.ComboxSetter comboxSetter = new DordaVik.FormSetter.ComboxSetter();
                 comboxSetter.setCbxInterfaceDataSource(cbxInterface);
                 comboxSetter.setCbxInterfaceDataSource(cbxInterface_down);
                 // The handler is attached only after both combo boxes get their data source, so
@@ -154,7 +153,7 @@ namespace DirectoryDownload
         {
             queryHISDirectory(1, 50);
             // Header texts are applied after the query has filled dgvHISDirectory.
-            FormSetter.GridViewSetter gridViewSetter = new FormSetter.GridViewSetter();
+            DordaVik.FormSetter.GridViewSetter gridViewSetter = new DordaVik.FormSetter.GridViewSetter();
             gridViewSetter.SetHeaderTextOfMapping_HisDirectory(dgvHISDirectory);
         }
 

@@ -27,7 +27,7 @@ namespace DirectoryDownload{
         }
 
         private void pgCenterDirect_PageChanged(object sender, object pagingSource, int pageIndex, int count){
-            pgDownload_PageChanged(null, pagingSource, pageIndex, count);
+            queryHISInsuDirectory(rbgDirecType_C.SelectedIndex, pageIndex, count, dgvCenterDirectory, int.Parse(cbxInterface.SelectedValue.ToString()));
         }
 
         #endregion

@@ -6,7 +6,8 @@ using Microsoft.Win32;
 using Sunny.UI.Win32;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using DirectoryDownload.Helper;
+using DordaVik;
+using DordaVik.Helper;
 
 namespace DirectoryDownload
 {

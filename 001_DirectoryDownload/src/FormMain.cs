@@ -5,9 +5,9 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using Sunny.UI;
-using DirectoryDownload.Business;
-using DirectoryDownload.FormSetter;
-using DirectoryDownload.Helper;
+using DordaVik.Business;
+using DordaVik.FormSetter;
+using DordaVik.Helper;
 using Newtonsoft.Json.Linq;
 using Microsoft.Win32;
 

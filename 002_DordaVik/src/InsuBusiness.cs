@@ -13,11 +13,8 @@ using DordaVik.Business;
 using DordaVik.Common;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using DordaVik.Properties;
 using System.Data;
 using DordaVik;
-using ObvaLinMI.Forms;
-
 namespace DordaVik
 {
     public class InsuBusiness : IInsuBusiness

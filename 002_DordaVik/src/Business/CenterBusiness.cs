@@ -13,6 +13,14 @@ namespace DordaVik.Business
     class CenterBusiness
     {
         private InvokeHelper invoker = new InvokeHelper();
+        /// <summary>
+        /// 医保信息查询类交易
+        /// </summary>
+        public JObject InvokeMedicalInsuranceInquiry(String funNO, JObject joData)
+        {
+            return invoker.invokeCenterService(funNO, joData);
+        }
+
        //下载字典
         public JObject DownDictionay(JObject joData)
         {

@@ -1,6 +1,5 @@
 using log4net;
 using Newtonsoft.Json.Linq;
-using DordaVik.DAO;
 using DordaVik.Helper;
 
 using Sunny.UI;
@@ -115,7 +114,7 @@ namespace DordaVik.Business
             try
             {
                 CenterBusiness cbs =new CenterBusiness();
-                JObject outDownloadResultPar = cbs.DownDirecotry(funNo, ver);
+                JObject outDownloadResultPar = new HisMainBusiness().DownloadDirectory(funNo, ver);
                 if (JsonHelper.parseBusinessJson(outDownloadResultPar, out errorMessage) == 0)
                 {
                     filepath = outDownloadResultPar["filePath"].ToString();
@@ -160,7 +159,7 @@ namespace DordaVik.Business
                     // The center reply carries its records under output.list, and they are passed
                     // to the dictionary import as an array.
                     JArray recordList =JArray.Parse(JsonHelper.getJsonValue(outDownloadResultPar, "output.list"));
-                    JObject outImportResultPar = dataImport.importDictinary(uiProcessBar, recordList);
+                    JObject outImportResultPar = dataImport.importDictionary(uiProcessBar, recordList, "");
                     if (JsonHelper.parseBusinessJson(outImportResultPar, out errorMessage) == 0)
                     {
                         rv = 0;

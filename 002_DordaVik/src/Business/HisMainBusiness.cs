@@ -1482,7 +1482,7 @@ namespace DordaVik.Business
                 // gives Download\data. A name shorter than 4 characters throws and is reported by
                 // the catch.
                 string filePath = toPath + @"\" + filename.Substring(0, filename.Length - 4); //文件路径
-                if (tools.ExtractFile(zipfilePath, toPath, out foo) != 0)
+                if (Common.tools.ExtractFile(zipfilePath, toPath, out foo) != 0)
                 {
                     outPar = JsonHelper.setExceptionJson(-100, "提取文件", foo);
                     return outPar;

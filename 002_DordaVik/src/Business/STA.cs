@@ -55,7 +55,7 @@ namespace DordaVik.Business
                 {
                     // With no record the request is not sent; the caller gets a -1 return value
                     // through the message callback.
-                    retValue = JsonHelper.setIrisReturnValue(-1, "未查询到结算数据").ToString();
+                    retValue = JsonHelper.setIrisReturnValue(-1, "未查询到结算数据", null).ToString();
                     CallBack(retValue);
                     return;
                 }
@@ -83,11 +83,11 @@ namespace DordaVik.Business
                 // reported as success with an empty message.
                 if (invoker.invokeCenterService("44", json) != 0)
                 {
-                    retValue = JsonHelper.setIrisReturnValue(-1, inOutParam).ToString();
+                    retValue = JsonHelper.setIrisReturnValue(-1, inOutParam, null).ToString();
                 }
                 else
                 {
-                    retValue = JsonHelper.setIrisReturnValue(0, "").ToString();
+                    retValue = JsonHelper.setIrisReturnValue(0, "", null).ToString();
                 }
 
                 /*

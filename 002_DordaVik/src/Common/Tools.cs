@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
-using SunnyUI;
 using DordaVik.Variables;
-using DordaVik.Ctrl;
 using System.IO;
 using Newtonsoft;
 using Newtonsoft.Json;

@@ -1,16 +1,7 @@
-using DordaVik.EntityModel.in_parameter;
-using DordaVik.Export;
-using DordaVik.Globals;
 using DordaVik.Helper;
 using System.Data;
 using System.Windows.Forms;
-using DordaVik.EntityModel.out_parameter._09010011;
-using SunnyUI;
-using DordaVik.Bll;
-using DordaVik.EntityModel.in_parameter._09040001;
 using System.Collections.Concurrent;
-using DordaVik.EntityModel;
-using DordaVik.EntityModel.out_parameter;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

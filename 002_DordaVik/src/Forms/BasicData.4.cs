@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using DordaVik.Library;
-using DordaVik.Utility;
 using DordaVik.Variables;
 using Sunny.UI;
 using Sunny.UI.Win32;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json.Linq;
-using PTControl;
 using DordaVik.Business;
 using System;
 using System.Data;

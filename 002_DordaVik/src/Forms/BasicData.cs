@@ -6,10 +6,8 @@ using System.Windows.Forms;
 using Sunny.UI;
 using DordaVik.Business;
 using DordaVik.Common;
-using DordaVik.General;
 using DordaVik.Helper;
 using Newtonsoft.Json.Linq;
-using DordaVik.Properties;
 using DordaVik.FormSetter;
 
 

@@ -13,7 +13,6 @@ using DordaVik.Forms;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using DordaVik.SqlHelper;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 using System.Diagnostics.Eventing.Reader;
 using Org.BouncyCastle.Asn1.Cmp;

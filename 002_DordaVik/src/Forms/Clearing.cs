@@ -2,7 +2,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
-using DordaVik.Interface;
 using DordaVik.Variables;
 using Sunny.UI;
 using System;

@@ -1,6 +1,5 @@
 using log4net;
 using Newtonsoft.Json.Linq;
-using DordaVik.DAO;
 using System.Windows.Forms;
 using DordaVik.Business;
 using DordaVik.Helper;

@@ -1,10 +1,8 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using PTControl;
 using DordaVik.Business;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
-using DordaVik.Helper.OracleHelper;
 using DordaVik.Variables;
 using Sunny.UI;
 using System;
@@ -14,7 +12,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using WindowsFormsApp3.JObjectClass;
 using static DordaVik.Business.IrisInterfaceService;
 
 namespace DordaVik.Forms
@@ -57,11 +54,11 @@ namespace DordaVik.Forms
 
         public new void Dispose()
         {
-            Dispose(true);
+            DisposeThread(true);
             GC.SuppressFinalize(this);
         }
 
-        protected virtual new void Dispose(bool disposing)
+        private void DisposeThread(bool disposing)
         {
             // With no worker thread there is nothing to stop. In that case the method returns
             // without setting disposed.

@@ -644,6 +644,27 @@ namespace DordaVik.Helper
         }
 
         /// <summary>
+        /// 解析平台业务返回值（errorCode、errorMessage）
+        /// </summary>
+        public static int parseBusinessJson(JObject joRtn, out string errorMsg)
+        {
+            return parseIrisRtnValue(joRtn, out errorMsg);
+        }
+
+        /// <summary>
+        /// 解析中心返回值（infcode、err_msg）
+        /// </summary>
+        public static int parseCenterJson(JObject joRtn, out string errorMsg)
+        {
+            return parseCenterRtnValue(joRtn, out errorMsg);
+        }
+
+        public static string getJsonValue(JObject jo, string destPath)
+        {
+            return getDestValue(jo, destPath);
+        }
+
+        /// <summary>
         /// 解析中心返回Json数据，JObject与string类型返回值格式不同
         /// </summary>
         /// <param name="json"></param>

@@ -1,0 +1,95 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DordaVik.Tests
+{
+    /// <summary>
+    /// Starts stubs/Servers on a free port and points INSUConfigure.ini of the test folder at it.
+    /// </summary>
+    public sealed class ServerFixture : IDisposable
+    {
+        public int Port { get; }
+        public string Base => "http://127.0.0.1:" + Port;
+        readonly Process server;
+
+        public ServerFixture()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            string root = Path.GetFullPath(Path.Combine(dir, "../../../.."));
+            string dll = Directory.GetFiles(Path.Combine(root, "stubs/Servers/bin"), "Servers.dll", SearchOption.AllDirectories)[0];
+            server = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" --port {Port}")
+            { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            string line;
+            while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
+            new Thread(() => { while (server.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
+            File.WriteAllText(Path.Combine(dir, "INSUConfigure.ini"),
+                $"[HIS]\nip={Base}\nurl=iris/his\nauthorization=t\n[INSU]\nip={Base}\nurl=iris/insu\nauthorization=t\n[PreAndInProcessAnalysis]\nisOpenAnalysis=0\n[YB]\nmode=0\n");
+        }
+
+        /// <summary>Posts an IRIS request straight to the stand-in, to check what the code stored.</summary>
+        public JObject Iris(string code, JObject param)
+        {
+            using (var wc = new WebClient { Encoding = Encoding.UTF8 })
+            {
+                var req = new JObject { { "code", code }, { "params", new JArray(param) } };
+                return JObject.Parse(wc.UploadString(Base + "/iris/insu", req.ToString()));
+            }
+        }
+
+        public void Dispose()
+        {
+            try { server.Kill(); } catch { }
+        }
+    }
+
+    [CollectionDefinition("server")]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+
+    /// <summary>
+    /// Answers the next modal dialogs (message boxes) with their default button and records their texts.
+    /// </summary>
+    public sealed class DialogAnswerer : IDisposable
+    {
+        public readonly System.Collections.Generic.List<string> Texts = new System.Collections.Generic.List<string>();
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        readonly Form[] ignore;
+
+        public DialogAnswerer(params Form[] ignore)
+        {
+            this.ignore = ignore;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (Array.IndexOf(this.ignore, f) >= 0 || !f.Modal) continue;
+                    Texts.Add(string.Join("|", Collect(f)));
+                    f.DialogResult = DialogResult.OK;
+                    f.Close();
+                    break;
+                }
+            };
+            timer.Start();
+        }
+
+        static System.Collections.Generic.IEnumerable<string> Collect(Control c)
+        {
+            if (!string.IsNullOrEmpty(c.Text)) yield return c.Text;
+            foreach (Control child in c.Controls)
+                foreach (string t in Collect(child)) yield return t;
+        }
+
+        public void Dispose() { timer.Stop(); timer.Dispose(); }
+    }
+}
