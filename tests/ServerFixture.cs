@@ -34,16 +34,21 @@ namespace DordaVik.Tests
             string line;
             while ((line = server.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
             new Thread(() => { while (server.StandardOutput.ReadLine() != null) { } }) { IsBackground = true }.Start();
-            File.WriteAllText(Path.Combine(dir, "INSUConfigure.ini"),
-                $"[HIS]\nip={Base}\nurl=iris/his\nauthorization=t\n[INSU]\nip={Base}\nurl=iris/insu\nauthorization=t\n[PreAndInProcessAnalysis]\nisOpenAnalysis=0\n[YB]\nmode=0\n");
+            string ini = $"[HIS]\nip={Base}\nurl=iris/his\nauthorization=t\n[INSU]\nip={Base}\nurl=iris/insu\nauthorization=t\n[PreAndInProcessAnalysis]\nisOpenAnalysis=0\n[YB]\nmode=0\n";
+            // DordaVik reads the file beside its own (possibly shadow-copied) assembly.
+            foreach (string folder in new[] { dir, Path.GetDirectoryName(typeof(InsuBusiness).Assembly.Location) })
+                File.WriteAllText(Path.Combine(folder, "INSUConfigure.ini"), ini);
         }
 
         /// <summary>Posts an IRIS request straight to the stand-in, to check what the code stored.</summary>
-        public JObject Iris(string code, JObject param)
+        public JObject Iris(string code, JObject param) => Iris(code, new JArray(param));
+
+        /// <summary>Posts an IRIS request with several params rows (a batch) straight to the stand-in.</summary>
+        public JObject Iris(string code, JArray rows)
         {
             using (var wc = new WebClient { Encoding = Encoding.UTF8 })
             {
-                var req = new JObject { { "code", code }, { "params", new JArray(param) } };
+                var req = new JObject { { "code", code }, { "params", rows } };
                 return JObject.Parse(wc.UploadString(Base + "/iris/insu", req.ToString()));
             }
         }
@@ -83,8 +88,19 @@ namespace DordaVik.Tests
             timer.Start();
         }
 
+        // Mono's MessageBox is a form (MessageBox+MessageBoxForm) that paints its message itself and
+        // keeps it in the private field msgbox_text; other dialogs show theirs in their controls.
+        static readonly System.Reflection.FieldInfo MonoMessageText = typeof(Form).Assembly
+            .GetType("System.Windows.Forms.MessageBox+MessageBoxForm")?
+            .GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
         static System.Collections.Generic.IEnumerable<string> Collect(Control c)
         {
+            if (MonoMessageText != null && MonoMessageText.DeclaringType.IsInstanceOfType(c))
+            {
+                string message = (string)MonoMessageText.GetValue(c);
+                if (!string.IsNullOrEmpty(message)) yield return message;
+            }
             if (!string.IsNullOrEmpty(c.Text)) yield return c.Text;
             foreach (Control child in c.Controls)
                 foreach (string t in Collect(child)) yield return t;

@@ -604,11 +604,11 @@ namespace DirectoryDownload
             this.dgvDirectoy.AllowUserToDeleteRows = false;
             this.dgvDirectoy.AllowUserToResizeRows = false;
             this.dgvDirectoy.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dgvDirectoy.Location = new System.Drawing.Point(3, 198);
+            this.dgvDirectoy.Location = new System.Drawing.Point(3, 178);
             this.dgvDirectoy.Name = "dgvDirectoy";
             this.dgvDirectoy.ReadOnly = true;
             this.dgvDirectoy.RowHeadersWidth = 51;
-            this.dgvDirectoy.Size = new System.Drawing.Size(1266, 498);
+            this.dgvDirectoy.Size = new System.Drawing.Size(1266, 518);
             this.dgvDirectoy.TabIndex = 2;
             this.dgvDirectoy.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDirectoy_CellContentClick);
             this.dgvDirectoy.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgvDirectoy_CellDoubleClick);
@@ -633,7 +633,7 @@ namespace DirectoryDownload
             this.panel2.Controls.Add(this.btnDownload);
             this.panel2.Controls.Add(this.uiProcessBar1);
             this.panel2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.panel2.Location = new System.Drawing.Point(3, 83);
+            this.panel2.Location = new System.Drawing.Point(3, 63);
             this.panel2.Name = "panel2";
             this.panel2.Size = new System.Drawing.Size(1266, 115);
             this.panel2.TabIndex = 1;
@@ -782,7 +782,7 @@ namespace DirectoryDownload
             this.panel1.Dock = System.Windows.Forms.DockStyle.Top;
             this.panel1.Location = new System.Drawing.Point(3, 3);
             this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1266, 80);
+            this.panel1.Size = new System.Drawing.Size(1266, 60);
             this.panel1.TabIndex = 0;
             // 
             // rbgDirecType
@@ -800,7 +800,7 @@ namespace DirectoryDownload
             "字典"});
             this.rbgDirecType.Location = new System.Drawing.Point(0, 0);
             this.rbgDirecType.Name = "rbgDirecType";
-            this.rbgDirecType.Size = new System.Drawing.Size(1266, 80);
+            this.rbgDirecType.Size = new System.Drawing.Size(1266, 60);
             this.rbgDirecType.TabIndex = 0;
             this.rbgDirecType.Text = "目录类型";
             // 

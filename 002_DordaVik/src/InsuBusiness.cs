@@ -1273,7 +1273,7 @@ namespace DordaVik
 
                     case "DirectoryDownload":
                         string sCenterInput = JsonHelper.setCenterInpar(sFunNo, joParamData.data.ToString());
-                        sRtn = hBus.DownloadDirectory(sFunNo, sCenterInput).ToString(); // 调通用数据下载接口
+                        sRtn = hBus.DownloadDirectory(sFunNo, (string)joParamData.data["ver"]).ToString(); // 调通用数据下载接口
                         break;
 
                     #endregion

@@ -42,7 +42,7 @@ namespace Servers
                 }
                 JToken output;
                 if (infno == "9001") output = SignIn(db, input["signin"] as JObject ?? new JObject());
-                else if (infno == "1901") output = Dictionary(db, input["data"] as JObject ?? new JObject());
+                else if (infno == "1901") output = Dictionary(db, input["data"] as JObject ?? input);
                 else if (CatalogueFunNos.Contains(infno)) output = Catalogue(db, infno, S(input["data"], "ver"));
                 else throw new CentreError("不支持的交易:" + infno);
                 reply = new JObject { ["infcode"] = 0, ["err_msg"] = "", ["output"] = output };
