@@ -76,17 +76,17 @@ namespace DirectoryDownload
 
             InvokeHelper invokeHelper = new InvokeHelper();
             JObject saveReturn = new JObject();
-            // Each kind is sent as its own call, in the order insert, update, delete, and only
-            // when it has rows.
+            // Each kind is sent as its own call, in the order insert, update, delete, only
+            // when it has rows, and only while the calls before it were accepted.
             if (addParams.Count != 0)
             {
                 saveReturn = invokeHelper.invokeInsuService(addInfo.ToString(), "插入");
             }
-            if (updateParams.Count != 0)
+            if (updateParams.Count != 0 && (saveReturn["errorCode"] == null || (int)saveReturn["errorCode"] == 0))
             {
                 saveReturn = invokeHelper.invokeInsuService(updateInfo.ToString(), "更新");
             }
-            if (deleteParams.Count != 0)
+            if (deleteParams.Count != 0 && (saveReturn["errorCode"] == null || (int)saveReturn["errorCode"] == 0))
             {
                 saveReturn = invokeHelper.invokeInsuService(deleteInfo.ToString(), "删除");
             }

@@ -43,6 +43,7 @@ namespace DirectoryDownload
             DordaVik.Business.IrisInterfaceService irisInterfaceService1 = new DordaVik.Business.IrisInterfaceService();
             Newtonsoft.Json.Linq.JObject interfaceObj = irisInterfaceService1.getInterface(cbxInterface_down.SelectedValue.ToString());
             GlobalVariables.hospitalNO = (string)interfaceObj["HospitalNO"];
+            GlobalVariables.hospitalName = DordaVik.Variables.Global.inf.hospitalName = (string)interfaceObj["HospitalName"];
             GlobalVariables.hospitalDr = (int)interfaceObj["HospitalDr"];
             GlobalVariables.interfaceNO = (string)interfaceObj["InterfaceNO"];
             GlobalVariables.interfaceDr = (int)interfaceObj["ID"];
