@@ -19,7 +19,7 @@ using static Servers.Program;
 
 namespace Servers
 {
-    public static class Iris
+    public static partial class Iris
     {
         sealed class IrisError : Exception { public IrisError(string m) : base(m) { } }
 
@@ -169,9 +169,24 @@ namespace Servers
                 case "09010021":
                     db.Exec("INSERT INTO CallLog (Body, CreateTime) VALUES (@b, @now)", "@b", pars.ToString(Formatting.None), "@now", Now());
                     return null;
+                case "09010059":
+                case "09010061":
+                    return new JObject { ["data"] = RunSelect(db, S(p, "sqlStr")) };
                 default:
+                    // Codes of the other areas (Iris.<Area>.cs), each answering the codes it knows.
+                    foreach (var area in new AreaHandler[] { Patient, Directory, Clearing, Print })
+                        if (area(db, code, pars, p, pg, out JToken result)) return result;
                     throw new IrisError("未知的服务代码:" + code);
             }
+        }
+
+        delegate bool AreaHandler(Db db, string code, JArray pars, JObject p, JObject pg, out JToken result);
+
+        // 09010059 / 09010061: the SELECT the code built (sqlStr), run as it is, rows under "data".
+        static JArray RunSelect(Db db, string sql)
+        {
+            if (!sql.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase)) throw new IrisError("只能执行查询语句");
+            return db.Query(sql);
         }
 
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }

@@ -6,6 +6,7 @@
 // The data live in SQLite, made anew at each start in a temp file from schema.sql and seed.sql.
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Microsoft.Data.Sqlite;
@@ -39,10 +40,10 @@ namespace Servers
             Directory.CreateDirectory(TempDir);
             var db = new Db(Path.Combine(TempDir, "servers.db"));
             string dir = AppContext.BaseDirectory;
-            db.Exec(File.ReadAllText(Path.Combine(dir, "schema.sql")));
-            db.Exec(File.ReadAllText(Path.Combine(dir, "seed.sql"))
-                .Replace("{BASE}", baseUrl)
-                .Replace("{CENTERURL2}", CenterUrl2(baseUrl)));
+            // schema*.sql, then seed*.sql, each in name order (one pair of files an area).
+            foreach (string file in Directory.GetFiles(dir, "schema*.sql").OrderBy(f => f, StringComparer.Ordinal)
+                         .Concat(Directory.GetFiles(dir, "seed*.sql").OrderBy(f => f, StringComparer.Ordinal)))
+                db.Exec(File.ReadAllText(file).Replace("{BASE}", baseUrl).Replace("{CENTERURL2}", CenterUrl2(baseUrl)));
 
             Console.WriteLine("Servers listening on " + baseUrl + "/");
             while (true)
@@ -97,7 +98,7 @@ namespace Servers
                     break;
                 case "/ec":
                 case "/realname":
-                    reply = Encoding.UTF8.GetBytes("{\"code\":-1,\"msg\":\"未实现\"}");
+                    reply = Encoding.UTF8.GetBytes(Centre.Service(db, path, body));
                     break;
                 default:
                     status = 404;

@@ -145,3 +145,53 @@ CREATE TABLE CentreFile (
     DataCnt    INTEGER,
     CreateTime TEXT
 );
+
+-- IRIS: the insurance platform's settlements (written by saveSettlement, read by the SQL the code
+-- sends with 09010059 / 09010061: reconciliation, printing, settlement cancel)
+CREATE TABLE BS_MedInsuSettlement (
+    ID                 INTEGER PRIMARY KEY AUTOINCREMENT,
+    Hospital_Dr        INTEGER,
+    Interface_Dr       INTEGER,
+    Adm_Dr             INTEGER,
+    AdmType            INTEGER,          -- 1 outpatient, 2 inpatient
+    MdtrtID            TEXT,
+    SettlementID       TEXT,
+    PsnNo              TEXT,
+    PsnName            TEXT,
+    CertNO             TEXT,
+    BillType           INTEGER,          -- 1 settlement, -1 reversal
+    ValidFlag          INTEGER,
+    ReversalFlag       INTEGER DEFAULT 0,
+    OccurTime          TEXT,             -- yyyy-MM-dd HH:mm:ss
+    InsuranceType      TEXT,
+    MedicalType        TEXT,
+    PersonType         TEXT,
+    ClearingType       TEXT,
+    ClearingOrgan      TEXT,
+    ClearingWay        TEXT,
+    InsuranceAreaCode  TEXT,
+    insuplc_admdvs     TEXT,
+    Sumamt             REAL,
+    FullOwnPayAmount   REAL,
+    OverLimitAmount    REAL,
+    PreSelfPayAmount   REAL,
+    InscpScpAmt        REAL,
+    FundPaySumamt      REAL,
+    AccountPaySumamt   REAL,
+    PersonCashPay      REAL,
+    BalcAfter          REAL,
+    UpdateUserID       TEXT,
+    UpdateDate         TEXT,
+    Content            TEXT              -- the centre's setlinfo as sent
+);
+
+CREATE TABLE BS_MedInsuSettlementDetail (
+    ID              INTEGER PRIMARY KEY AUTOINCREMENT,
+    SettlementID    TEXT,
+    MdtrtID         TEXT,
+    FundPayType     TEXT,
+    InscpScpAmt     REAL,
+    CrtPaybLmtAmt   REAL,
+    FundPayamt      REAL,
+    SetlProcInfo    TEXT
+);

@@ -8,7 +8,7 @@ namespace DordaVik.Business
     /// <summary>
     /// 医保平台服务（IRIS）
     /// </summary>
-    class MIIrisServices
+    partial class MIIrisServices
     {
         InvokeHelper invoker = new InvokeHelper();
 
@@ -57,109 +57,12 @@ namespace DordaVik.Business
             return JsonHelper.getDestValue(joRtn, "result.InsuRegionInterfaceDr");
         }
 
-        public int saveInpatRegisterInfo(JObject joRegister, JObject joRegisterRtn, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int cancleRegister(int type, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int queryRegisterInfo(int type, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int deleteFee(out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int convertHisFeeWithInsuCode(JObject joHisFee, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int insertFee(JArray jaFee, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int updateFee(JArray jaFee, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int insertPatCurInsuInfo(JObject joBaseInfo, JObject joInsuInfo, JObject joIdInfo, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int convertFsiOrderDtos(JArray jaOrder, out string outParam)
-        {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
-        }
-
-        public int saveOutpatRegisterInfo(JObject joRegister, JObject joRegisterRtn, JObject joDiseRegister, out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public int getSumFee(out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public int saveSettlement(JObject joSettlement, out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public int saveSettlementDetail(JObject joSettlement, out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public int cancleSettlement(string setlID, out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public int convertSettlementWithInsuCode(JObject joSettlement, out string outParam)
-        {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
+        /// <summary>
+        /// 按 SQL 查询平台结算记录（BS_MedInsuSettlement）09010059，记录在 result.data
+        /// </summary>
         public JObject QuerySettlementInfo(JObject joSql)
         {
-            throw new NotImplementedException("Inpatient settlement: Settlement Z4, Z4C, Z5 and Z5C (H7, H8)");
-        }
-
-        public JObject getMIDirectoryByPagination(JObject joParam)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public JObject getDirectoryMaxVersionNO(int directoryType)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public JObject UpdateDirectoryBySelf(JObject joParam)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public JObject UpdateDirectoryLimitPrice(JObject joParam)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public JObject UpdateDirectorySelfpayProportion(JObject joParam)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
+            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010059", joSql).ToString(), "查询结算信息");
         }
     }
 }

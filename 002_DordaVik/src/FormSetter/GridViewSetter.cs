@@ -8,7 +8,7 @@ namespace DordaVik.FormSetter
     /// <summary>
     /// 表格列标题设置
     /// </summary>
-    class GridViewSetter
+    partial class GridViewSetter
     {
         internal static readonly string[] interfaceColumns = { "ID", "InterfaceNO", "InterfaceName", "HospitalDr", "HospitalNO", "HospitalName", "CenterURL", "CenterURL2", "AreaCode", "DLLName", "ActiveFlag" };
 
@@ -149,26 +149,6 @@ namespace DordaVik.FormSetter
         public void SetHeaderTextOfMoreInfo(int type, UIDataGridView dgv)
         {
             throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public void SetHeaderTextOfCheck(UIDataGridView dgv)
-        {
-            throw new NotImplementedException("The Clearing window: AgentFun CheckAndClearing and its jobs (H11, C1–C6)");
-        }
-
-        public void SetHeaderTextOfDgvCenterSetlRec(UIDataGridView dgv)
-        {
-            throw new NotImplementedException("The Clearing window: AgentFun CheckAndClearing and its jobs (H11, C1–C6)");
-        }
-
-        public void SetHeaderTextOfHisSettlRec(UIDataGridView dgv)
-        {
-            throw new NotImplementedException("The Clearing window: AgentFun CheckAndClearing and its jobs (H11, C1–C6)");
-        }
-
-        public void SetHeaderTextOfCenterMonthSettlData(UIDataGridView dgv)
-        {
-            throw new NotImplementedException("The Clearing window: AgentFun CheckAndClearing and its jobs (H11, C1–C6)");
         }
     }
 }

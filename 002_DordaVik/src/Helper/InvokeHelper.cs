@@ -10,7 +10,7 @@ namespace DordaVik.Helper
     /// <summary>
     /// 调用 HIS、医保平台（IRIS）服务及医保中心服务
     /// </summary>
-    public class InvokeHelper
+    public partial class InvokeHelper
     {
         /// <summary>
         /// 以 POST 方式发送 JSON，返回响应字节
@@ -156,16 +156,6 @@ namespace DordaVik.Helper
         public JObject invokeRealNameService(string json)
         {
             throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
-        }
-
-        public JObject ConvertHISDir(JObject joParam)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
-        }
-
-        public JObject GetMappedHISDir(JArray jaPagination, JArray jaParams)
-        {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
         }
     }
 }
