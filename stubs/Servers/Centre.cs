@@ -2,7 +2,7 @@
 // This file: the national insurance centre (POST /centre).
 // Request {infno, msgid, ..., sign_no, cainfo, input}; input is a JSON object, or the Base64 of its
 // SM4-ECB-PKCS7 ciphertext (key = UTF-8 of the first 16 characters of the sm4 key).
-// Reply {infcode, err_msg, output}; 9102 answers with the file's bytes.
+// Reply {infcode, err_msg, output}; 9102 and 3262 answer with the file's bytes.
 //   9001 sign-in   1301..1315 catalogue download (a zip file)   9102 file download   1901 dictionary
 using System;
 using System.IO;
@@ -34,9 +34,9 @@ namespace Servers
                 var req = JObject.Parse(body);
                 string infno = S(req, "infno");
                 var input = ReadInput(req["input"]);
-                if (infno == "9102")
+                if (infno == "9102" || infno == "3262")
                 {
-                    byte[] file = Download(db, input["fsDownloadIn"] as JObject ?? new JObject());
+                    byte[] file = Download(db, (input["fsDownloadIn"] ?? input["data"]) as JObject ?? new JObject());
                     contentType = "application/octet-stream";
                     return file;
                 }

@@ -1,5 +1,5 @@
 // Stand-in for the hospital's IRIS services and the national insurance centre, used by DirectoryDownload and DordaVik.
-// IRIS codes of the Clearing area: (none yet)
+// IRIS codes of the Clearing area: none of its own; 09010059 and 09010061 (Iris.cs) run the SQL it sends.
 using Newtonsoft.Json.Linq;
 using static Servers.Program;
 

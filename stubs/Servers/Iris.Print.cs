@@ -1,5 +1,5 @@
 // Stand-in for the hospital's IRIS services and the national insurance centre, used by DirectoryDownload and DordaVik.
-// IRIS codes of the Print area: (none yet)
+// IRIS codes of the Print area: none; the settlement checklist reads BS_MedInsuSettlement through 09010059 (Iris.cs), rows in seed_print.sql.
 using Newtonsoft.Json.Linq;
 using static Servers.Program;
 

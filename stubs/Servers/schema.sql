@@ -157,6 +157,7 @@ CREATE TABLE BS_MedInsuSettlement (
     MdtrtID            TEXT,
     SettlementID       TEXT,
     PsnNo              TEXT,
+    PersonnelNO        TEXT,             -- the person number as the Clearing export reads it
     PsnName            TEXT,
     CertNO             TEXT,
     BillType           INTEGER,          -- 1 settlement, -1 reversal

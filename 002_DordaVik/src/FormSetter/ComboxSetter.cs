@@ -24,7 +24,7 @@ namespace DordaVik.FormSetter
         }
 
         /// <summary>
-        /// 字典下拉框：显示字典名称，值为字典值（09010043）
+        /// 字典下拉框：显示字典名称，值为字典值（09010043），默认不选
         /// </summary>
         public void setCbxDictionaryDataSource(string interfaceId, string dicType, UIComboBox cbx)
         {
@@ -36,6 +36,7 @@ namespace DordaVik.FormSetter
             cbx.DisplayMember = "Label";
             cbx.ValueMember = "Value";
             cbx.DataSource = dt;
+            cbx.SelectedIndex = -1;
         }
     }
 }

@@ -13,10 +13,17 @@ namespace DordaVik.FormSetter
         internal static readonly string[] interfaceColumns = { "ID", "InterfaceNO", "InterfaceName", "HospitalDr", "HospitalNO", "HospitalName", "CenterURL", "CenterURL2", "AreaCode", "DLLName", "ActiveFlag" };
 
         /// <summary>
-        /// 按列名设置标题；未绑定数据的表格按列名新增绑定列
+        /// 按列名设置标题；未绑定数据的表格只留按列名新增的绑定列，已绑定的表格去掉数据中没有的列
         /// </summary>
         private void setHeaderText(DataGridView dgv, params string[] nameAndHeader)
         {
+            for (int i = dgv.Columns.Count - 1; i >= 0; i--)
+            {
+                if (dgv.DataSource == null || !dgv.Columns[i].IsDataBound)
+                {
+                    dgv.Columns.RemoveAt(i);
+                }
+            }
             for (int i = 0; i + 1 < nameAndHeader.Length; i += 2)
             {
                 string name = nameAndHeader[i];
@@ -133,22 +140,41 @@ namespace DordaVik.FormSetter
 
         public void SetHeaderTextOfLimitPrice(UIDataGridView dgv)
         {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
+            setHeaderText(dgv, "hilist_code", "医保目录编码", "hilist_lmtpric_type", "限价类型", "overlmt_dspo_way", "超限处理方式", "begndate", "开始日期",
+                "enddate", "结束日期", "hilist_pric_uplmt_amt", "限价金额", "insu_admdvs", "医保区划", "poolarea_no", "统筹区", "vali_flag", "有效标志",
+                "rid", "唯一记录号", "updt_time", "更新时间");
         }
 
         public void SetHeaderTextOfSelfPay(UIDataGridView dgv)
         {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
+            setHeaderText(dgv, "hilist_code", "医保目录编码", "selfpay_prop_psn_type", "人员类别", "selfpay_prop_type", "自付比例类型", "begndate", "开始日期",
+                "enddate", "结束日期", "selfpay_prop", "自付比例", "insu_admdvs", "医保区划", "vali_flag", "有效标志");
         }
 
         public void SetHeaderTextOfInsuDir(UIDataGridView dgv)
         {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
+            setHeaderText(dgv, "hilist_code", "医保目录编码", "hilist_name", "医保目录名称", "list_type", "目录类别", "med_chrgitm_type", "收费项目类别",
+                "chrgitm_lv", "收费等级", "lmt_used_flag", "限制使用标志", "begndate", "开始日期", "enddate", "结束日期", "insu_admdvs", "医保区划", "vali_flag", "有效标志");
         }
 
+        /// <summary>
+        /// 扩展信息：type 0 西药（tcmpat）、5 诊疗（trtserv）、4 材料（mcsinfo）；先解除绑定再按类型建列
+        /// </summary>
         public void SetHeaderTextOfMoreInfo(int type, UIDataGridView dgv)
         {
-            throw new NotImplementedException("The BasicData window: AgentFun BasicData and its jobs (H10, B1–B6)");
+            dgv.DataSource = null;
+            if (type == 0)
+            {
+                setHeaderText(dgv, "med_list_codg", "医保目录编码", "drug_genname", "通用名", "drug_spec", "规格", "prcunt", "单位", "prodentp_name", "生产企业");
+            }
+            else if (type == 5)
+            {
+                setHeaderText(dgv, "med_list_codg", "医保目录编码", "trt_item_name", "项目名称", "trt_item_cont", "项目内涵", "prcunt", "计价单位", "memo", "说明");
+            }
+            else if (type == 4)
+            {
+                setHeaderText(dgv, "med_list_codg", "医保目录编码", "mcs_name", "耗材名称", "spec", "规格", "prcunt", "单位", "prodentp_name", "生产企业");
+            }
         }
     }
 }

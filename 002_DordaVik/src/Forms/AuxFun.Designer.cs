@@ -28,35 +28,11 @@ namespace DordaVik.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            this.btnOK = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // btnOK
-            // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(216, 226);
-            this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 28);
-            this.btnOK.TabIndex = 0;
-            this.btnOK.Text = "确定";
-            // 
-            // btnCancel
-            // 
-            this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(307, 226);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 28);
-            this.btnCancel.TabIndex = 1;
-            this.btnCancel.Text = "取消";
             // 
             // AuxFun
             // 
-            this.AcceptButton = this.btnOK;
-            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(400, 266);
-            this.Controls.Add(this.btnOK);
-            this.Controls.Add(this.btnCancel);
             this.Name = "AuxFun";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "辅助功能";
@@ -65,8 +41,5 @@ namespace DordaVik.Forms
         }
 
         #endregion
-
-        private System.Windows.Forms.Button btnOK;
-        private System.Windows.Forms.Button btnCancel;
     }
 }

@@ -54,7 +54,7 @@ namespace DordaVik.Forms
 			jobject.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
 			jobject.HISName = dgvHISDirectory.Rows[index].Cells["itemDesc"].Value;
 			jobject.ChargeItemDr = dataTable.Rows[index]["ID"];
-			jobject.DiretoryDr = dataTable2.Rows[num2]["medInsuDirectoryID"];
+			jobject.DiretoryDr = dataTable2.Rows[num2]["ID"];
 			jobject.State = 1;
 			jobject.HisType = num3;
 			jobject.HisTypeName = hisTypeName;

@@ -35,10 +35,10 @@ namespace DordaVik.Forms
                     methodName = "1301";
                     break;
                 case 1:
-                    methodName = "1365";
+                    methodName = "1305";
                     break;
                 case 2:
-                    methodName = "1364";
+                    methodName = "1306";
                     break;
                 case 3:
                     methodName = "1307";
@@ -67,14 +67,14 @@ namespace DordaVik.Forms
                 // is rejected. Returns 0 only when both the download and the import report
                 // success.
                 JObject downJoparam = hBus.DownloadDirectory(methodName,ver);
-                if (JsonHelper.parseCenterRtnValue(downJoparam, out errorMessage) == 0)
+                if (JsonHelper.parseIrisRtnValue(downJoparam, out errorMessage) == 0)
                 {
                     filePath = downJoparam["filePath"].ToString();
                     DataImoport dataImoport = new DataImoport();
                     // The importer's type argument is one-based, so index 0 is passed as 1 and
                     // index 7 as 8. The value 50 is handed to the importer unchanged.
                     JObject jopir = dataImoport.importDataToIrisByTxt(filePath, 50, directoryType + 1, uiProcessBar);
-                    if (JsonHelper.parseCenterRtnValue(jopir, out errorMessage) == 0)
+                    if (JsonHelper.parseIrisRtnValue(jopir, out errorMessage) == 0)
                     {
                         resultValue = 0;
                     }

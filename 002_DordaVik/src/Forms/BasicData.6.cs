@@ -181,7 +181,7 @@ namespace DordaVik.Forms
                 return;
             }
             string errMsg = "";
-            if (JsonHelper.parseIrisRtnValue(joDirInfoOfCenterRtn, out errMsg) != 0)
+            if (JsonHelper.parseCenterRtnValue(joDirInfoOfCenterRtn, out errMsg) != 0)
             {
                 return;
             }

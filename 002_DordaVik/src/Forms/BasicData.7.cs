@@ -60,9 +60,9 @@ namespace DordaVik.Forms
             item.Add("HisType", iftype);
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                // Column 12 holds the matched insurance code; the same data object is refilled for
-                // each row, and only this code changes.
-                data.med_list_codg = dt.Rows[i][12].ToString();
+                // The insuCode column holds the matched insurance code; the same data object is
+                // refilled for each row, and only this code changes.
+                data.med_list_codg = dt.Rows[i]["insuCode"].ToString();
                 input.data = data;
 
                 Newtonsoft.Json.Linq.JObject wop = (Newtonsoft.Json.Linq.JObject)invoker.invokeCenterService(msgid, input.ToString());
@@ -74,7 +74,7 @@ namespace DordaVik.Forms
                     // Reset for every row, so a code with no type "3" limit price is stored with
                     // 999999 rather than the previous row's ceiling.
                     item.CeilingPrice = "999999";
-                    item.Code = dt.Rows[i][12].ToString();
+                    item.Code = dt.Rows[i]["insuCode"].ToString();
 
                     // Name, class and types are copied only when the service returns a validity
                     // flag.

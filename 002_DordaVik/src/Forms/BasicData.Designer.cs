@@ -28,7 +28,7 @@ namespace DordaVik.Forms
             this.tabPage1 = new System.Windows.Forms.TabPage();
             this.panel7 = new System.Windows.Forms.Panel();
             this.dgvDirectoy = new Sunny.UI.UIDataGridView();
-            this.cmsUpdateInsuDir = new Sunny.UI.UIContextMenuStrip();
+            this.cmsUpdateInsuDir = new Sunny.UI.UIContextMenuStrip(this.components);
             this.tsmQueryDir = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmUpdateDir = new System.Windows.Forms.ToolStripMenuItem();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -53,7 +53,7 @@ namespace DordaVik.Forms
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.uiSplitContainer1 = new Sunny.UI.UISplitContainer();
             this.dgvHISDirectory = new Sunny.UI.UIDataGridView();
-            this.cmsMapping = new Sunny.UI.UIContextMenuStrip();
+            this.cmsMapping = new Sunny.UI.UIContextMenuStrip(this.components);
             this.tsmiMapping = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiCancleMapping = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -674,8 +674,8 @@ namespace DordaVik.Forms
             // 
             this.rbgDirecType_C.Items.AddRange(new object[] {
             "药品",
-            "诊疗",
-            "材料"});
+            "诊断",
+            "耗材"});
             this.rbgDirecType_C.Location = new System.Drawing.Point(5, 3);
             this.rbgDirecType_C.Name = "rbgDirecType_C";
             this.rbgDirecType_C.Size = new System.Drawing.Size(400, 62);

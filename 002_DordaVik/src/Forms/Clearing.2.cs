@@ -96,7 +96,7 @@ namespace DordaVik.Forms
             InvokeHelper ih = new InvokeHelper();
             // The 9102 reply is kept so that unzipping can read its filePath. Running unzip before
             // download fails on a null reference.
-            jo9102Rtn = ih.invokeCenterService("9102", JsonHelper.setCenterInpar("9102", indata).ToString());
+            jo9102Rtn = ih.DownloadCenterFile(txtName + ".zip", JsonHelper.setCenterInpar("9102", indata));
         }
         #endregion
 

@@ -10,7 +10,8 @@ namespace DordaVik.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            this.cmsCheck = new Sunny.UI.UIContextMenuStrip();
+            this.components = new System.ComponentModel.Container();
+            this.cmsCheck = new Sunny.UI.UIContextMenuStrip(this.components);
             this.tsmCheck_Single = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmCheckDetail_Single = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmCheck_Batch = new System.Windows.Forms.ToolStripMenuItem();

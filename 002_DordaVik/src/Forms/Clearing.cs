@@ -134,11 +134,9 @@ namespace DordaVik.Forms
             grdSetter.SetHeaderTextOfCenterMonthSettlData(dgvCenterMonthSettlData);
 
 
-            //对账明细中的对账细目勾选种类，默认为除:医保基金实缴金额、其他医保统筹金额先行支付、账户自费支付金额
+            //汇总方式默认为除单据类型外全部勾选：对明细、对总账要读汇总行的医保接口、险种类型、清算类别、清算机构
             cbgGroupSet.SelectAll();
-            cbgGroupSet.SetItemCheckState(0, false);//医保基金实缴金额
-            cbgGroupSet.SetItemCheckState(3, false);//账户自费支付金额
-            cbgGroupSet.SetItemCheckState(4, false);//自费金额
+            cbgGroupSet.SetItemCheckState(4, false);//单据类型
 
             //结算记录的状态
             cbxValid.SelectedIndex = 0;
