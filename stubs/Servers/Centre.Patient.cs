@@ -159,7 +159,7 @@ namespace Servers
         // The e-voucher (/ec) and real-name (/realname) services.
         public static string Service(Db db, string path, string body)
         {
-            if (path != "/ec") return "{\"code\":-1,\"msg\":\"未实现\"}";
+            if (path != "/ec") return RealName(db, body);
             var req = JObject.Parse(body);
             var person = S(req, "transType") != "ec.query" ? null : db.Query(
                 @"SELECT ec_token AS ecToken, psn_name AS userName, psn_cert_type AS idType, certno AS idNo,

@@ -44,7 +44,7 @@ namespace Servers
                 if (infno == "9001") output = SignIn(db, input["signin"] as JObject ?? new JObject());
                 else if (infno == "1901") output = Dictionary(db, input["data"] as JObject ?? input);
                 else if (CatalogueFunNos.Contains(infno)) output = Catalogue(db, infno, S(input["data"], "ver"));
-                else if (!Patient(db, infno, input, out output) && !Directory(db, infno, input, out output)
+                else if (!Patient(db, infno, input, out output) && !Settlement(db, infno, input, out output) && !Directory(db, infno, input, out output)
                          && !Clearing(db, infno, input, out output))
                     throw new CentreError("不支持的交易:" + infno);
                 reply = new JObject { ["infcode"] = 0, ["err_msg"] = "", ["output"] = output };

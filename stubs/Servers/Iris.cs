@@ -174,7 +174,7 @@ namespace Servers
                     return new JObject { ["data"] = RunSelect(db, S(p, "sqlStr")) };
                 default:
                     // Codes of the other areas (Iris.<Area>.cs), each answering the codes it knows.
-                    foreach (var area in new AreaHandler[] { Patient, Directory, Clearing, Print })
+                    foreach (var area in new AreaHandler[] { Patient, Settlement, Directory, Clearing, Print })
                         if (area(db, code, pars, p, pg, out JToken result)) return result;
                     throw new IrisError("未知的服务代码:" + code);
             }

@@ -2,7 +2,7 @@
 // One HTTP server on 127.0.0.1:PORT (--port N, default 18080), one request at a time:
 //   POST /iris/his, /iris/insu  the IRIS services (Iris.cs)
 //   POST /centre                the national insurance centre (Centre.cs)
-//   POST /ec, /realname         the e-voucher and real-name services (placeholders)
+//   POST /ec, /realname         the e-voucher and real-name services (Centre.Patient.cs, Centre.Settlement.cs)
 // The data live in SQLite, made anew at each start in a temp file from schema.sql and seed.sql.
 using System;
 using System.IO;
@@ -62,7 +62,7 @@ namespace Servers
                 ["core"] = new JObject
                 {
                     ["ecURL"] = baseUrl + "/ec",
-                    ["cardURL"] = baseUrl + "/card",
+                    ["cardURL"] = baseUrl + "/realname",
                     ["sm2key"] = Sm2PrivateKey,
                     ["sm4key"] = Sm4Key
                 },

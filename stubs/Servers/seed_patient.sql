@@ -36,7 +36,7 @@ INSERT INTO CentreDict (Type, Value, Label, ParentValue, Sort, ValiFlag, CreateT
 INSERT OR IGNORE INTO InsuDict (Type, Value, Label, ParentValue, ValiFlag)
 SELECT Type, Value, Label, ParentValue, ValiFlag FROM CentreDict ORDER BY ID;
 
--- HIS patients (named as insured) and their inpatient visits 20001..20004, each with four diagnoses
+-- HIS patients (named as insured) and their inpatient visits 20001..20005 (张三 has two), each with four diagnoses
 -- and 56 fees: eight items in turn, the eighth (a syringe) not mapped to the insurance catalogue.
 INSERT INTO HisPatient (PatID, patName, patSex, patBirthdate, naty, credCode, credNo) VALUES
     (1001, '李四', '女', '1975-05-20', '汉族', '01', '510104197505202345'),
@@ -46,9 +46,9 @@ INSERT INTO HisPatient (PatID, patName, patSex, patBirthdate, naty, credCode, cr
 
 INSERT INTO HisAdm (admID, PatID, begntime, ipt_no, medrcdno, atddr_no, chfpdr_name, adm_diag_dscr, adm_dept_codg, adm_dept_name, adm_bed,
                     wardarea_codg, dscg_maindiag_code, dscg_maindiag_name, main_cond_dscr, coner_name, tel)
-SELECT 20000 + n, 1000 + n, '2024-06-0' || n || ' 08:30:00', 'ZY2024' || n, 'BA00' || n, 'D001', '王医生', '双眼视物模糊', 'A10', '眼科',
+SELECT 20000 + n, 1000 + p, '2024-06-0' || n || ' 08:30:00', 'ZY2024' || n, 'BA00' || n, 'D001', '王医生', '双眼视物模糊', 'A10', '眼科',
        n || '床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '1380000000' || n
-FROM (SELECT 1 AS n UNION ALL SELECT 2 UNION ALL SELECT 3 UNION ALL SELECT 4);
+FROM (SELECT 1 AS n, 1 AS p UNION ALL SELECT 2, 2 UNION ALL SELECT 3, 3 UNION ALL SELECT 4, 4 UNION ALL SELECT 5, 2);
 
 INSERT INTO HisDiagnose (admID, diag_type, diaTypeCode, maindiag_flag, diag_code, diag_name, diag_dept, dise_dor_no, dise_dor_name, diag_time)
 SELECT admID, t, c, m, code, nm, '眼科', 'D001', '王医生', begntime

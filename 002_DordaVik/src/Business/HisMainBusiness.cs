@@ -1104,17 +1104,16 @@ namespace DordaVik.Business
                     jaFeeDetail[i]["chrg_bchno"] = Global.pat.adm_Dr.ToString();
                     jaFeeDetail[i]["med_type"] = Global.pat.medType;//医疗类别
                     // Rows flagged "N" are never sent or stored locally.
-                    if (jaFeeDetail[i]["validFlag"].ToString() == "N")
+                    if (jaFeeDetail[i]["validFlag"].ToString() != "N")
                     {
-                        continue;
+                        ja.Add(jaFeeDetail[i]);
                     }
-                    ja.Add(jaFeeDetail[i]);
                     // Batch boundaries are counted by position in the full list, including rows
                     // skipped as invalid. So a batch can hold fewer than singleCount rows. For
                     // example, with singleCount 3 and 7 rows where row 2 is "N", the flushes
                     // happen after rows 3, 6 and 7, sending 2, 3 and 1 rows. A singleCount of 0
                     // throws a division error, which the catch turns into -1.
-                    if ((i + 1) % singleCount == 0 || (i + 1) == jaFeeDetail.Count)
+                    if (ja.Count > 0 && ((i + 1) % singleCount == 0 || (i + 1) == jaFeeDetail.Count))
                     {
                         JObject FeeDetail = new JObject();
                         FeeDetail.Add("feedetail", ja);

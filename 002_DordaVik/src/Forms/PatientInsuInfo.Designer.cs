@@ -73,7 +73,6 @@ namespace DordaVik.Forms
             // 
             this.dgvInsuInfo.AllowUserToAddRows = false;
             this.dgvInsuInfo.AllowUserToDeleteRows = false;
-            this.dgvInsuInfo.AutoGenerateColumns = false;
             this.dgvInsuInfo.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colInsutype,
             this.colPsnType,
@@ -169,7 +168,6 @@ namespace DordaVik.Forms
             // 
             this.dgvIdetInfo.AllowUserToAddRows = false;
             this.dgvIdetInfo.AllowUserToDeleteRows = false;
-            this.dgvIdetInfo.AutoGenerateColumns = false;
             this.dgvIdetInfo.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.colPsnIdetType,
             this.colPsnTypeLv,

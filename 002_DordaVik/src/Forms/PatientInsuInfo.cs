@@ -34,6 +34,8 @@ namespace DordaVik.Forms
                 JsonHelper.getDestValue(jo, "baseinfo.psn_name"), JsonHelper.getDestValue(jo, "baseinfo.gend"), JsonHelper.getDestValue(jo, "baseinfo.naty"),
                 JsonHelper.getDestValue(jo, "baseinfo.brdy"), JsonHelper.getDestValue(jo, "baseinfo.age"), JsonHelper.getDestValue(jo, "baseinfo.psn_cert_type"),
                 JsonHelper.getDestValue(jo, "baseinfo.certno"), JsonHelper.getDestValue(jo, "baseinfo.psn_no"));
+            dgvInsuInfo.AutoGenerateColumns = false;
+            dgvIdetInfo.AutoGenerateColumns = false;
             dgvInsuInfo.DataSource = jo["insuinfo"].ToObject<DataTable>();
             dgvIdetInfo.DataSource = jo["idetinfo"].ToObject<DataTable>();
         }

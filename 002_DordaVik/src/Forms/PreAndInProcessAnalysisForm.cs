@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
@@ -10,11 +9,14 @@ namespace DordaVik.Forms
     /// </summary>
     public partial class PreAndInProcessAnalysisForm : Form
     {
-
-
+        /// <summary>
+        /// joResult：中心 3101/3102 的返回值，逐条显示 output.result 中的违规信息
+        /// </summary>
         public PreAndInProcessAnalysisForm(JObject joResult)
         {
-            throw new NotImplementedException("Inpatient registration, fee upload and the pre- and in-process analysis (H3, H4, H9)");
+            InitializeComponent();
+            dgvResult.AutoGenerateColumns = false;
+            dgvResult.DataSource = joResult["output"]["result"].ToObject<DataTable>();
         }
     }
 }

@@ -151,11 +151,27 @@ namespace DordaVik.Helper
         }
 
         /// <summary>
-        /// 实名认证（刷脸）服务
+        /// 实名认证（刷脸）服务，地址为接口配置 CenterURL2 的 core.cardURL；返回 {code, msg}（code 1、2 通过）
         /// </summary>
         public JObject invokeRealNameService(string json)
         {
-            throw new NotImplementedException("Outpatient settlement: Settlement M4, M5 and M5C (H5, H6)");
+            string outParam = "";
+            try
+            {
+                string contentType;
+                outParam = Encoding.UTF8.GetString(post(Global.inf.cardURL, json, "", out contentType));
+                return JObject.Parse(outParam);
+            }
+            catch (Exception ex)
+            {
+                JObject joRtn = new JObject { { "code", "-1" }, { "msg", "调用实名认证服务异常：" + ex.Message } };
+                outParam = joRtn.ToString();
+                return joRtn;
+            }
+            finally
+            {
+                Global.writeLog("invokeRealNameService", json, outParam);
+            }
         }
     }
 }
