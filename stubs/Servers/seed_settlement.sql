@@ -21,7 +21,7 @@ INSERT OR IGNORE INTO InsuDict (Type, Value, Label, ParentValue, ValiFlag) VALUE
     ('fund_pay_type', '390100', '城乡居民基本医疗保险基金', '', '1'),
     ('clr_way', '1', '按项目结算', '', '1');
 
--- HIS: their visits. Clinic: 27001 孙七, 27002 周八, 27003 吴九; wards: 27004..27006 孙七.
+-- HIS: their visits. Clinic: 27001 孙七, 27002 周八, 27003 吴九; wards: 27004..27007 孙七.
 INSERT INTO HisPatient (PatID, patName, patSex, patBirthdate, naty, credCode, credNo) VALUES
     (2701, '孙七', '男', '1985-07-07', '汉族', '01', '510106198507070011'),
     (2702, '周八', '女', '1972-07-07', '汉族', '01', '230104197207070022'),
@@ -34,15 +34,16 @@ INSERT INTO HisAdm (admID, PatID, begntime, ipt_no, medrcdno, atddr_no, chfpdr_n
     (27003, 2703, '2024-07-03 09:00:00', 'MZ27003', 'BA27003', 'D001', '王医生', '眼压升高', 'A10', '眼科', '',   '',    'H40.100', '原发性开角型青光眼', '眼胀头痛一月', '', ''),
     (27004, 2701, '2024-07-04 08:30:00', 'ZY27004', 'BA27004', 'D001', '王医生', '双眼视物模糊', 'A10', '眼科', '4床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '13800002704'),
     (27005, 2701, '2024-07-05 08:30:00', 'ZY27005', 'BA27005', 'D001', '王医生', '双眼视物模糊', 'A10', '眼科', '5床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '13800002705'),
-    (27006, 2701, '2024-07-06 08:30:00', 'ZY27006', 'BA27006', 'D001', '王医生', '双眼视物模糊', 'A10', '眼科', '6床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '13800002706');
+    (27006, 2701, '2024-07-06 08:30:00', 'ZY27006', 'BA27006', 'D001', '王医生', '双眼视物模糊', 'A10', '眼科', '6床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '13800002706'),
+    (27007, 2701, '2024-07-07 08:30:00', 'ZY27007', 'BA27007', 'D001', '王医生', '双眼视物模糊', 'A10', '眼科', '7床', 'W01', 'H25.900', '年龄相关性白内障', '视力下降半年', '家属', '13800002707');
 
 INSERT INTO HisDiagnose (admID, diag_type, diaTypeCode, maindiag_flag, diag_code, diag_name, diag_dept, dise_dor_no, dise_dor_name, diag_time)
 SELECT admID, t, c, m, dscg_maindiag_code, dscg_maindiag_name, '眼科', 'D001', '王医生', begntime
 FROM HisAdm, (SELECT '1' AS t, 'OPD' AS c, '1' AS m UNION ALL SELECT '1', 'ADD', '1')
-WHERE admID BETWEEN 27001 AND 27006 ORDER BY admID;
+WHERE admID BETWEEN 27001 AND 27007 ORDER BY admID;
 
--- Fees: at the clinic 25.00 + 35.20 + 320.00 mapped (35.20 outside the catalogue) and 1.60 not mapped;
--- in the ward 25.00 + 18.60 + 1800.00 + 320.00 mapped (18.60 outside the catalogue) and 2.40 not mapped.
+-- Fees: at the clinic 25.00 + 35.20 + 320.00 = 380.20 mapped and 1.60 not mapped (not uploaded);
+-- in the ward 25.00 + 18.60 + 1800.00 + 320.00 = 2163.60 mapped and 2.40 not mapped.
 INSERT INTO HisFee (admID, itemCode, itemDesc, itemType, spec, unit, pric, cnt, fee_ocur_time, bilg_dept_codg, bilg_dept_name, bilg_dr_codg, bilg_dr_name)
 WITH items(ward, code, nm, tp, spec, unit, pric, cnt) AS (VALUES
     (0, 'ZYF001', '阿莫西林胶囊',         'drugs',       '0.25g*24粒', '盒', 12.50,   2),
@@ -55,4 +56,4 @@ WITH items(ward, code, nm, tp, spec, unit, pric, cnt) AS (VALUES
     (1, 'ZYF006', '粘弹剂',               'consumables', '1.0ml',      '支', 320.00,  1),
     (1, 'ZYF008', '一次性使用无菌注射器', 'consumables', '5ml',        '支', 0.80,    3))
 SELECT admID, code, nm, tp, spec, unit, pric, cnt, begntime, 'A10', '眼科', 'D001', '王医生'
-FROM HisAdm JOIN items ON ward = (admID >= 27004) WHERE admID BETWEEN 27001 AND 27006 ORDER BY admID, code;
+FROM HisAdm JOIN items ON ward = (admID >= 27004) WHERE admID BETWEEN 27001 AND 27007 ORDER BY admID, code;

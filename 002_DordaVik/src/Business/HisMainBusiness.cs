@@ -642,10 +642,9 @@ namespace DordaVik.Business
                 rf.DtDiagnose = jaSelDiagnoses.ToObject<System.Data.DataTable>();
                 if (rf.ShowDialog() == DialogResult.OK)
                 {
-                    string diseCode = "";
-                    string diseName = "";
-                    // The main diagnosis from HIS is used only when the form left the code or name
-                    // empty. Otherwise the field is sent as an empty string.
+                    string diseCode = rf.diseCodg;
+                    string diseName = rf.diseName;
+                    // The main diagnosis from HIS is used when the form left the code or name empty.
                     if (string.IsNullOrEmpty(rf.diseCodg))
                     {
                         diseCode = JsonHelper.getDestValue(jo, "mdtrtinfo.dscg_maindiag_code");
@@ -814,8 +813,8 @@ namespace DordaVik.Business
                 rf.DtDiagnose = ((JArray)jsonServiceParam).ToObject<DataTable>();
                 if (rf.ShowDialog() == DialogResult.OK)
                 {
-                    string diseCode = "";
-                    string diseName = "";
+                    string diseCode = rf.diseCodg;
+                    string diseName = rf.diseName;
                     if (string.IsNullOrEmpty(rf.diseCodg))
                     {
                         diseCode = JsonHelper.getDestValue(joHisRtnInfo, "mdtrtinfo.dscg_maindiag_code");
@@ -972,8 +971,8 @@ namespace DordaVik.Business
 
                 if (rf.ShowDialog() == DialogResult.OK)
                 {
-                    string diseCode = "";
-                    string diseName = "";
+                    string diseCode = rf.diseCodg;
+                    string diseName = rf.diseName;
                     if (string.IsNullOrEmpty(rf.diseCodg))
                     {
                         diseCode = JsonHelper.getDestValue(jo, "mdtrtinfo.dscg_maindiag_code");
