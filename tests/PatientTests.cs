@@ -118,29 +118,7 @@ namespace DordaVik.Tests
             OK(f);
         };
 
-        /// <summary>Runs call while a WinForms Timer answers its modal dialogs, one step each, in order.</summary>
-        static JObject Answering(Func<string> call, params Action<Form>[] steps)
-        {
-            var queue = new Queue<Action<Form>>(steps);
-            Form answered = null;
-            using (var timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (!f.Modal || f == answered) continue;
-                        answered = f;
-                        if (queue.Count > 0) queue.Dequeue()(f); else f.Close();
-                        break;
-                    }
-                };
-                timer.Start();
-                JObject reply = JObject.Parse(call());
-                Assert.Empty(queue);
-                return reply;
-            }
-        }
+        static JObject Answering(Func<string> call, params Action<Form>[] steps) => JObject.Parse(Dialogs.Answering(call, steps));
 
         [Fact]
         public void H2_GetPatientInfoReturnsThePersonAndTheInsuranceChosen()

@@ -108,4 +108,32 @@ namespace DordaVik.Tests
 
         public void Dispose() { timer.Stop(); timer.Dispose(); }
     }
+
+    /// <summary>Answers modal dialogs step by step while a call runs.</summary>
+    public static class Dialogs
+    {
+        /// <summary>Runs call while a WinForms Timer answers its modal dialogs, one step each, in order.</summary>
+        public static string Answering(Func<string> call, params Action<Form>[] steps)
+        {
+            var queue = new System.Collections.Generic.Queue<Action<Form>>(steps);
+            Form answered = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (!f.Modal || f == answered) continue;
+                        answered = f;
+                        if (queue.Count > 0) queue.Dequeue()(f); else f.Close();
+                        break;
+                    }
+                };
+                timer.Start();
+                string reply = call();
+                Assert.Empty(queue);
+                return reply;
+            }
+        }
+    }
 }

@@ -63,39 +63,15 @@ namespace DordaVik.Tests
             Click("btnOK")(f);
         };
 
-        /// <summary>Runs call while a WinForms Timer answers its modal dialogs, one step each, in order.</summary>
-        static string Answering(Func<string> call, params Action<Form>[] steps)
-        {
-            var queue = new Queue<Action<Form>>(steps);
-            Form answered = null;
-            using (var timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (!f.Modal || f == answered) continue;
-                        answered = f;
-                        if (queue.Count > 0) queue.Dequeue()(f); else f.Close();
-                        break;
-                    }
-                };
-                timer.Start();
-                string reply = call();
-                Assert.Empty(queue);
-                return reply;
-            }
-        }
-
         JObject Settle(string type, JObject param, JObject insuAdmObj, params Action<Form>[] steps) =>
-            JObject.Parse(Answering(() => new InsuBusiness().Settlement(Input(type, param, insuAdmObj).ToString()), steps));
+            JObject.Parse(Dialogs.Answering(() => new InsuBusiness().Settlement(Input(type, param, insuAdmObj).ToString()), steps));
 
         /// <summary>An inpatient of 孙七 registered (Z1, Z2) with its fees uploaded (Z3); its insuAdmObj.</summary>
         JObject Admit(int admID)
         {
-            JObject z1 = JObject.Parse(Answering(() => new InsuBusiness().GetPatientInfo(Input("Z1", new JObject()).ToString()), TypeID(SunQi), Click("btnOK")));
+            JObject z1 = JObject.Parse(Dialogs.Answering(() => new InsuBusiness().GetPatientInfo(Input("Z1", new JObject()).ToString()), TypeID(SunQi), Click("btnOK")));
             var reg = new JObject { { "admID", admID }, { "billID", "B" + admID }, { "patientInfo", z1["result"] } };
-            Assert.Equal("登记成功", (string)JObject.Parse(Answering(() => new InsuBusiness().Register(Input("Z2", reg).ToString()), Click("btnOK")))["errorMessage"]);
+            Assert.Equal("登记成功", (string)JObject.Parse(Dialogs.Answering(() => new InsuBusiness().Register(Input("Z2", reg).ToString()), Click("btnOK")))["errorMessage"]);
             var adm = new JObject
             {
                 { "admID", admID }, { "psn_no", "51000000002701" }, { "insuplc_admdvs", "510100" }, { "psn_name", "孙七" },
@@ -108,7 +84,7 @@ namespace DordaVik.Tests
         [Fact]
         public void H5_SettlementM4OpensTheRegistrationDialog()
         {
-            Assert.Equal("调用结束", Answering(() => new InsuBusiness().Settlement(Input("M4", new JObject()).ToString()), Click("btnOK")));
+            Assert.Equal("调用结束", Dialogs.Answering(() => new InsuBusiness().Settlement(Input("M4", new JObject()).ToString()), Click("btnOK")));
         }
 
         [Fact]
@@ -195,7 +171,7 @@ namespace DordaVik.Tests
             // a settlement the centre does not hold cannot be cancelled; the cashier closes M4
             Assert.Equal("取消中心结算提示：未找到可撤销的结算:JS0", (string)Settle("M5C", new JObject { { "admID", 27001 } },
                 new JObject { { "psn_no", "51000000002701" }, { "mdtrt_id", "MZ0" }, { "setl_id", "JS0" } })["errorMessage"]);
-            Assert.Equal("", Answering(() => new InsuBusiness().Settlement(Input("M4", new JObject()).ToString()), Click("btnCancel")));
+            Assert.Equal("", Dialogs.Answering(() => new InsuBusiness().Settlement(Input("M4", new JObject()).ToString()), Click("btnCancel")));
         }
     }
 }

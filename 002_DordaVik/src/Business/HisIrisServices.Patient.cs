@@ -18,7 +18,7 @@ namespace DordaVik.Business
             joParam.Add("psn_no", JsonHelper.getDestValue(joRegister, "input.mdtrtinfo.psn_no"));
             joParam.Add("insutype", JsonHelper.getDestValue(joRegister, "input.mdtrtinfo.insutype"));
             joParam.Add("med_type", JsonHelper.getDestValue(joRegister, "input.mdtrtinfo.med_type"));
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010124", joParam).ToString(), "医保登记信息回传HIS");
+            JObject joRtn = invokeHis("09010124", joParam, "医保登记信息回传HIS");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -28,7 +28,7 @@ namespace DordaVik.Business
         public int cancleRegister(out string outParam)
         {
             JObject joParam = new JObject { { "admID", Global.pat.adm_Dr }, { "mdtrt_id", Global.pat.mdtrtID } };
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010125", joParam).ToString(), "HIS取消医保登记");
+            JObject joRtn = invokeHis("09010125", joParam, "HIS取消医保登记");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -37,7 +37,7 @@ namespace DordaVik.Business
         /// </summary>
         public int getHisFee(Patients pat, out string outParam)
         {
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010122", new JObject { { "admID", pat.adm_Dr } }).ToString(), "获取HIS费用明细");
+            JObject joRtn = invokeHis("09010122", new JObject { { "admID", pat.adm_Dr } }, "获取HIS费用明细");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;
@@ -48,7 +48,7 @@ namespace DordaVik.Business
         /// </summary>
         public int GetHisPatBaseInfo(out string outParam)
         {
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010120", new JObject { { "admID", Global.pat.adm_Dr } }).ToString(), "获取HIS患者基本信息");
+            JObject joRtn = invokeHis("09010120", new JObject { { "admID", Global.pat.adm_Dr } }, "获取HIS患者基本信息");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn.ToString();
             return 0;
@@ -59,7 +59,7 @@ namespace DordaVik.Business
         /// </summary>
         public int getPatDiagnoses(Patients pat, out string outParam)
         {
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010121", new JObject { { "admID", pat.adm_Dr } }).ToString(), "获取HIS诊断信息");
+            JObject joRtn = invokeHis("09010121", new JObject { { "admID", pat.adm_Dr } }, "获取HIS诊断信息");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;
@@ -70,7 +70,7 @@ namespace DordaVik.Business
         /// </summary>
         public int PreAnalysis(out string outParam)
         {
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010123", new JObject { { "admID", Global.pat.adm_Dr } }).ToString(), "获取事前事中分析数据");
+            JObject joRtn = invokeHis("09010123", new JObject { { "admID", Global.pat.adm_Dr } }, "获取事前事中分析数据");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn.ToString();
             return 0;

@@ -25,7 +25,7 @@ namespace DordaVik.Business
             joHis["admID"] = Global.pat.adm_Dr;
             joHis["mdtrt_id"] = Global.pat.mdtrtID;
             joHis["setl_id"] = Global.pat.settlID;
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar("09010143", joHis).ToString(), "取消HIS医保结算");
+            JObject joRtn = invokeHis("09010143", joHis, "取消HIS医保结算");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -50,7 +50,7 @@ namespace DordaVik.Business
         private int returnSettlement(string code, JObject joParam, JObject joSetlinfo, string tradeName, out string outParam)
         {
             joParam["setlinfo"] = joSetlinfo;
-            JObject joRtn = invoker.invokeHISService(JsonHelper.setIrisInpar(code, joParam).ToString(), tradeName);
+            JObject joRtn = invokeHis(code, joParam, tradeName);
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn.ToString();
             return 0;

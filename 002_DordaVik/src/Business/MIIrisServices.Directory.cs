@@ -41,7 +41,7 @@ namespace DordaVik.Business
         /// </summary>
         public JObject UpdateDirectoryBySelf(JObject joParam)
         {
-            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010081", joParam).ToString(), "保存单个目录");
+            return invokeInsu("09010081", joParam, "保存单个目录");
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace DordaVik.Business
         /// </summary>
         public JObject UpdateDirectoryLimitPrice(JObject joParam)
         {
-            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010082", joParam).ToString(), "保存目录限价");
+            return invokeInsu("09010082", joParam, "保存目录限价");
         }
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace DordaVik.Business
         /// </summary>
         public JObject UpdateDirectorySelfpayProportion(JObject joParam)
         {
-            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010083", joParam).ToString(), "保存目录自付比例");
+            return invokeInsu("09010083", joParam, "保存目录自付比例");
         }
     }
 }

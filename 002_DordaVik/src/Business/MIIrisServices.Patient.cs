@@ -18,7 +18,7 @@ namespace DordaVik.Business
             joParam.Add("AdmDr", Global.pat.adm_Dr);
             joParam.Add("register", joRegister);
             joParam.Add("registerRtn", joRegisterRtn);
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010127", joParam).ToString(), "保存住院登记信息");
+            JObject joRtn = invokeInsu("09010127", joParam, "保存住院登记信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -28,7 +28,7 @@ namespace DordaVik.Business
         public int cancleRegister(int type, out string outParam)
         {
             JObject joParam = new JObject { { "MdtrtID", Global.pat.mdtrtID }, { "Type", type } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010129", joParam).ToString(), "取消平台登记");
+            JObject joRtn = invokeInsu("09010129", joParam, "取消平台登记");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -38,7 +38,7 @@ namespace DordaVik.Business
         public int queryRegisterInfo(int type, out string outParam)
         {
             JObject joParam = new JObject { { "HospitalDr", Global.inf.hospitalDr }, { "InterfaceDr", Global.inf.interfaceDr }, { "AdmDr", Global.pat.adm_Dr }, { "Type", type } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010128", joParam).ToString(), "查询平台登记信息");
+            JObject joRtn = invokeInsu("09010128", joParam, "查询平台登记信息");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;
@@ -49,7 +49,7 @@ namespace DordaVik.Business
         /// </summary>
         public int deleteFee(out string outParam)
         {
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010133", new JObject { { "MdtrtID", Global.pat.mdtrtID } }).ToString(), "删除平台费用");
+            JObject joRtn = invokeInsu("09010133", new JObject { { "MdtrtID", Global.pat.mdtrtID } }, "删除平台费用");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -64,7 +64,7 @@ namespace DordaVik.Business
             joParam.Add("mdtrt_id", Global.pat.mdtrtID);
             joParam.Add("psn_no", Global.pat.psn_no);
             joParam.Add("data", joHisFee["data"]);
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010130", joParam).ToString(), "HIS费用转换");
+            JObject joRtn = invokeInsu("09010130", joParam, "HIS费用转换");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;
@@ -76,7 +76,7 @@ namespace DordaVik.Business
         public int insertFee(JArray jaFee, out string outParam)
         {
             JObject joParam = new JObject { { "HospitalDr", Global.inf.hospitalDr }, { "InterfaceDr", Global.inf.interfaceDr }, { "AdmDr", Global.pat.adm_Dr }, { "data", jaFee } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010131", joParam).ToString(), "保存费用明细");
+            JObject joRtn = invokeInsu("09010131", joParam, "保存费用明细");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -86,7 +86,7 @@ namespace DordaVik.Business
         public int updateFee(JArray jaFee, out string outParam)
         {
             JObject joParam = new JObject { { "MdtrtID", Global.pat.mdtrtID }, { "data", jaFee } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010132", joParam).ToString(), "更新费用明细");
+            JObject joRtn = invokeInsu("09010132", joParam, "更新费用明细");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -103,7 +103,7 @@ namespace DordaVik.Business
             joParam.Add("baseinfo", joBaseInfo);
             joParam.Add("insuinfo", joInsuInfo);
             joParam.Add("idetinfo", joIdInfo);
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010126", joParam).ToString(), "保存本次就诊参保信息");
+            JObject joRtn = invokeInsu("09010126", joParam, "保存本次就诊参保信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -113,7 +113,7 @@ namespace DordaVik.Business
         public int convertFsiOrderDtos(JArray jaOrder, out string outParam)
         {
             JObject joParam = new JObject { { "HospitalDr", Global.inf.hospitalDr }, { "InterfaceDr", Global.inf.interfaceDr }, { "data", jaOrder } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010134", joParam).ToString(), "医嘱明细转换");
+            JObject joRtn = invokeInsu("09010134", joParam, "医嘱明细转换");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;

@@ -20,7 +20,7 @@ namespace DordaVik.Business
             joParam.Add("register", joRegister);
             joParam.Add("registerRtn", joRegisterRtn);
             joParam.Add("diseRegister", joDiseRegister);
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010144", joParam).ToString(), "保存门诊登记信息");
+            JObject joRtn = invokeInsu("09010144", joParam, "保存门诊登记信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -29,7 +29,7 @@ namespace DordaVik.Business
         /// </summary>
         public int getSumFee(out string outParam)
         {
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010145", new JObject { { "MdtrtID", Global.pat.mdtrtID } }).ToString(), "获取费用汇总");
+            JObject joRtn = invokeInsu("09010145", new JObject { { "MdtrtID", Global.pat.mdtrtID } }, "获取费用汇总");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;
@@ -48,7 +48,7 @@ namespace DordaVik.Business
             joParam.Add("insuplc_admdvs", Global.pat.insuplc_admdvs);
             joParam.Add("UpdateUserID", Global.user.ID);
             joParam.Add("setlinfo", joSettlement.SelectToken("output.setlinfo"));
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010146", joParam).ToString(), "保存结算信息");
+            JObject joRtn = invokeInsu("09010146", joParam, "保存结算信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -61,7 +61,7 @@ namespace DordaVik.Business
             joParam.Add("setl_id", JsonHelper.getDestValue(joSettlement, "output.setlinfo.setl_id"));
             joParam.Add("mdtrt_id", JsonHelper.getDestValue(joSettlement, "output.setlinfo.mdtrt_id"));
             joParam.Add("data", joSettlement.SelectToken("output.setldetail"));
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010147", joParam).ToString(), "保存结算明细");
+            JObject joRtn = invokeInsu("09010147", joParam, "保存结算明细");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -71,7 +71,7 @@ namespace DordaVik.Business
         public int cancleSettlement(string setlID, out string outParam)
         {
             JObject joParam = new JObject { { "SettlementID", setlID }, { "UpdateUserID", Global.user.ID } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010148", joParam).ToString(), "取消平台结算信息");
+            JObject joRtn = invokeInsu("09010148", joParam, "取消平台结算信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -81,7 +81,7 @@ namespace DordaVik.Business
         public int convertSettlementWithInsuCode(JObject joSettlement, out string outParam)
         {
             JObject joParam = new JObject { { "HospitalDr", Global.inf.hospitalDr }, { "InterfaceDr", Global.inf.interfaceDr }, { "output", joSettlement["output"] } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010149", joParam).ToString(), "结算信息编码转换");
+            JObject joRtn = invokeInsu("09010149", joParam, "结算信息编码转换");
             if (JsonHelper.parseIrisRtnValue(joRtn, out outParam) != 0) return -1;
             outParam = joRtn["result"].ToString();
             return 0;

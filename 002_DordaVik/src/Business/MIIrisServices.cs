@@ -13,6 +13,14 @@ namespace DordaVik.Business
         InvokeHelper invoker = new InvokeHelper();
 
         /// <summary>
+        /// 以 params[0] 调用医保平台服务 code
+        /// </summary>
+        private JObject invokeInsu(string code, JObject joParam, string tradeName)
+        {
+            return invoker.invokeInsuService(JsonHelper.setIrisInpar(code, joParam).ToString(), tradeName);
+        }
+
+        /// <summary>
         /// 当日是否已签到，已签到时返回签到号
         /// </summary>
         public bool isSigned(ref string signno)
@@ -22,7 +30,7 @@ namespace DordaVik.Business
             joParam.InterfaceDr = Global.inf.interfaceDr;
             joParam.opter = Global.user.ID;
             joParam.signDate = DateTime.Now.ToString("yyyy-MM-dd");
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010009", (JObject)joParam).ToString(), "查询签到信息");
+            JObject joRtn = invokeInsu("09010009", (JObject)joParam, "查询签到信息");
             string msg;
             if (JsonHelper.parseIrisRtnValue(joRtn, out msg) != 0 || JsonHelper.getDestValue(joRtn, "result.signno") == "")
             {
@@ -43,7 +51,7 @@ namespace DordaVik.Business
             joParam.InterfaceDr = Global.inf.interfaceDr;
             joParam.opter = Global.user.ID;
             joParam.signDate = DateTime.Now.ToString("yyyy-MM-dd");
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010010", (JObject)joParam).ToString(), "保存签到信息");
+            JObject joRtn = invokeInsu("09010010", (JObject)joParam, "保存签到信息");
             return JsonHelper.parseIrisRtnValue(joRtn, out outParam);
         }
 
@@ -53,7 +61,7 @@ namespace DordaVik.Business
         public string GetCommonInterface_Dr(string interfaceDr, string areaCode)
         {
             JObject joParam = new JObject { { "InterfaceDr", interfaceDr }, { "AreaCode", areaCode } };
-            JObject joRtn = invoker.invokeInsuService(JsonHelper.setIrisInpar("09010011", joParam).ToString(), "获取统筹区接口");
+            JObject joRtn = invokeInsu("09010011", joParam, "获取统筹区接口");
             return JsonHelper.getDestValue(joRtn, "result.InsuRegionInterfaceDr");
         }
 
@@ -62,7 +70,7 @@ namespace DordaVik.Business
         /// </summary>
         public JObject QuerySettlementInfo(JObject joSql)
         {
-            return invoker.invokeInsuService(JsonHelper.setIrisInpar("09010059", joSql).ToString(), "查询结算信息");
+            return invokeInsu("09010059", joSql, "查询结算信息");
         }
     }
 }
