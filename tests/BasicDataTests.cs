@@ -312,6 +312,7 @@ namespace DordaVik.Tests
         public void B5_MappingTabMapsRefreshesFromTheCentreAndCancels()
         {
             Store(1, "XA01AAA0003", "左氧氟沙星滴眼液3", "5ml:24.4mg", "支", "20240101001");
+            Store(4, "B5Z01", "B5测试诊断", "", "", "");
             using (var form = Open())
             using (var dlg = new DialogAnswerer())
             {
@@ -357,6 +358,25 @@ namespace DordaVik.Tests
                     DoubleClick(his);                                    // double-click on 未对照 maps it
                     Assert.Equal(new[] { "XA01AAA0003", "已对照" }, new[] { "insuCode", "flag" }.Select(c => Cell(his, 0, c)));
                     Assert.Equal(1, (int)Mappings("BDY0007")["TotalCount"]);
+                    SelectRow(his, 0);
+                    DoubleClick(his);                                    // double-click on 已对照 cancels it
+                    Assert.Equal(new[] { "", "未对照" }, new[] { "insuCode", "flag" }.Select(c => Cell(his, 0, c)));
+                    Assert.Equal(0, (int)Mappings("BDY0007")["TotalCount"]);
+
+                    Enter(form, "tbHISDirectoryFilter", "BDY000");
+                    Ctl<UIRadioButton>(form, "rbNoMaped").Checked = true;
+                    Press(form, "btnQueryHISDirectory");                 // 未对照 [05111002 NoMaped → 09010057]
+                    Assert.Equal(Enumerable.Range(1, 9).Select(i => "BDY" + i.ToString("D4")), Column(his, "itemCode"));
+                    Assert.All(Column(his, "flag"), f => Assert.Equal("未对照", f));
+                    SelectRow(his, 6);
+                    DoubleClick(his);                                    // BDY0007 mapped leaves the list
+                    Press(form, "btnQueryHISDirectory");
+                    Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 8, 9 }.Select(i => "BDY" + i.ToString("D4")), Column(his, "itemCode"));
+
+                    Pick(form, "rbgDirecType_C", 1);                     // centre side, 诊断 [09010034]
+                    Enter(form, "tbInsuCode", "B5Z");
+                    Press(form, "btnQueryCenterDirectory");
+                    Assert.Equal(new[] { "B5Z01" }, Column(Grid(form, "dgvCenterDirectory"), "Code"));
                     Assert.Single(dlg.Texts);
                 }
                 finally { server.Iris("09010041", new JObject { { "HospitalDr", 50 }, { "InterfaceDr", 8 }, { "HISCode", "BDY0007" } }); }

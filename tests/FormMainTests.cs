@@ -209,8 +209,8 @@ namespace DordaVik.Tests
             using (var dlg = new DialogAnswerer())
             using (var form = Open())
             {
-                Tab(form, 1);
-                PickInterface(form, "cbxInterface_down", 8);
+                Tab(form, 1);                                                    // the interface shown at start
+                Assert.Equal(Convert.ToInt32(Ctl<UIComboBox>(form, "cbxInterface_down").SelectedValue), GlobalVariables.interfaceDr);
                 Enter(form, "tbVer", "0");
                 Enter(form, "tbDirectoryCode", "XA01AAA");
                 Press(form, "btnDownload");
@@ -323,9 +323,17 @@ namespace DordaVik.Tests
                     Assert.Equal(1, grid.Rows.Count);
                     Assert.Equal(new[] { "Y0001", "阿莫西林胶囊1", "D7INSU01", "D7医保药品", "已对照" },
                         new[] { "itemCode", "itemDesc", "insuCode", "insuName", "flag" }.Select(c => Cell(grid, 0, c)));
+
+                    Enter(form, "tbHISDirectoryFilter", "Y000");
+                    Ctl<UIRadioButton>(form, "rbNoMaped").Checked = true;              // 未对照
+                    Assert.Equal(Enumerable.Range(2, 8).Select(i => "Y" + i.ToString("D4")), Column(grid, "itemCode"));
+                    Assert.All(Column(grid, "flag"), f => Assert.Equal("未对照", f));
+                    StoreMapping(ifc, "Y0002", "D7INSU02", "D7医保药品");
+                    Press(form, "btnQueryHISDirectory");
+                    Assert.Equal(Enumerable.Range(3, 7).Select(i => "Y" + i.ToString("D4")), Column(grid, "itemCode"));
                     Assert.Empty(dlg.Texts);
                 }
-                finally { RemoveMapping(ifc, "Y0001"); }
+                finally { RemoveMapping(ifc, "Y0001"); RemoveMapping(ifc, "Y0002"); }
             }
         }
 

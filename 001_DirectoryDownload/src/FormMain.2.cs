@@ -43,11 +43,16 @@ namespace DirectoryDownload
             JObject hisdata = new JObject();
             InvokeHelper dyHisInvoke = new InvokeHelper();
             string type = "";
-            // The radio buttons are not exclusive here; if neither All nor Mapped is checked,
-            // hisdata stays an empty JObject and the result lookup below throws.
-            if (rbAll.Checked)//全部
+            // 全部 and 未对照 run the same two calls; the flag tells the HIS service which items to
+            // page. If none of the three is checked, hisdata stays an empty JObject and the result
+            // lookup below throws.
+            if (rbAll.Checked || rbNoMaped.Checked)//全部、未对照
             {
                 type = "All";
+                if (rbNoMaped.Checked)//未对照
+                {
+                    type = "NoMaped";
+                }
                 dynamic arrParams = new JObject();
                 arrParams.code = "";
                 arrParams.descripts = "";
@@ -155,13 +160,6 @@ namespace DirectoryDownload
                 HISParam.code = "05111002";
                 HISParam.Add("params", hisArrContent);
                 hisdata = dyHisInvoke.invokeHISService(HISParam.ToString(), "转换HIS目录");
-
-            }
-            // NoMaped only sets type; no request is made, so hisdata is still empty and the lookup
-            // below fails.
-            if (rbNoMaped.Checked)//未对照
-            {
-                type = "NoMaped";
 
             }
             DataTable hisResultTable = (DataTable)hisdata["result"]["Data"].ToObject(typeof(DataTable));

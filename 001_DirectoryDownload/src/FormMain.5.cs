@@ -76,6 +76,11 @@ namespace DirectoryDownload
                 // The handler is attached only after both combo boxes get their data source, so
                 // filling the list does not raise cbxInterface_down_SelectedValueChanged.
                 cbxInterface_down.SelectedValueChanged += new EventHandler(cbxInterface_down_SelectedValueChanged);
+                // The interface shown once filled is the one in use until another is picked.
+                if (cbxInterface_down.SelectedValue != null)
+                {
+                    cbxInterface_down_SelectedValueChanged(cbxInterface_down, EventArgs.Empty);
+                }
             }
             catch (Exception ex)
             {

@@ -260,7 +260,7 @@ namespace Servers
             return new JObject { ["count"] = n };
         }
 
-        // 05111002: a page of HIS items, or (with p.compareArr) the HIS items of the given mapping rows.
+        // 05111002: a page of HIS items (flag NoMaped: those with no mapping for p.interfaceDr), or (with p.compareArr) the HIS items of the given mapping rows.
         static JToken HisItems(Db db, JObject p, JObject pg)
         {
             var compare = p["compareArr"];
@@ -286,8 +286,9 @@ namespace Servers
                 return new JObject { ["Data"] = data, ["TotalCount"] = p["TotalCount"] ?? data.Count };
             }
             return db.Page("ID, itemCode, itemDesc, spec, unit, price",
-                "FROM HisItem WHERE (@t = '' OR type = @t) AND (@h = '' OR HospitalDr = @h) AND (@a = '' OR itemCode LIKE '%' || @a || '%' OR itemDesc LIKE '%' || @a || '%')",
-                "ID", pg, "@t", S(p, "type"), "@h", S(p, "hospID"), "@a", S(p, "alias"));
+                @"FROM HisItem WHERE (@t = '' OR type = @t) AND (@h = '' OR HospitalDr = @h) AND (@a = '' OR itemCode LIKE '%' || @a || '%' OR itemDesc LIKE '%' || @a || '%')
+                  AND (@f <> 'NoMaped' OR NOT EXISTS (SELECT 1 FROM InsuMapping m WHERE m.InterfaceDr = @i AND m.HISCode = HisItem.itemCode))",
+                "ID", pg, "@t", S(p, "type"), "@h", S(p, "hospID"), "@a", S(p, "alias"), "@f", S(p, "flag"), "@i", Int(S(p, "interfaceDr")));
         }
 
         // 09010040: insert a mapping, or update the one with that ID or that (HospitalDr, InterfaceDr, HISCode).

@@ -37,11 +37,16 @@ namespace DordaVik.Forms
 			JObject outputParam = new JObject();
 			InvokeHelper mIS = new InvokeHelper();
 			string TypeID = "";
-			if (rbAll.Checked)
+			// 全部 and 未对照 run the same query; the flag tells the HIS service which items to page.
+			if (rbAll.Checked || rbNoMaped.Checked)
 			{
 				JArray TypeIDArr = new JArray();
 				JArray inputArr = new JArray();
 				TypeID = "All";
+				if (rbNoMaped.Checked)
+				{
+					TypeID = "NoMaped";
+				}
 				dynamic obj = new JObject();
 				obj.code = "";
 				obj.descripts = "";
@@ -126,12 +131,6 @@ namespace DordaVik.Forms
 				}
 				outputParam["result"]["Data"] = Data2;
 				Global.writeLog(outputParam.ToString());
-			}
-			// This mode sends no query, so outputParam stays empty and reading its "result" below
-			// fails.
-			if (rbNoMaped.Checked)
-			{
-				TypeID = "NoMaped";
 			}
 			var pageData = (System.Data.DataTable)outputParam["result"]["Data"].ToObject(typeof(System.Data.DataTable));
 			int pageTotal = int.Parse(outputParam["result"]["TotalCount"].ToString());

@@ -287,8 +287,7 @@ namespace DordaVik.Forms
         }
         private void dgvHISDirectory_DoubleClick(object sender, EventArgs e)
         {
-            // Treats the row as unmapped only when its flag text is exactly "未对照". Mapped rows do
-            // nothing on double-click.
+            // "未对照" maps the row, "已对照" undoes the mapping, any other flag does neither.
             int index = pgHISDirect.ActivePage;
             string flag = dgvHISDirectory.Rows[dgvHISDirectory.CurrentRow.Index].Cells["flag"].Value.ToString();
             if (flag == "未对照")
@@ -297,14 +296,14 @@ namespace DordaVik.Forms
             }
             else if (flag == "已对照")
             {
-
+                CancleMapping();
             }
-            // Reloads page 1 only while the "all" filter is selected, so the grid reflects the new
-            // mapping state.
+            // Reloads the current page only while the "all" filter is selected, so the grid
+            // reflects the new mapping state.
             if (rbAll.Checked == true)
             {
                 string errorMsg = "";
-                if (queryHISDirectory(1, 50, out errorMsg) != 0)
+                if (queryHISDirectory(index, 50, out errorMsg) != 0)
                 {
                     MessageBox.Show(errorMsg);
                 }

@@ -300,11 +300,15 @@ namespace DordaVik.Forms
             {
                 if (rbgDirecType.SelectedIndex == 8)
                 {
-                    // On the first tab, index 8 of the type group switches to the second service
-                    // code; every other selection, and every call from the other tabs, uses the
-                    // first.
+                    // On the first tab, index 8 of the type group switches to the dictionary
+                    // service; every other selection there uses the catalogue service.
                     serviceCode = "09010043";
                 }
+            }
+            else if (tbBasicData.SelectedIndex == 1)
+            {
+                // The mapping tab's kinds (药品/诊断/耗材) are those of the mapping service.
+                serviceCode = "09010034";
             }
             // The grid's radio index is zero-based while the query sends directoryType + 1, so
             // index 0 goes out as type 1; the header switch below still uses the zero-based index.
