@@ -186,14 +186,8 @@ namespace DordaVik.Tests
             {
                 QueryAndPick(form, "390");
                 DoubleClickRow(Grid(form, "dgvSettlSummary"));
-                foreach (string item in new[] { "tsmExport", "tsmCompress", "tsmUploadZIP" }) Press(form, item);
-                // The file query number the centre gives back (9101) is the uploaded file's name.
-                string name = (string)typeof(Clearing).GetField("txtName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                var tbTmp = Ctl<RichTextBox>(form, "tbTmp");
-                tbTmp.Text = name;
-                foreach (string item in new[] { "tsm3202", "tsmDownload", "tsmUnCompress" }) Press(form, item);
-                tbTmp.Text = Path.Combine(Environment.CurrentDirectory, "Download", name + "_result.txt");
-                Press(form, "tsmImport");
+                foreach (string item in new[] { "tsmExport", "tsmCompress", "tsmUploadZIP", "tsm3202", "tsmDownload", "tsmUnCompress", "tsmImport" })
+                    Press(form, item);
 
                 Assert.Empty(answerer.Texts);
                 var grid = Grid(form, "dgvCenterSettlRec");

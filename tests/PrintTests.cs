@@ -11,7 +11,7 @@ namespace DordaVik.Tests
 {
     /// <summary>
     /// Jobs H12 (AgentFun Print) and H14 (AgentFun RealNameAuthentication). Visits 24031 (one settlement),
-    /// 24032 (two) and 24033 (none) are seeded in stubs/Servers/seed_print.sql; doctors D001 (passed) and
+    /// 24032 (two), 24033 (none) and 24034 (one cancelled, one valid) are seeded in stubs/Servers/seed_print.sql; doctors D001 (passed) and
     /// D002 (refused) in stubs/Devices/native/HisCallFace.txt.
     /// </summary>
     [Collection("server")]
@@ -71,7 +71,7 @@ namespace DordaVik.Tests
         [Fact]
         public void H12_PrintPrintsTheOnlySettlementAtOnceOtherwiseListsThem()
         {
-            foreach (string id in new[] { "SL2403100001", "SL2403200001", "SL2403200002" }) File.Delete(Printed(id));
+            foreach (string id in new[] { "SL2403100001", "SL2403200001", "SL2403200002", "SL2403400001", "SL2403400002" }) File.Delete(Printed(id));
             bool shown = false;
             JObject one = JObject.Parse(Print(PrintInput(24031), f => shown = true));
             Assert.Equal(0, (int)one["errorCode"]);
@@ -80,6 +80,11 @@ namespace DordaVik.Tests
             Assert.Equal("医保结算清单", page[0]);
             Assert.Contains("PsnName：打印甲", page);
             Assert.Contains("Sumamt：128.5", page);
+
+            Print(PrintInput(24034), f => shown = true);                 // the cancelled one is not listed
+            Assert.False(shown);
+            Assert.True(File.Exists(Printed("SL2403400002")));
+            Assert.False(File.Exists(Printed("SL2403400001")));
 
             int listed = -1;
             Print(PrintInput(24032), f =>

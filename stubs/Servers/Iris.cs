@@ -171,7 +171,7 @@ namespace Servers
                     return null;
                 case "09010059":
                 case "09010061":
-                    return new JObject { ["data"] = RunSelect(db, S(p, "sqlStr")) };
+                    return new JObject { ["data"] = RunSelect(db, S(p, "sqlStr"), p["sqlParams"] as JObject) };
                 default:
                     // Codes of the other areas (Iris.<Area>.cs), each answering the codes it knows.
                     foreach (var area in new AreaHandler[] { Patient, Settlement, Directory, Clearing, Print })
@@ -182,11 +182,12 @@ namespace Servers
 
         delegate bool AreaHandler(Db db, string code, JArray pars, JObject p, JObject pg, out JToken result);
 
-        // 09010059 / 09010061: the SELECT the code built (sqlStr), run as it is, rows under "data".
-        static JArray RunSelect(Db db, string sql)
+        // 09010059 / 09010061: the SELECT the code built (sqlStr), run as it is, rows under "data";
+        // sqlParams, when sent, binds its values to the statement's "@name" parameters.
+        static JArray RunSelect(Db db, string sql, JObject sqlParams)
         {
             if (!sql.TrimStart().StartsWith("select", StringComparison.OrdinalIgnoreCase)) throw new IrisError("只能执行查询语句");
-            return db.Query(sql);
+            return db.Query(sql, (sqlParams ?? new JObject()).Properties().SelectMany(x => new object[] { x.Name, x.Value }).ToArray());
         }
 
         static string Now() { return DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"); }

@@ -55,7 +55,9 @@ namespace DordaVik.Forms
             JObject indata = new JObject();
             indata.Add("fsUploadIn", inpar);
             InvokeHelper ih = new InvokeHelper();
-            ih.invokeCenterService("9101", indata.ToString());
+            JObject rtn = ih.invokeCenterService("9101", indata.ToString());
+            // The file query number the centre gives back is what 3202 and the download send.
+            tbTmp.Text = JsonHelper.getDestValue(rtn, "output.file_qury_no");
         }
         #endregion
 
@@ -114,6 +116,11 @@ namespace DordaVik.Forms
             // ExtractToDirectory throws if any entry would overwrite an existing file in Download,
             // so repeated unpacking of the same result fails.
             ZipFile.ExtractToDirectory(filePath, sourceFolder);
+            // The extracted result file is what the import reads.
+            using (ZipArchive zip = ZipFile.OpenRead(filePath))
+            {
+                tbTmp.Text = sourceFolder + "\\" + zip.Entries[0].FullName;
+            }
         }
 
         #endregion

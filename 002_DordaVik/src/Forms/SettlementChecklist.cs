@@ -30,12 +30,13 @@ namespace DordaVik.Forms
         }
 
         /// <summary>
-        /// 列出本次就诊（insuAdmObj.admID）在平台保存的结算记录
+        /// 列出本次就诊（insuAdmObj.admID）在平台保存的有效结算记录（已撤销的不列出）
         /// </summary>
         public SettlementChecklist(JObject insuAdmObj) : this()
         {
-            string sqlStr = "SELECT * FROM BS_MedInsuSettlement WHERE billType = 1 and Hospital_Dr=" + Global.inf.hospitalDr.ToString() + " and Adm_Dr=" + int.Parse(JsonHelper.getDestValue(insuAdmObj, "admID")).ToString() + " ORDER BY ID";
-            JObject joResult = mIS.QuerySettlementInfo(new JObject { { "sqlStr", sqlStr } });
+            string sqlStr = "SELECT * FROM BS_MedInsuSettlement WHERE billType = 1 and ValidFlag = 1 and Hospital_Dr = @hospitalDr and Adm_Dr = @admDr ORDER BY ID";
+            JObject sqlParams = new JObject { { "@hospitalDr", Global.inf.hospitalDr }, { "@admDr", int.Parse(JsonHelper.getDestValue(insuAdmObj, "admID")) } };
+            JObject joResult = mIS.QuerySettlementInfo(new JObject { { "sqlStr", sqlStr }, { "sqlParams", sqlParams } });
             string sErr;
             if (JsonHelper.parseIrisRtnValue(joResult, out sErr) != 0)
             {
