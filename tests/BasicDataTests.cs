@@ -30,17 +30,7 @@ namespace DordaVik.Tests
         public void Dispose() =>
             (Global.inf, Global.user, Global.curEvt, Global.businessType, Global.hisConfig, Global.insuConfig) = saved;
 
-        /// <summary>The HIS input: interface 8 as IRIS stores it, the HIS's hospital 2, one operator.</summary>
-        JObject Input(string businessType)
-        {
-            var inf = (JObject)server.Iris("09010002", new JObject { { "ID", 8 } })["result"]["data"][0];
-            inf["InterfaceID"] = inf["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
-                { "session", new JArray(new JObject { { "userCode", "BD01" }, { "userName", "医保办" } }) }, { "params", new JArray(new JObject()) }
-            };
-        }
+        JObject Input(string businessType) => server.HisInput(businessType, new JObject(), "BD01", "医保办");
 
         /// <summary>The window as AgentFun opens it, after the Init every call runs; shown on this thread.</summary>
         BasicData Open()
@@ -117,7 +107,7 @@ namespace DordaVik.Tests
 
         /// <summary>The rows of a table of the stand-in for one code (the SQL service 09010059 runs the SELECT).</summary>
         JArray Rows(string table, string code) =>
-            (JArray)server.Iris("09010059", new JObject { { "sqlStr", "SELECT * FROM " + table + " WHERE Code = '" + code + "'" } })["result"]["data"];
+            server.Rows("SELECT * FROM " + table + " WHERE Code = '" + code + "'");
 
         JObject Mappings(string hisCode) =>
             (JObject)server.Iris("09010058", new JObject { { "HospitalDr", 50 }, { "InterfaceDr", 8 }, { "alias", hisCode } })["result"];

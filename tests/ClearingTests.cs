@@ -38,17 +38,7 @@ namespace DordaVik.Tests
             Global.hisConfig = his; Global.insuConfig = insu; Global.businessType = businessType;
         }
 
-        string Input(string businessType)
-        {
-            var i = (JObject)server.Iris("09010002", new JObject { { "ID", 8 } })["result"]["data"][0];
-            i["InterfaceID"] = i["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", i },
-                { "session", new JArray(new JObject { { "userCode", "1001" }, { "userName", "收款员" }, { "groupID", "324" } }) },
-                { "params", new JArray(new JObject()) }
-            }.ToString();
-        }
+        string Input(string businessType) => server.HisInput(businessType, new JObject(), "1001").ToString();
 
         static T Ctl<T>(Form form, string name) =>
             (T)typeof(Clearing).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);

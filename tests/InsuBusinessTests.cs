@@ -14,18 +14,7 @@ namespace DordaVik.Tests
         readonly ServerFixture server;
         public InsuBusinessTests(ServerFixture server) { this.server = server; }
 
-        /// <summary>The HIS input: interface 8 as IRIS stores it, a session with its own operator, params[0].</summary>
-        JObject Input(string businessType, JObject param, string userCode = "1001")
-        {
-            var inf = (JObject)server.Iris("09010002", new JObject { { "ID", 8 } })["result"]["data"][0];
-            inf["InterfaceID"] = inf["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
-                { "session", new JArray(new JObject { { "userCode", userCode }, { "userName", "收款员" }, { "groupID", "324" } }) },
-                { "params", new JArray(param) }
-            };
-        }
+        JObject Input(string businessType, JObject param, string userCode = "1001") => server.HisInput(businessType, param, userCode);
 
         [Fact]
         public void H1_InitSignsInOnceThenReusesTheSignIn()

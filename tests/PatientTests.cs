@@ -34,21 +34,9 @@ namespace DordaVik.Tests
             File.WriteAllText(reader, savedReader);
         }
 
-        /// <summary>The HIS input: interface 8 as IRIS stores it, a session, params[0] (and the visit's insuAdmObj).</summary>
-        JObject Input(string businessType, JObject param, JObject insuAdmObj = null)
-        {
-            var inf = (JObject)server.Iris("09010002", new JObject { { "ID", 8 } })["result"]["data"][0];
-            inf["InterfaceID"] = inf["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
-                { "session", new JArray(new JObject { { "userCode", "P001" }, { "userName", "收款员" }, { "groupID", "324" } }) },
-                { "params", new JArray(param) }, { "insuAdmObj", insuAdmObj }
-            };
-        }
+        JObject Input(string businessType, JObject param, JObject insuAdmObj = null) => server.HisInput(businessType, param, "P001", insuAdmObj: insuAdmObj);
 
-        /// <summary>Rows of the stand-in's database (the SQL service 09010059 runs the SELECT).</summary>
-        JArray Rows(string sql) => (JArray)server.Iris("09010059", new JObject { { "sqlStr", sql } })["result"]["data"];
+        JArray Rows(string sql) => server.Rows(sql);
 
         string FeeUpload(string type, JObject adm) =>
             (string)JObject.Parse(new InsuBusiness().FeeUpload(Input(type, new JObject { { "billID", "B" + adm["admID"] } }, adm).ToString()))["errorMessage"];

@@ -27,17 +27,7 @@ namespace DordaVik.Tests
                 if (!File.Exists(Path.Combine(dll, f))) File.Copy(Path.Combine(dir, f), Path.Combine(dll, f));
         }
 
-        JObject Input(string businessType, int interfaceID, JObject param)
-        {
-            var inf = (JObject)server.Iris("09010002", new JObject { { "ID", interfaceID } })["result"]["data"][0];
-            inf["InterfaceID"] = inf["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
-                { "session", new JArray(new JObject { { "userCode", "PRT01" }, { "userName", "打印员" }, { "groupID", "324" } }) },
-                { "params", new JArray(param) }
-            };
-        }
+        JObject Input(string businessType, int interfaceID, JObject param) => server.HisInput(businessType, param, "PRT01", "打印员", interfaceID);
 
         /// <summary>AgentFun Print as the HIS calls it, while a timer works the checklist window if it opens.</summary>
         static string Print(JObject input, Action<SettlementChecklist> user)

@@ -53,6 +53,22 @@ namespace DordaVik.Tests
             }
         }
 
+        /// <summary>Rows of the stand-in's database (the SQL service 09010059 runs the SELECT).</summary>
+        public JArray Rows(string sql) => (JArray)Iris("09010059", new JObject { { "sqlStr", sql } })["result"]["data"];
+
+        /// <summary>The HIS input: an interface as IRIS stores it, a session of one operator, params[0] and the visit's insuAdmObj.</summary>
+        public JObject HisInput(string businessType, JObject param, string userCode, string userName = "收款员", int interfaceID = 8, JObject insuAdmObj = null)
+        {
+            var inf = (JObject)Iris("09010002", new JObject { { "ID", interfaceID } })["result"]["data"][0];
+            inf["InterfaceID"] = inf["InterfaceNO"];
+            return new JObject
+            {
+                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
+                { "session", new JArray(new JObject { { "userCode", userCode }, { "userName", userName }, { "groupID", "324" } }) },
+                { "params", new JArray(param) }, { "insuAdmObj", insuAdmObj }
+            };
+        }
+
         public void Dispose()
         {
             try { server.Kill(); } catch { }

@@ -28,21 +28,9 @@ namespace DordaVik.Tests
             Global.settl = savedSettl;
         }
 
-        /// <summary>The HIS input: interface 8 as IRIS stores it, a session, params[0] and insuAdmObj.</summary>
-        JObject Input(string businessType, JObject param, JObject insuAdmObj = null)
-        {
-            var inf = (JObject)server.Iris("09010002", new JObject { { "ID", 8 } })["result"]["data"][0];
-            inf["InterfaceID"] = inf["InterfaceNO"];
-            return new JObject
-            {
-                { "businessType", businessType }, { "hospID", "2" }, { "interfaceinfo", inf },
-                { "session", new JArray(new JObject { { "userCode", "S001" }, { "userName", "收款员" }, { "groupID", "324" } }) },
-                { "params", new JArray(param) }, { "insuAdmObj", insuAdmObj }
-            };
-        }
+        JObject Input(string businessType, JObject param, JObject insuAdmObj = null) => server.HisInput(businessType, param, "S001", insuAdmObj: insuAdmObj);
 
-        /// <summary>Rows of the stand-in's database (09010059 runs the SELECT).</summary>
-        JArray Rows(string sql) => (JArray)server.Iris("09010059", new JObject { { "sqlStr", sql } })["result"]["data"];
+        JArray Rows(string sql) => server.Rows(sql);
 
         static T Ctl<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true)[0];
 
