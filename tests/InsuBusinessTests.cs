@@ -85,8 +85,13 @@ namespace DordaVik.Tests
 
             input["funNO"] = "9999";
             JObject refused = JObject.Parse(new InsuBusiness().PlatformDirectConnect(input.ToString()));
-            DordaVik.Variables.Global.businessType = "";
             Assert.Contains("平台直连错误", (string)refused["errorMessage"]);
+
+            JObject init = JObject.Parse(new InsuBusiness().Init(Input("", new JObject()).ToString()));
+            Assert.True(0 == (int)init["errorCode"], init.ToString());
+            JObject dic = JObject.Parse(new InsuBusiness().Download(Input("DictionayDownload",
+                new JObject { { "funNO", "1901" }, { "data", new JObject { { "type", "med_type" } } } }).ToString()));
+            Assert.True(0 == (int)dic["infcode"], dic.ToString());
         }
     }
 }

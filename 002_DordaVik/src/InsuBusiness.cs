@@ -1321,7 +1321,7 @@ namespace DordaVik
                     return sRtn;
                 }
                 // The business type is stored globally so other code can read it during the
-                // pass-through call.
+                // pass-through call; finally clears it again.
                 Global.businessType = businessType;
                 string sEst;
                 // funNO is read from the top level of the request here, whereas Download reads it
@@ -1349,6 +1349,7 @@ namespace DordaVik
             }
             finally
             {
+                Global.businessType = null;
                 Global.writeLog("PlatformDirectConnect 出参：" + JsonHelper.Compress(sRtn));
             }
         }
