@@ -392,6 +392,13 @@ namespace DordaVik.Tests
                 var grid = Grid(form, "dgvHISDirectory");
                 try
                 {
+                    Tab(form, 0);
+                    Enter(form, "tbHISDirectoryFilter", "D9无此项目");
+                    Press(form, "btnQueryHISDirectory");
+                    Ctl<ToolStripMenuItem>(form, "tsmiMapping").PerformClick();      // no HIS row to map: the HIS query is asked for
+                    Assert.Equal("请查询HIS目录", Assert.Single(dlg.Texts).Split('|')[0]);
+                    dlg.Texts.Clear();
+
                     foreach (var (hisCode, byMenu) in new[] { ("Y0042", true), ("Y0044", false) })
                     {
                         QueryAndSelect(form, "D9X", hisCode);
@@ -409,9 +416,15 @@ namespace DordaVik.Tests
                         Ctl<UIRadioButton>(form, "rbMaped").Checked = true;            // 已对照
                         Assert.Equal(new[] { hisCode, "D9X0001", "已对照" }, new[] { "itemCode", "insuCode", "flag" }.Select(c => Cell(grid, 0, c)));
                     }
+
+                    QueryAndSelect(form, "D9X", "Y004");                               // on the list sorted by code, the selected item's own record
+                    grid.Sort(grid.Columns["itemCode"], System.ComponentModel.ListSortDirection.Descending);
+                    SelectRow(grid, 0, "itemCode");
+                    Ctl<ToolStripMenuItem>(form, "tsmiMapping").PerformClick();
+                    Assert.Equal(Cell(grid, 0, "ID"), (string)StoredMappings(ifc, "Y0049")["Data"][0]["ChargeItemDr"]);
                     Assert.Empty(dlg.Texts);
                 }
-                finally { RemoveMapping(ifc, "Y0042"); RemoveMapping(ifc, "Y0044"); }
+                finally { RemoveMapping(ifc, "Y0042"); RemoveMapping(ifc, "Y0044"); RemoveMapping(ifc, "Y0049"); }
             }
         }
 
@@ -507,6 +520,12 @@ namespace DordaVik.Tests
                     Press(form, "btnInterfceSave");                             // 保存
 
                     Assert.Empty(dlg.Texts);
+                    Press(form, "uiButton1");                                   // edited again and saved without a new query: only that change is sent
+                    SelectRow(grid, RowOf(grid, "InterfaceID", "T12A"), "AreaCode");
+                    grid.CurrentCell.Value = "510101";
+                    Press(form, "btnInterfceSave");
+                    Assert.Empty(dlg.Texts);
+                    Assert.Equal("510101", (string)stored("T12A")["AreaCode"]);
                     Assert.Equal("D12甲改", (string)stored("T12A")["InterfaceName"]);
                     Assert.Null(stored("T12B"));
                     Assert.Equal(new[] { "D12丙", "50", "55", "成都普瑞眼科医院", "519900" },

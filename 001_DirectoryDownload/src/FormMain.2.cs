@@ -122,7 +122,7 @@ namespace DirectoryDownload
                 hisdata = dyHisInvoke.invokeInsuService(HISParam.ToString(), "转换HIS目录");
             }
             // Mapped runs in reverse order to All: insurance first returns the mapped page, then
-            // HIS enriches it through compareArr; its result is not checked for errorCode.
+            // HIS enriches it through compareArr; only the insurance result is checked.
             if (rbMaped.Checked)//对照
             {
                 type = "Maped";
@@ -142,6 +142,12 @@ namespace DirectoryDownload
 
                 HISParam.code = "09010058";
                 hisdata = dyHisInvoke.invokeInsuService(HISParam.ToString(), "获取已对照目录分页");
+                string mapedMsg = "";
+                if (JsonHelper.parseBusinessJson(hisdata, out mapedMsg) != 0)
+                {
+                    MessageBox.Show(mapedMsg);
+                    return;
+                }
 
                 HISParam = new JObject();
                 arrParams = new JObject();
@@ -173,8 +179,8 @@ namespace DirectoryDownload
             // Clearing DataSource first forces the grid to rebuild its columns for the new table.
             dgvHISDirectory.DataSource = null;
             dgvHISDirectory.DataSource = hisResultTable;
-            // Column 0 is locked; this assumes the result has at least one column.
-            dgvHISDirectory.Columns[0].ReadOnly = true;
+            // Column 0 is locked; a page with no rows has no columns to lock.
+            if (dgvHISDirectory.Columns.Count > 0) dgvHISDirectory.Columns[0].ReadOnly = true;
         }
     }
 }

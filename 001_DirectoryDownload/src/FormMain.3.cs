@@ -43,7 +43,7 @@ namespace DirectoryDownload
             dynamic2.alias = "";
             dynamic2.include = "Hosp";
             dynamic2.groupID = "324";
-            dynamic2.hospID = "25";
+            dynamic2.hospID = GlobalVariables.hospitalDr;
             dynamic2.type = value;
             dynamic2.specInput = "";
             jArray.Add(dynamic2);

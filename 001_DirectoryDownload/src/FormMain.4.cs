@@ -13,7 +13,11 @@ namespace DirectoryDownload
         /// </summary>
         private void Mapping()
         {
-            
+            if (this.dgvHISDirectory.CurrentRow == null)
+            {
+                MessageBox.Show("请查询HIS目录");
+                return;
+            }
             int hisIndex = this.dgvHISDirectory.CurrentRow.Index;
             if (this.dgvCenterDirectory.CurrentRow == null)
             {
@@ -21,10 +25,10 @@ namespace DirectoryDownload
                 return;
             }
             int insuIndex = this.dgvCenterDirectory.CurrentRow.Index;
-            // Both tables are indexed by the grids' current row index, so this relies on each grid
-            // showing its rows in table order.
-            DataTable dtHis = (DataTable)this.dgvHISDirectory.DataSource;
-            DataTable dtInsu = (DataTable)this.dgvCenterDirectory.DataSource;
+            // Each grid's current row is read through the table row it shows, so a sorted grid
+            // still gives the right IDs.
+            DataRow hisRow = ((DataRowView)this.dgvHISDirectory.CurrentRow.DataBoundItem).Row;
+            DataRow insuRow = ((DataRowView)this.dgvCenterDirectory.CurrentRow.DataBoundItem).Row;
             // The centre code and name are written into the item grid before the service is
             // called, so if the call fails they stay shown while the flag reads "对照失败".
             this.dgvHISDirectory.Rows[hisIndex].Cells["insuCode"].Value = this.dgvCenterDirectory.Rows[insuIndex].Cells["Code"].Value.ToString();
@@ -38,14 +42,14 @@ namespace DirectoryDownload
             dynamic JObject = new JObject();
             // MapID is sent as the mapping record's ID, and ChargeItemDr and DiretoryDr carry the
             // two rows' own IDs.
-            JObject.ID = dtHis.Rows[hisIndex]["MapID"];
+            JObject.ID = hisRow["MapID"];
             JObject.HospitalDr = GlobalVariables.hospitalDr;
             JObject.updateUserID = GlobalVariables.operatorNO;
             JObject.InterfaceDr = int.Parse(this.cbxInterface.SelectedValue.ToString());
             JObject.HISCode = dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
             JObject.HISName = dgvHISDirectory.Rows[hisIndex].Cells["itemDesc"].Value;            
-            JObject.ChargeItemDr = dtHis.Rows[hisIndex]["ID"];
-            JObject.DiretoryDr = dtInsu.Rows[insuIndex]["ID"];
+            JObject.ChargeItemDr = hisRow["ID"];
+            JObject.DiretoryDr = insuRow["ID"];
             JObject.State = 1;
             JObject.HisType = hisType;
             JObject.HisTypeName = hisTypeName;
@@ -74,12 +78,17 @@ namespace DirectoryDownload
         /// </summary>
         private void CancleMapping()
         {
+            if (this.dgvHISDirectory.CurrentRow == null)
+            {
+                MessageBox.Show("请查询HIS目录");
+                return;
+            }
             int hisIndex = this.dgvHISDirectory.CurrentRow.Index;
-            DataTable dtHis = (DataTable)this.dgvHISDirectory.DataSource;
+            DataRow hisRow = ((DataRowView)this.dgvHISDirectory.CurrentRow.DataBoundItem).Row;
 
             JArray jArray = new JArray();
             dynamic JObject = new JObject();
-            JObject.ID = dtHis.Rows[hisIndex]["MapID"];
+            JObject.ID = hisRow["MapID"];
             JObject.HospitalDr = GlobalVariables.hospitalDr;
             JObject.updateUserID = GlobalVariables.operatorNO;
             JObject.InterfaceDr = GlobalVariables.interfaceDr;

@@ -96,6 +96,11 @@ namespace DirectoryDownload
             {
                 MessageBox.Show("保存失败：" + errorMsg);
             }
+            else
+            {
+                // The saved rows are no longer changes, so a later save does not send them again.
+                changes.AcceptChanges();
+            }
 
             // The grid is locked again whether or not the save succeeded.
             this.dgvInterface.ReadOnly = true;

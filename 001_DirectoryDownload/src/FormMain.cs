@@ -123,6 +123,11 @@ namespace DirectoryDownload
                     gridViewSetter.SetHeaderTextOfInterfaceMaintain(dt_1, dgvInterface);
 
                     var result_fo1 = irisService.getInterface();
+                    if (JsonHelper.parseBusinessJson(result_fo1, out msg) != 0)
+                    {
+                        MessageBox.Show(msg);
+                        return;
+                    }
 
                     JArray jarr1 = new JArray();
                     jarr1 = JArray.FromObject(result_fo1["result"]["data"]);
