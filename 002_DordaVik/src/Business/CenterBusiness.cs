@@ -198,8 +198,9 @@ namespace DordaVik.Business
                 outPar = joRtn.ToString();
                 return 0;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                outPar = ex.Message;
                 return -1;
             }
 

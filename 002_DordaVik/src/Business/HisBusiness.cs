@@ -38,8 +38,9 @@ namespace DordaVik.Business
             }
             catch (System.Exception ex)
             {
-                // The message is built here but not returned, so callers see only -1.
+                // The message is built here and logged; callers see only -1.
                 message = "InvokeMedicalInsuranceInquiry提示:" + ex.Message;
+                GlobalVariables.writeLog(message);
                 return rv;
             }
         }
@@ -101,9 +102,8 @@ namespace DordaVik.Business
                 case 5: funNo = "1309"; break;//医师目录
                 case 6: funNo = "1310"; break;//定点人员医师目录
                 case 7: funNo = "1311"; break;//药师目录
-                // Type 8 leaves funNo empty, and the download is still called with that empty
-                // transaction number.
-                case 8: break;//诊疗项目目录（暂未实现）
+                // Type 8 has no catalogue download.
+                case 8: errorMessage = "诊疗项目目录暂未实现"; return -1;//诊疗项目目录（暂未实现）
                 case 9: funNo = "1302"; break;//西药
                 case 10: funNo = "1303"; break;//中药
                 case 11: funNo = "1313"; break;//中医诊疗项目
@@ -194,10 +194,9 @@ namespace DordaVik.Business
                     IrisInterfaceService cbs = new IrisInterfaceService();
                     JObject outDownloadResultPar = cbs.getDirectoryMaxVersionNO(directoryType);
                     string ver = outDownloadResultPar["result"]["MaxVersionNO"].ToString();
-                    // This result is overwritten by the next line, so only the download outcome
-                    // decides whether the loop continues.
+                    // A failed version query ends the loop before any download.
                     mark = JsonHelper.parseBusinessJson(outDownloadResultPar, out errorMessage);
-                    mark = SingleDownload(ver, directoryType, uiProcessBar, out errorMessage);
+                    if (mark == 0) mark = SingleDownload(ver, directoryType, uiProcessBar, out errorMessage);
                 }
                 return mark;
             }

@@ -79,9 +79,9 @@ namespace DordaVik.Business
                 json.prm_ykb065 = M.pat.insuType;
                 json.prm_yabtch = M.pat.insuplc_admdvs;
 
-                // Any nonzero result from invoking service "44" is reported as failure; zero is
-                // reported as success with an empty message.
-                if (invoker.invokeCenterService("44", json) != 0)
+                // A refusal of service "44" is reported with the centre's message; success with an
+                // empty message.
+                if (JsonHelper.parseCenterRtnValue((JObject)invoker.invokeCenterService("44", json), out inOutParam) != 0)
                 {
                     retValue = JsonHelper.setIrisReturnValue(-1, inOutParam, null).ToString();
                 }
@@ -136,6 +136,7 @@ namespace DordaVik.Business
             {
                 BasicData basicData = new BasicData();
                 basicData.ShowDialog();
+                basicData.Dispose();
             }
             catch (Exception ex)
             {

@@ -33,7 +33,7 @@ namespace DordaVik.Common
         {
             if (joObject.ContainsKey(key))
                 Global.writeLog(string.Format("当前对象[{0}]的类型为:{1}",
-                    key, joObject.GetValue(key).Type.GetType()));
+                    key, joObject.GetValue(key).Type));
             // String values are taken as already converted. Any other value is read as
             // milliseconds: 86400000 gives "1970-01-02". A null or non-integer value makes
             // long.Parse throw.

@@ -44,7 +44,7 @@ namespace DordaVik.Forms
             inputData.alias = "";
             inputData.include = "Hosp";
             inputData.groupID = "324";
-            inputData.hospID = "25";
+            inputData.hospID = Variables.Global.inf.hisHospitalDr;
             inputData.type = stardardType;
             inputData.specInput = "";
             param.Add(inputData);

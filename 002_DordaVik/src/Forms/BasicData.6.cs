@@ -172,7 +172,7 @@ namespace DordaVik.Forms
 
         /// <summary>
         /// Saves the reply from the last query. Without an earlier query joDirInfoOfCenterRtn is
-        /// null and nothing happens; a failed return check also ends the save with no message.
+        /// null and nothing happens; a failed return check shows the centre's message instead.
         /// </summary>
         private void btSave_2_Click(object sender, EventArgs e)
         {
@@ -183,6 +183,7 @@ namespace DordaVik.Forms
             string errMsg = "";
             if (JsonHelper.parseCenterRtnValue(joDirInfoOfCenterRtn, out errMsg) != 0)
             {
+                MessageBox.Show(errMsg);
                 return;
             }
             if (UpdateInsuDirInfo(joDirInfoOfCenterRtn, out errMsg) != 0)

@@ -178,7 +178,8 @@ namespace DordaVik.Helper
                         sb.Append((char)i);
                     }
 
-                    pc = i;
+                    // An escaped backslash escapes nothing after it.
+                    pc = (pc == '\\' && i == '\\') ? -1 : i;
                 }
             }
 
