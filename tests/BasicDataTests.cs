@@ -363,6 +363,17 @@ namespace DordaVik.Tests
                     Press(form, "btnQueryHISDirectory");
                     Assert.Equal(new[] { 1, 2, 3, 4, 5, 6, 8, 9 }.Select(i => "BDY" + i.ToString("D4")), Column(his, "itemCode"));
 
+                    // on the list sorted by code, 对照 and 取消对照 twice without a new query: BDY0009's own record each time
+                    his.Sort(his.Columns["itemCode"], System.ComponentModel.ListSortDirection.Descending);
+                    SelectRow(his, 0);
+                    for (int round = 0; round < 2; round++)
+                    {
+                        Menu(form, "tsmiMapping");
+                        Assert.Equal(Cell(his, 0, "ID"), (string)Mappings("BDY0009")["Data"].Single()["ChargeItemDr"]);
+                        Menu(form, "tsmiCancleMapping");
+                        Assert.Equal("未对照", Cell(his, 0, "flag"));
+                    }
+
                     Pick(form, "rbgDirecType_C", 1);                     // centre side, 诊断 [09010034]
                     Enter(form, "tbInsuCode", "B5Z");
                     Press(form, "btnQueryCenterDirectory");

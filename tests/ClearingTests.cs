@@ -133,6 +133,12 @@ namespace DordaVik.Tests
 
                 DoubleClickRow(summary);
                 Assert.Equal(new[] { "CLR0511", "CLR0512" }, Column(Grid(form, "dgvHisSettlRec"), "SettlementID"));
+
+                // nothing ticked: one row over all the settlements
+                int all = Column(summary, "fixmedins_setl_cnt").Sum(int.Parse);
+                for (int i = 0; i < 5; i++) Ctl<UICheckBoxGroup>(form, "cbgGroupSet").SetItemCheckState(i, false);
+                Ctl<Button>(form, "Btn_Query").PerformClick();
+                Assert.Equal(all.ToString(), Assert.Single(Column(summary, "fixmedins_setl_cnt")));
             }
         }
 
@@ -142,11 +148,17 @@ namespace DordaVik.Tests
             using (var form = Open())
             using (var answerer = new DialogAnswerer(form))
             {
+                Press(form, "tsmCheck_Single");                  // before any query
                 QueryAndPick(form, "310");
+                Press(form, "tsmCheck_Single");
+                var summary = Grid(form, "dgvSettlSummary");             // sorted, the row picked is still the one checked
+                summary.Sort(summary.Columns["insutype"], System.ComponentModel.ListSortDirection.Descending);
+                summary.CurrentCell = summary.Rows[Column(summary, "insutype").IndexOf("310")].Cells["insutype"];
                 Press(form, "tsmCheck_Single");
                 QueryAndPick(form, "390");
                 Press(form, "tsmCheck_Single");
-                Assert.Equal(new[] { "对总账成功", "对总账失败：医疗费总额不符：医院8350.6，中心8120.6" }, answerer.Texts.Select(t => t.Split('|')[0]));
+                Assert.Equal(new[] { "对总账失败：请先查询并选择汇总数据", "对总账成功", "对总账成功", "对总账失败：医疗费总额不符：医院8350.6，中心8120.6" },
+                    answerer.Texts.Select(t => t.Split('|')[0]));
             }
         }
 
@@ -176,7 +188,7 @@ namespace DordaVik.Tests
             {
                 QueryAndPick(form, "390");
                 DoubleClickRow(Grid(form, "dgvSettlSummary"));
-                foreach (string item in new[] { "tsmExport", "tsmCompress", "tsmUploadZIP", "tsm3202", "tsmDownload", "tsmUnCompress", "tsmImport" })
+                foreach (string item in new[] { "tsmExport", "tsmCompress", "tsmUploadZIP", "tsm3202", "tsmDownload", "tsmUnCompress", "tsmImport", "tsmUnCompress" })
                     Press(form, item);
 
                 Assert.Empty(answerer.Texts);

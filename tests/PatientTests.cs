@@ -216,6 +216,11 @@ namespace DordaVik.Tests
             Assert.Equal("", (string)agent["reply"]);
             Assert.Equal(8, findings.Count);
             Assert.Equal("就诊未填写主要诊断", findings[7]);
+
+            // an order whose insurance list price is not the hospital price keeps it
+            insuData.SelectToken("patient_dtos[0].fsi_encounter_dtos[0].fsi_order_dtos[0]")["hilist_pric"] = "0.01";
+            JArray orders = new DordaVik.Business.PreAndInProcessAnalysis(new JObject { { "result", insuData } }.ToString()).GetFsi__order_dtos("5", Global.pat);
+            Assert.Equal("0.01", (string)orders[0]["hilistPrc"]);
         }
 
         [Fact]

@@ -154,5 +154,17 @@ namespace DordaVik.Tests
             Assert.Equal(50, StoredCount(22));                      // batch 1 stored, batch 2 refused whole, batch 3 not sent
             Assert.Equal(50, bar.Value);
         }
+
+        // ---- InvokeMethod.Post: the reply, or the connection's own error ------------------
+
+        [Fact]
+        public void Post_GivesTheReplyWhenItsLogCannotBeStoredAndTheConnectionErrorWhenNoServerAnswers()
+        {
+            Global.insuConfig.ip = "http://127.0.0.1:1";            // the log service [09010021] unreachable
+            string reply = new InvokeMethod().Post(server.Base + "/iris/insu",
+                new JObject { { "code", "09010059" }, { "params", new JArray(new JObject { { "sqlStr", "SELECT 7 AS n" } }) } }.ToString());
+            Assert.Equal(7, (int)JObject.Parse(reply)["result"]["data"][0]["n"]);
+            Assert.Throws<System.Net.WebException>(() => new InvokeMethod().Post("http://127.0.0.1:1/", "{}"));
+        }
     }
 }

@@ -877,7 +877,7 @@ namespace DordaVik
                         if (mIS.cancleSettlement(sId, out sErr) != 0)
                         {
                             // A failed platform cancel sets sRtn but does not return, so fee and
-                            // registration cancellation continue.
+                            // registration cancellation continue; this error is what the call returns.
                             sRtn = JsonHelper.setExceptionJson(-1, "取消平台结算信息", sErr).ToString();
                         }
                         if (cBus.cancleFeeUpload("2205", out sErr) != 0)
@@ -908,7 +908,7 @@ namespace DordaVik
                             sRtn = JsonHelper.setExceptionJson(-1, "取消HIS结算信息", sErr).ToString();
                             return sRtn;
                         }
-                        sRtn = JsonHelper.setIrisReturnValue(0, "取消结算成功", null).ToString();                        
+                        if (sRtn == "") sRtn = JsonHelper.setIrisReturnValue(0, "取消结算成功", null).ToString();                        
                         return sRtn;
 
                     #endregion
@@ -960,7 +960,7 @@ namespace DordaVik
                         JObject joLocalHpInp = JObject.Parse(JsonHelper.getDestValue(joIndHpInp, "Settlement"));
                         // The "Settlement" object taken from the pre-settlement result is wrapped
                         // under a "data" key before it is sent to the centre.
-                        joLocalHpInp.Add("data", joLocalHpInp);                      
+                        joLocalHpInp = new JObject { { "data", joLocalHpInp } };                      
                         JObject joLocalSetRet = invoker.invokeCenterService("2304", joLocalHpInp);
                         if (JsonHelper.parseCenterRtnValue(joLocalSetRet, out sErr) != 0)
                         {

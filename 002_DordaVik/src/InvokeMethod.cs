@@ -39,6 +39,7 @@ namespace DordaVik
             {
                 writer = null;
                 GlobalVariables.writeLog("连接服务器失败!");
+                throw;
             }
             writer.Write(payload, 0, payload.Length);
             writer.Close();
@@ -50,6 +51,7 @@ namespace DordaVik
             catch (WebException e)
             {
                 response = e.Response as HttpWebResponse;
+                if (response == null) throw;
 
             }
 
@@ -70,13 +72,22 @@ namespace DordaVik
 
             res.code = "09010021";
             res.Add("params", JObject.FromObject(inOut));
-            irisService.Invoke(res.ToString());
+            // The call is returned even when its log record cannot be stored.
+            try
+            {
+                irisService.Invoke(res.ToString());
+            }
+            catch (System.Exception ex)
+            {
+                GlobalVariables.writeLog("日志记录失败:" + ex.Message);
+            }
 
             return content2;
         }
 
         public bool Download(string url, string strParams)
         {
+            Stream stream = null;
             try
             {
                 GlobalVariables.writeLog("strParams" + strParams);
@@ -99,7 +110,7 @@ namespace DordaVik
                     System.IO.File.Delete(path);
                 }
 
-                Stream stream = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+                stream = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
 
                 string Url = url;
                 //创建一个HTTP请求 
@@ -124,6 +135,7 @@ namespace DordaVik
                 {
                     writer = null;
                     Console.Write("连接服务器失败!");
+                    throw;
                 }
                 writer.Write(payload, 0, payload.Length);
                 writer.Close();
@@ -148,6 +160,8 @@ namespace DordaVik
             }
             catch (System.Exception ex)
             {
+                stream?.Close();
+                GlobalVariables.writeLog("下载失败:" + ex.Message);
                 return false;
             }
         }

@@ -13,7 +13,7 @@ namespace DordaVik
         {
             GlobalVariables.writeLog("入参：" + data);
             string url = string.Format("{0}/{1}", GlobalVariables.irisServiceIP, GlobalVariables.irisServiceURL);
-            ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             var req = (HttpWebRequest)HttpWebRequest.Create(url);
 
             var postData = Encoding.GetEncoding("UTF-8").GetBytes(data);

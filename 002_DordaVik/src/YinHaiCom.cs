@@ -80,7 +80,6 @@ namespace DordaVik
         {
             if (YinHaiComType != null)
             {
-                YinHaiComInstance = Activator.CreateInstance(YinHaiComType);
                 if (YinHaiComInstance != null)
                 {
                     GlobalVariables.writeLog("实例创建成功,准备调用Call服务");

@@ -291,12 +291,16 @@ namespace DordaVik.Business
                 {
                     decimal pric = decimal.Parse(fsi_order_dtos[i]["pric"].ToString());
                     fsi_order_dtos[i]["pric"] = pric.ToString("#0.00");
-                    fsi_order_dtos[i]["hilist_pric"] = pric.ToString("#0.00");
+                    // The insurance list price keeps its own value; only a blank one takes the
+                    // hospital price.
+                    string hilist = fsi_order_dtos[i]["hilist_pric"].ToString();
+                    fsi_order_dtos[i]["hilist_pric"] = (hilist == "" ? pric : decimal.Parse(hilist)).ToString("#0.00");
                 }
                 // Rows in the converted result are matched to the source orders by index, so the
                 // service must keep both the order and the count.
                 if (mis.convertFsiOrderDtos(fsi_order_dtos, out results) != 0)
                 {
+                    System.Windows.Forms.MessageBox.Show("GetFsi__order_dtos:" + results);
                     return null;
                 }
                 JObject yo2 = JObject.Parse(results);
@@ -306,9 +310,9 @@ namespace DordaVik.Business
                 {
                     JObject jo = new JObject();
                     jo.Add("lv3HospItemPric", res[i]["lv3_hosp_item_pric"]);
-                    // The string is parsed before the blank check, so a blank hilist_pric throws
-                    // before the 999999 default can be used. The value is written back into the
-                    // source as hilistPrc, but the request takes its price from the converted row.
+                    // hilist_pric was filled above, so the 999999 default for a blank one is not
+                    // reached. The value is written back into the source as hilistPrc, but the
+                    // request takes its price from the converted row.
                     decimal hilistPric = decimal.Parse(fsi_order_dtos[i]["hilist_pric"].ToString());
                     if (string.IsNullOrEmpty(fsi_order_dtos[i]["hilist_pric"].ToString()))
                     {

@@ -138,7 +138,8 @@ namespace DordaVik.Forms
 			// The footer page size is fixed at 50 whatever pageSize was requested.
 			pgHISDirect.PageSize = 50;
 			dgvHISDirectory.DataSource = pageData;
-			dgvHISDirectory.Columns[0].ReadOnly = true;
+			// A page with no rows has no columns to lock.
+			if (dgvHISDirectory.Columns.Count > 0) dgvHISDirectory.Columns[0].ReadOnly = true;
 
 
 			return 0;

@@ -17,6 +17,11 @@ namespace DordaVik.Forms
 		/// </summary>
 		private void Mapping()
 		{
+			if (dgvHISDirectory.CurrentRow == null)
+			{
+				MessageBox.Show("请查询HIS目录");
+				return;
+			}
 			int index = dgvHISDirectory.CurrentRow.Index;
 			if (dgvCenterDirectory.CurrentRow == null)
 			{
@@ -24,10 +29,10 @@ namespace DordaVik.Forms
 				return;
 			}
 			int num2 = dgvCenterDirectory.CurrentRow.Index;
-			// Grid row indexes are used directly as DataTable row indexes. This holds only while
-			// the grids show their tables' rows in the same order.
-			DataTable dataTable = (DataTable)dgvHISDirectory.DataSource;
-			DataTable dataTable2 = (DataTable)dgvCenterDirectory.DataSource;
+			// The grids' rows are read through the table rows they show, so a sorted grid still
+			// gives the right IDs.
+			DataRow hisRow = ((DataRowView)dgvHISDirectory.Rows[index].DataBoundItem).Row;
+			DataRow centerRow = ((DataRowView)dgvCenterDirectory.Rows[num2].DataBoundItem).Row;
 			// The grid cells get the centre code and name before the service call. A failed call
 			// leaves them in place, with the flag showing "对照失败".
 			dgvHISDirectory.Rows[index].Cells["insuCode"].Value = dgvCenterDirectory.Rows[num2].Cells["Code"].Value.ToString();
@@ -40,21 +45,21 @@ namespace DordaVik.Forms
 			dynamic jobject = new JObject();
 			// A MapID of "0" means the row has no mapping yet, so an empty ID is sent. Otherwise
 			// the existing mapping ID is passed.
-			if (dataTable.Rows[index]["MapID"].ToString() == "0")
+			if (hisRow["MapID"].ToString() == "0")
 			{
 				jobject.ID = "";
 			}
 			else
 			{
-				jobject.ID = dataTable.Rows[index]["MapID"];
+				jobject.ID = hisRow["MapID"];
 			}
 			jobject.HospitalDr = Variables.Global.inf.hospitalDr;
 			jobject.updateUserID = user.ID;
 			jobject.InterfaceDr = Variables.Global.inf.interfaceDr;
 			jobject.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
 			jobject.HISName = dgvHISDirectory.Rows[index].Cells["itemDesc"].Value;
-			jobject.ChargeItemDr = dataTable.Rows[index]["ID"];
-			jobject.DiretoryDr = dataTable2.Rows[num2]["ID"];
+			jobject.ChargeItemDr = hisRow["ID"];
+			jobject.DiretoryDr = centerRow["ID"];
 			jobject.State = 1;
 			jobject.HisType = num3;
 			jobject.HisTypeName = hisTypeName;
@@ -70,6 +75,8 @@ namespace DordaVik.Forms
 			if ((int)parseRes["errorCode"] == 0)//成功
 			{
 				dgvHISDirectory.Rows[index].Cells["flag"].Value = "已对照";
+				// The stored mapping's ID, so a cancel or remap names this record.
+				hisRow["MapID"] = JsonHelper.getDestValue(parseRes, "result.ID");
 			}
 			else//失败
 			{
@@ -82,11 +89,16 @@ namespace DordaVik.Forms
 		/// </summary>
 		private void CancleMapping()
 		{
+			if (dgvHISDirectory.CurrentRow == null)
+			{
+				MessageBox.Show("请查询HIS目录");
+				return;
+			}
 			int index = dgvHISDirectory.CurrentRow.Index;
-			DataTable dataTable = (DataTable)dgvHISDirectory.DataSource;
+			DataRow hisRow = ((DataRowView)dgvHISDirectory.Rows[index].DataBoundItem).Row;
 			JArray parameterArray = new JArray();
 			dynamic jobject = new JObject();
-			jobject.ID = dataTable.Rows[index]["MapID"];
+			jobject.ID = hisRow["MapID"];
 			jobject.HospitalDr = Variables.Global.inf.hospitalDr;
 			jobject.updateUserID = user.ID;
 			jobject.InterfaceDr = Variables.Global.inf.interfaceDr;
@@ -104,7 +116,7 @@ namespace DordaVik.Forms
 				dgvHISDirectory.Rows[index].Cells["insuName"].Value = "";
 				dgvHISDirectory.Rows[index].Cells["flag"].Value = "未对照";
 				// Resetting MapID to 0 makes the next Mapping call send an empty ID again.
-				dataTable.Rows[index]["MapID"] = 0;
+				hisRow["MapID"] = 0;
 			}
 			else//失败
 			{

@@ -162,7 +162,7 @@ namespace DordaVik.Forms
                     // without "result" throws and is reported as -1 by the catch below.
                     string maxVersionNO = joMaxVer["result"]["MaxVersionNO"].ToString();
                     resultValue = JsonHelper.parseIrisRtnValue(joMaxVer, out errorMessage);
-                    resultValue = SingleDownload(maxVersionNO, directoryType, uiProcessBar, out errorMessage);
+                    if (resultValue == 0) resultValue = SingleDownload(maxVersionNO, directoryType, uiProcessBar, out errorMessage);
                 }
                 return resultValue;
             }
@@ -377,7 +377,7 @@ namespace DordaVik.Forms
             }
             // Throws if no row is current; the empty-table check above covers only a missing or
             // empty table.
-            DataRow dr = dtPerson.Rows[dgvDirectoy.CurrentRow.Index];
+            DataRow dr = ((DataRowView)dgvDirectoy.CurrentRow.DataBoundItem).Row;
             AddSingleDirectory asd = new AddSingleDirectory(rbgDirecType.SelectedIndex,dr);
             if (asd.ShowDialog() == DialogResult.OK)
             {

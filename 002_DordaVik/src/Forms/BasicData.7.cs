@@ -71,8 +71,10 @@ namespace DordaVik.Forms
                 // final message still reports completion.
                 if (JsonHelper.parseCenterReturnJson(wop, out _) == 0)
                 {
-                    // Reset for every row, so a code with no type "3" limit price is stored with
-                    // 999999 rather than the previous row's ceiling.
+                    // A new item for every row, so nothing of the previous row is stored under this
+                    // code, and a code with no type "3" limit price is stored with 999999.
+                    item = new Newtonsoft.Json.Linq.JObject();
+                    item.Add("HisType", iftype);
                     item.CeilingPrice = "999999";
                     item.Code = dt.Rows[i]["insuCode"].ToString();
 

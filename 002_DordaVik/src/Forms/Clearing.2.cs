@@ -66,7 +66,7 @@ namespace DordaVik.Forms
         {
             DataTable dt = (DataTable)dgvSettlSummary.DataSource;
             // Throws if no summary row is selected; this handler has no catch.
-            int curRw = dgvSettlSummary.CurrentRow.Index;
+            int curRw = dt.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
             dynamic indata = new JObject();
             // tbTmp holds the file query number here and a local file path in the import handler,
             // so its meaning depends on which step comes next.
@@ -107,14 +107,18 @@ namespace DordaVik.Forms
         {
             string filePath = jo9102Rtn["filePath"].ToString();
             string sourceFolder = Environment.CurrentDirectory + "\\Download";
-            string targetFile = sourceFolder;
+            // The result file an earlier unzip left is removed first.
+            string targetFile;
+            using (ZipArchive zip = ZipFile.OpenRead(filePath))
+            {
+                targetFile = sourceFolder + "\\" + zip.Entries[0].FullName;
+            }
             if (File.Exists(targetFile))
             {
                 File.Delete(targetFile);
             }
 
-            // ExtractToDirectory throws if any entry would overwrite an existing file in Download,
-            // so repeated unpacking of the same result fails.
+            // ExtractToDirectory throws if any entry would overwrite an existing file in Download.
             ZipFile.ExtractToDirectory(filePath, sourceFolder);
             // The extracted result file is what the import reads.
             using (ZipArchive zip = ZipFile.OpenRead(filePath))
@@ -130,7 +134,7 @@ namespace DordaVik.Forms
             gridViewSetter.SetHeaderTextOfDgvCenterSetlRec(dgvCenterSettlRec);
             string fName = tbTmp.Text;
             string[] lines = File.ReadAllLines(fName);
-            Global.writeLog(lines.ToString());
+            Global.writeLog(string.Join("\r\n", lines));
             DataTable dt = new DataTable();
             dt.Columns.Add("sn", typeof(int));
             dt.Columns.Add("psn_no", typeof(string));
@@ -186,7 +190,7 @@ namespace DordaVik.Forms
                 DataTable dt = (DataTable)dgvSettlSummary.DataSource;
                 // Throws if the summary grid has no current row. The exception is caught below and
                 // reported through outParam.
-                int curRw = dgvSettlSummary.CurrentRow.Index;
+                int curRw = dt.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
                 dynamic indata = new JObject();
                 // The dates are sent as the pickers' display text, unlike 3202, which formats them
                 // as yyyy-MM-dd HH:mm:ss.
@@ -242,8 +246,10 @@ namespace DordaVik.Forms
                 pa.Add("data", pa1);
                 InvokeHelper ih = new InvokeHelper();
                 JObject result = ih.DownloadCenterFile(fName, JsonHelper.setCenterInpar("3262", pa));
-                // Success is reported for any reply that does not throw; the centre's return code
-                // is not checked here.
+                if (JsonHelper.parseIrisRtnValue(result, out outParam) != 0)
+                {
+                    return -1;
+                }
                 outParam = result.ToString();
                 return 0;
             }

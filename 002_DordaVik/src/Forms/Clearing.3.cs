@@ -297,10 +297,9 @@ namespace DordaVik.Forms
 
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            int currentRow = dgvHisSettlRec.CurrentRow.Index;
-            DataTable dataTable =(DataTable) dgvHisSettlRec.DataSource;
+            DataRow currentRow = ((DataRowView)dgvHisSettlRec.CurrentRow.DataBoundItem).Row;
 
-            MessageBox.Show(dataTable.Rows[currentRow]["AccountPaySumamt"].ToString());
+            MessageBox.Show(currentRow["AccountPaySumamt"].ToString());
         }
 
         private void btnAddOneDay_Click(object sender, EventArgs e)
@@ -426,7 +425,8 @@ namespace DordaVik.Forms
             else if (cbxOtherPlcFlag.SelectedIndex == 0)//本地结算
                 sql += " and (InsuranceAreaCode='239900' or SUBSTRING(InsuranceAreaCode,1,4) in ('2301','2331'))";
 
-            groupBySql = groupBySql.Remove(groupBySql.Length - 1, 1);
+            // With no grouping column ticked there is no Group By at all.
+            groupBySql = groupBySql.EndsWith(",") ? groupBySql.Remove(groupBySql.Length - 1, 1) : "";
             sql += groupBySql;
 
             //4.2.0结算数据统计调用新函数

@@ -221,7 +221,13 @@ namespace DordaVik.Forms
             DataTable dtbl = (DataTable)dgvSettlSummary.DataSource;
             // Uses the summary row that currently has focus, so a row must be selected before this
             // runs.
-            int index = dgvSettlSummary.CurrentRow.Index;
+            if (dtbl == null || dgvSettlSummary.CurrentRow == null)
+            {
+                error = "请先查询并选择汇总数据";
+                return -1;
+            }
+            // The table row the grid shows there, which differs from the grid index once sorted.
+            int index = dtbl.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
 
             //发送对账请求
             dynamic param = new JObject();
@@ -262,11 +268,6 @@ namespace DordaVik.Forms
             JObject data = new JObject();
             data.Add("data", param);
 
-            //如果有设置交易代号，则按照交易代号发送
-            if (tbSettlOption.Text != "")
-            {
-                Global.pat.insuplc_admdvs = tbSettlOption.Text;
-            }
             // The interface code and Global.inf.areaCode depend on the other-area flag. The new
             // areaCode stays in the shared Global state after this call returns.
             string infCode = "3201";
@@ -277,6 +278,11 @@ namespace DordaVik.Forms
                 infCode = "3260";
                 Global.inf.areaCode = "239900";
                 Global.pat.insuplc_admdvs = "";
+            }
+            //如果有设置交易代号，则按照交易代号发送
+            if (tbSettlOption.Text != "")
+            {
+                Global.pat.insuplc_admdvs = tbSettlOption.Text;
             }
             InvokeHelper invoker = new InvokeHelper();
             JObject returnState = invoker.invokeCenterService(infCode, data);
@@ -310,8 +316,8 @@ namespace DordaVik.Forms
                 //==================================================
                 DataTable dtbl = (DataTable)dgvSettlSummary.DataSource;
                 // The filters come from the focused summary row, so the detail records match the
-                // totals row being checked.
-                int index = dgvSettlSummary.CurrentRow.Index;
+                // totals row being checked, also on a sorted grid.
+                int index = dtbl.Rows.IndexOf(((DataRowView)dgvSettlSummary.CurrentRow.DataBoundItem).Row);
 
                 if (!string.IsNullOrEmpty(dtbl.Rows[index]["Interface_dr"].ToString()))
                 {
@@ -493,9 +499,9 @@ namespace DordaVik.Forms
                 for (int i = 0; i < dtbl.Rows.Count; i++)
                 {
                     string status = "";
-                    // A ValidFlag of "-1" is written as status 1; every other value, including
-                    // empty, is written as 0.
-                    if (dtbl.Rows[i]["ValidFlag"].ToString() == "-1")
+                    // A reversal (BillType "-1") is written as status 1; every other row is
+                    // written as 0.
+                    if (dtbl.Rows[i]["BillType"].ToString() == "-1")
                     {
                         status = "1";
                     }

@@ -46,6 +46,8 @@ namespace DordaVik.Forms
         public DownLoad(JObject joParam)
         {
             InitializeComponent();
+            // The interface box is bound here as well, since its value is read before Load.
+            new ComboxSetter().setCbxInterfaceDataSource(this.cbxInterface_down);
 
             int directoryDr = int.Parse((cbxInterface_down.SelectedValue).ToString());
 

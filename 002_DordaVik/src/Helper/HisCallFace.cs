@@ -69,7 +69,8 @@ namespace DordaVik.Helper
                 int resut = HisCallAtten(hisMsg,ref outmsg[0]);//调用dll的方法
                 // Decodes with the system's default ANSI code page, matching CharSet.Ansi on the
                 // import.
-                outMsg= Encoding.Default.GetString(outmsg, 0, outmsg.Length);//转换格式
+                // The reply ends at the first null byte; the rest of the buffer is not part of it.
+                outMsg= Encoding.Default.GetString(outmsg, 0, outmsg.Length).TrimEnd('\0');//转换格式
                 return resut;
             }
             catch (Exception ex)
