@@ -142,6 +142,11 @@ namespace DordaVik.Tests
             JObject zhou = Settle("M5", new JObject { { "admID", 27002 } }, null, TypeID("230104197207070022"), Click("btnOK"), Click("btnOK"), Click("btnOK"));
             Assert.Equal("结算成功", (string)zhou["errorMessage"]);
             Assert.Equal("239900", (string)Rows("SELECT ClearingOrgan FROM BS_MedInsuSettlement WHERE Adm_Dr = 27002")[0]["ClearingOrgan"]);
+            // M5C of a settlement the platform no longer holds as valid: the rest is cancelled, and that failure is the answer
+            JObject setl = (JObject)zhou["result"]["output"]["setlinfo"];
+            server.Iris("09010148", new JObject { { "SettlementID", setl["setl_id"] } });
+            Assert.Equal("取消平台结算信息提示：未找到有效的结算记录:" + setl["setl_id"], (string)Settle("M5C", new JObject { { "admID", 27002 } },
+                new JObject { { "psn_no", setl["psn_no"] }, { "mdtrt_id", setl["mdtrt_id"] }, { "setl_id", setl["setl_id"] }, { "insuplc_admdvs", "239900" } })["errorMessage"]);
             Assert.Equal("人脸验证未通过提示：人脸比对不通过：吴九",
                 (string)Settle("M5", new JObject { { "admID", 27003 } }, null, TypeID("230105196607070033"), Click("btnOK"), Click("btnOK"))["errorMessage"]);
 
