@@ -310,6 +310,11 @@ namespace DordaVik.Tests
                 try
                 {
                     Tab(form, 1);
+                    Enter(form, "tbHISDirectoryFilter", "B5无此项目");
+                    Press(form, "btnQueryHISDirectory");
+                    Menu(form, "tsmiMapping");                           // no HIS row to map: the HIS query is asked for
+                    Assert.Equal("请查询HIS目录", Said(dlg.Texts));
+                    dlg.Texts.Clear();
                     Enter(form, "tbHISDirectoryFilter", "BDY");
                     Press(form, "btnQueryHISDirectory");                 // 药品, 全部 [05111002 → 09010057]
                     Assert.Equal(50, his.Rows.Count);

@@ -164,12 +164,15 @@ namespace DordaVik.Tests
             {
                 shown.Add(Ctl<ComboBox>(f, "dblkcbxInsuranceType").Text + "|" + Ctl<ComboBox>(f, "dblkcbxMedicalType").Text + "|" + Ctl<ComboBox>(f, "dblkcbxSettelmentWay").Enabled);
                 foreach (DataGridViewRow row in Ctl<DataGridView>(f, "dgvDiagnose").Rows) shown.Add(row.Cells["colDiagCode"].Value + " " + row.Cells["colDiagTypeName"].Value);
+                Ctl<TextBox>(f, "tbDiseCodg").Text = "H40.101";
+                Ctl<TextBox>(f, "tbDiseName").Text = "急性闭角型青光眼";
                 OK(f);
             });
             // the form: the insurance chosen, inpatient care, the admission (ADD) diagnoses from HIS
             Assert.Equal(new[] { "职工基本医疗保险|普通住院|False", "H25.900 西医主要诊断", "H40.100 西医其他诊断" }, shown);
             string mdtrtId = (string)adm["mdtrt_id"];
             Assert.Equal("51000000000004|310|21|1", Row("SELECT psn_no, insutype, med_type, RegState FROM CentreRegister WHERE mdtrt_id = '" + mdtrtId + "'"));
+            Assert.Equal("H40.101|急性闭角型青光眼", Row("SELECT json_extract(Content, '$.mdtrtinfo.dise_codg') AS c, json_extract(Content, '$.mdtrtinfo.dise_name') AS n FROM CentreRegister WHERE mdtrt_id = '" + mdtrtId + "'"));
             Assert.Equal("20003|1|21|310|1", Row("SELECT AdmDr, Type, MedicalType, InsuType, ValidFlag FROM InsuRegister WHERE MdtrtID = '" + mdtrtId + "'"));
             Assert.Equal("51000000000004", Row("SELECT PsnNo FROM InsuPatInsuInfo WHERE MdtrtID = '" + mdtrtId + "'"));
 
