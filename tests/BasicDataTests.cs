@@ -379,13 +379,27 @@ namespace DordaVik.Tests
                         Assert.Equal("未对照", Cell(his, 0, "flag"));
                     }
 
+                    // the mapped items refreshed again [1360], one with no insurance class: it keeps none of the item before it
+                    foreach (var (code, insuCode) in new[] { ("BDY0001", "XA01AAA0003"), ("BDY0002", "XA01AAA0004") })
+                        server.Iris("09010040", new JObject { { "HospitalDr", 50 }, { "InterfaceDr", 8 }, { "HISCode", code }, { "InsuCode", insuCode }, { "HisType", 1 } });
+                    Ctl<UIRadioButton>(form, "rbMaped").Checked = true;
+                    dlg.Texts.Clear();
+                    Menu(form, "toolStripMenuItem5");
+                    Assert.Equal("更新完成！", Said(dlg.Texts));
+                    Assert.Null((string)((JObject)Rows("InsuDirectory", "XA01AAA0004").Single())["ChargeItemLevelName"]);
+                    Ctl<UIRadioButton>(form, "rbNoMaped").Checked = true;
+
                     Pick(form, "rbgDirecType_C", 1);                     // centre side, 诊断 [09010034]
                     Enter(form, "tbInsuCode", "B5Z");
                     Press(form, "btnQueryCenterDirectory");
                     Assert.Equal(new[] { "B5Z01" }, Column(Grid(form, "dgvCenterDirectory"), "Code"));
                     Assert.Single(dlg.Texts);
                 }
-                finally { server.Iris("09010041", new JObject { { "HospitalDr", 50 }, { "InterfaceDr", 8 }, { "HISCode", "BDY0007" } }); }
+                finally
+                {
+                    foreach (string code in new[] { "BDY0007", "BDY0001", "BDY0002" })
+                        server.Iris("09010041", new JObject { { "HospitalDr", 50 }, { "InterfaceDr", 8 }, { "HISCode", code } });
+                }
             }
         }
 
