@@ -121,10 +121,7 @@ namespace DordaVik.Forms
             // ExtractToDirectory throws if any entry would overwrite an existing file in Download.
             ZipFile.ExtractToDirectory(filePath, sourceFolder);
             // The extracted result file is what the import reads.
-            using (ZipArchive zip = ZipFile.OpenRead(filePath))
-            {
-                tbTmp.Text = sourceFolder + "\\" + zip.Entries[0].FullName;
-            }
+            tbTmp.Text = targetFile;
         }
 
         #endregion
