@@ -1,10 +1,6 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik;
 using System.Data;
-using System.Management;
-using System.Net.NetworkInformation;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
 namespace DirectoryDownload

@@ -1,16 +1,7 @@
 using System;
-using System.Collections.Concurrent;
-using System.ComponentModel;
 using System.Data;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
-
-using System.Management;
-using System.Data.OleDb;
-using Sunny.UI;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace DirectoryDownload{
     public partial class FormMain : Form{

@@ -1,16 +1,8 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DordaVik;
 using DordaVik.Helper;
-using Newtonsoft.Json.Linq;
-using System.Data;
-using Newtonsoft.Json;
-using System.Security.Cryptography;
-using Microsoft.Win32;
-using System.Management;
 namespace DirectoryDownload
 {
     public partial class FormMain : Form

@@ -1,11 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Sunny.UI;
-using Microsoft.Win32;
-using Sunny.UI.Win32;
 using Newtonsoft.Json.Linq;
-using Newtonsoft.Json;
 using DordaVik;
 using DordaVik.Helper;
 

@@ -1,7 +1,6 @@
 using System;
 using Sunny.UI;
 using System.Drawing;
-using Newtonsoft.Json;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using DordaVik;

@@ -1,15 +1,10 @@
-using System.ComponentModel;
 using System.Data;
-using System.Management;
 using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using Sunny.UI;
 using DordaVik.Business;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
 using Newtonsoft.Json.Linq;
-using Microsoft.Win32;
 
 namespace DirectoryDownload
 {
