@@ -505,7 +505,7 @@ namespace DordaVik.Tests
                     Tab(form, 2);
                     var grid = Grid(form, "dgvInterface");
                     Press(form, "btnIntefaceQuery");
-                    Press(form, "uiButton1");                                   // 编辑
+                    Press(form, "btnInterfaceEdit");                            // 编辑
                     Assert.False(grid.ReadOnly);
                     SelectRow(grid, RowOf(grid, "InterfaceID", "T12A"), "InterfaceName");
                     grid.CurrentCell.Value = "D12甲改";
@@ -520,7 +520,7 @@ namespace DordaVik.Tests
                     Press(form, "btnInterfceSave");                             // 保存
 
                     Assert.Empty(dlg.Texts);
-                    Press(form, "uiButton1");                                   // edited again and saved without a new query: only that change is sent
+                    Press(form, "btnInterfaceEdit");                            // edited again and saved without a new query: only that change is sent
                     SelectRow(grid, RowOf(grid, "InterfaceID", "T12A"), "AreaCode");
                     grid.CurrentCell.Value = "510101";
                     Press(form, "btnInterfceSave");
@@ -537,7 +537,7 @@ namespace DordaVik.Tests
                     Assert.Equal(-1, RowOf(grid, "InterfaceID", "T12B"));
 
                     // a refused save: a new row with an interface code that is already stored, beside a change
-                    Press(form, "uiButton1");
+                    Press(form, "btnInterfaceEdit");
                     SelectRow(grid, RowOf(grid, "InterfaceID", "T12A"), "AreaCode");
                     grid.CurrentCell.Value = "519900";
                     Press(form, "btnInterfaceAdd");

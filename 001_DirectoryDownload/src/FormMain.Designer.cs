@@ -12,7 +12,7 @@ namespace DirectoryDownload
             
         }
 
-        private void uiButton1_Click(object sender, EventArgs e)
+        private void btnInterfaceEdit_Click(object sender, EventArgs e)
         {
             dgvInterface.ReadOnly=false;
         }
@@ -112,12 +112,12 @@ namespace DirectoryDownload
 
         }
 
-        private void 更新ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void tsmiSingleUpdateAuxInfo_Click(object sender, EventArgs e)
         {
 
         }
 
-        private void ToolStripMenuItem_Click(object sender, EventArgs e)
+        private void tsmiUpdateAllAuxInfo_Click(object sender, EventArgs e)
         {
 
         }
@@ -214,7 +214,7 @@ namespace DirectoryDownload
             this.uiPanel2 = new Sunny.UI.UIPanel();
             this.rbgInterface = new Sunny.UI.UIRadioButtonGroup();
             this.btnIntefaceQuery = new Sunny.UI.UIButton();
-            this.uiButton1 = new Sunny.UI.UIButton();
+            this.btnInterfaceEdit = new Sunny.UI.UIButton();
             this.btnInterfaceAdd = new Sunny.UI.UIButton();
             this.btnInterfaceDelete = new Sunny.UI.UIButton();
             this.btnInterfceSave = new Sunny.UI.UIButton();
@@ -349,7 +349,7 @@ namespace DirectoryDownload
             this.tsmiCancleMapping.Name = "tsmiCancleMapping";
             this.tsmiCancleMapping.Size = new System.Drawing.Size(124, 22);
             this.tsmiCancleMapping.Text = "取消对照";
-            this.tsmiCancleMapping.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.tsmiCancleMapping.Click += new System.EventHandler(this.tsmiCancleMapping_Click);
             // 
             // toolStripSeparator1
             // 
@@ -511,14 +511,14 @@ namespace DirectoryDownload
             this.tsmiSingleUpdateAuxInfo.Name = "tsmiSingleUpdateAuxInfo";
             this.tsmiSingleUpdateAuxInfo.Size = new System.Drawing.Size(172, 22);
             this.tsmiSingleUpdateAuxInfo.Text = "更新辅助信息";
-            this.tsmiSingleUpdateAuxInfo.Click += new System.EventHandler(this.更新ToolStripMenuItem_Click);
+            this.tsmiSingleUpdateAuxInfo.Click += new System.EventHandler(this.tsmiSingleUpdateAuxInfo_Click);
             // 
             // tsmiUpdateAllAuxInfo
             // 
             this.tsmiUpdateAllAuxInfo.Name = "tsmiUpdateAllAuxInfo";
             this.tsmiUpdateAllAuxInfo.Size = new System.Drawing.Size(172, 22);
             this.tsmiUpdateAllAuxInfo.Text = "更新全部辅助信息";
-            this.tsmiUpdateAllAuxInfo.Click += new System.EventHandler(this.ToolStripMenuItem_Click);
+            this.tsmiUpdateAllAuxInfo.Click += new System.EventHandler(this.tsmiUpdateAllAuxInfo_Click);
             // 
             // pgCenterDirect
             // 
@@ -658,7 +658,7 @@ namespace DirectoryDownload
             this.rbSingleDown.Size = new System.Drawing.Size(100, 24);
             this.rbSingleDown.TabIndex = 0;
             this.rbSingleDown.Text = "单个下载";
-            this.rbSingleDown.CheckedChanged += new System.EventHandler(this.uiRadioButton1_CheckedChanged);
+            this.rbSingleDown.CheckedChanged += new System.EventHandler(this.rbSingleDown_CheckedChanged);
             // 
             // rbAutoDown
             // 
@@ -841,7 +841,7 @@ namespace DirectoryDownload
             // 
             this.uiPanel2.Controls.Add(this.rbgInterface);
             this.uiPanel2.Controls.Add(this.btnIntefaceQuery);
-            this.uiPanel2.Controls.Add(this.uiButton1);
+            this.uiPanel2.Controls.Add(this.btnInterfaceEdit);
             this.uiPanel2.Controls.Add(this.btnInterfaceAdd);
             this.uiPanel2.Controls.Add(this.btnInterfaceDelete);
             this.uiPanel2.Controls.Add(this.btnInterfceSave);
@@ -871,14 +871,14 @@ namespace DirectoryDownload
             this.btnIntefaceQuery.Text = "查询";
             this.btnIntefaceQuery.Click += new System.EventHandler(this.btnIntefaceQuery_Click);
             // 
-            // uiButton1
+            // btnInterfaceEdit
             // 
-            this.uiButton1.Location = new System.Drawing.Point(330, 20);
-            this.uiButton1.Name = "uiButton1";
-            this.uiButton1.Size = new System.Drawing.Size(100, 30);
-            this.uiButton1.TabIndex = 2;
-            this.uiButton1.Text = "编辑";
-            this.uiButton1.Click += new System.EventHandler(this.uiButton1_Click);
+            this.btnInterfaceEdit.Location = new System.Drawing.Point(330, 20);
+            this.btnInterfaceEdit.Name = "btnInterfaceEdit";
+            this.btnInterfaceEdit.Size = new System.Drawing.Size(100, 30);
+            this.btnInterfaceEdit.TabIndex = 2;
+            this.btnInterfaceEdit.Text = "编辑";
+            this.btnInterfaceEdit.Click += new System.EventHandler(this.btnInterfaceEdit_Click);
             // 
             // btnInterfaceAdd
             // 
@@ -915,7 +915,7 @@ namespace DirectoryDownload
             this.Controls.Add(this.tabControl1);
             this.Name = "FormMain";
             this.Text = "医保目录下载";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.FormMain_Load);
             this.tabControl1.ResumeLayout(false);
             this.tabPage2.ResumeLayout(false);
             this.panel7.ResumeLayout(false);

@@ -32,7 +32,7 @@ namespace DirectoryDownload{
 
         #region Mapping
 
-        private void toolStripMenuItem2_Click(object sender, EventArgs e){
+        private void tsmiCancleMapping_Click(object sender, EventArgs e){
             CancleMapping();
         }
 
@@ -69,7 +69,7 @@ namespace DirectoryDownload{
 
         }
 
-        private void uiRadioButton1_CheckedChanged(object sender, EventArgs e) {
+        private void rbSingleDown_CheckedChanged(object sender, EventArgs e) {
 
         }
 

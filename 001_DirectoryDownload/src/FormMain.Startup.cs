@@ -37,8 +37,8 @@ namespace DirectoryDownload
 
                 InitializeComponent();
 
-                // Initial selections are set before the ValueChanged handler is attached on line
-                // 47, so setting them does not run rbgDirecType_ValueChanged while the form is
+                // Initial selections are set before the ValueChanged handler is attached below,
+                // so setting them does not run rbgDirecType_ValueChanged while the form is
                 // still being built.
                 rbgDirecType.SelectedIndex = 0;
                 rbgDirecType_C.SelectedIndex = 0;
@@ -64,7 +64,7 @@ namespace DirectoryDownload
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void FormMain_Load(object sender, EventArgs e)
         {
             try
             {

@@ -53,7 +53,7 @@ namespace DirectoryDownload
         private Sunny.UI.UIButton btnIntefaceQuery;
         private Sunny.UI.UIButton btnInterfaceAdd;
         private Sunny.UI.UIRadioButtonGroup rbgInterface;
-        private Sunny.UI.UIButton uiButton1;
+        private Sunny.UI.UIButton btnInterfaceEdit;
         private Sunny.UI.UIPanel uiPanel3;
         private Sunny.UI.UIRadioButtonGroup rbgDirecType_C;
         private Sunny.UI.UIGroupBox uiGroupBox3;
@@ -86,16 +86,15 @@ namespace DirectoryDownload
         {
             // Only index 0 is handled; any other index leaves the interface grid unchanged.
             string msg = "";
-            int rn = (int)index;
-            switch (rn)
+            switch (index)
             {
                 case 0:
                     IrisInterfaceService irisService = new IrisInterfaceService();
-                    var result_fo0 = irisService.getHospital();
+                    var hospitalResult = irisService.getHospital();
                     
                     // A nonzero business status stops here, before "result.data" is parsed, so a
                     // failed call never reaches the JArray parsing below.
-                    if (JsonHelper.parseBusinessJson(result_fo0, out msg) != 0)
+                    if (JsonHelper.parseBusinessJson(hospitalResult, out msg) != 0)
                     {
                         MessageBox.Show(msg);
                         return;
@@ -103,7 +102,7 @@ namespace DirectoryDownload
                     
                     // An empty hospital list ends the query, so the interface list is only fetched
                     // when at least one hospital record exists.
-                    JArray jarr = JArray.Parse(JsonHelper.getJsonValue(result_fo0, "result.data"));
+                    JArray jarr = JArray.Parse(JsonHelper.getJsonValue(hospitalResult, "result.data"));
                     if (jarr.Count == 0)
                     {
                         MessageBox.Show("未查询到数据");
@@ -112,20 +111,18 @@ namespace DirectoryDownload
 
                     // This table is first filled with hospital data for the header setup, then
                     // replaced with interface data below.
-                    System.Data.DataTable dt_1 = new DataTable();
-                    dt_1 = result_fo0["result"]["data"].ToObject(typeof(DataTable)) as DataTable;
+                    DataTable dt_1 = hospitalResult["result"]["data"].ToObject(typeof(DataTable)) as DataTable;
                     GridViewSetter gridViewSetter = new GridViewSetter();
                     gridViewSetter.SetHeaderTextOfInterfaceMaintain(dt_1, dgvInterface);
 
-                    var result_fo1 = irisService.getInterface();
-                    if (JsonHelper.parseBusinessJson(result_fo1, out msg) != 0)
+                    var interfaceResult = irisService.getInterface();
+                    if (JsonHelper.parseBusinessJson(interfaceResult, out msg) != 0)
                     {
                         MessageBox.Show(msg);
                         return;
                     }
 
-                    JArray jarr1 = new JArray();
-                    jarr1 = JArray.FromObject(result_fo1["result"]["data"]);
+                    JArray jarr1 = JArray.FromObject(interfaceResult["result"]["data"]);
                     // With no interface rows, the table from DataTableSetter is used instead so
                     // the grid still gets its columns.
                     if (jarr1.Count == 0)
@@ -135,7 +132,7 @@ namespace DirectoryDownload
                     }
                     else
                     {
-                        dt_1 = result_fo1["result"]["data"].ToObject(typeof(DataTable)) as DataTable;
+                        dt_1 = interfaceResult["result"]["data"].ToObject(typeof(DataTable)) as DataTable;
                     }                            
                     // Marking every row Unchanged means later change tracking on this table
                     // reports only the user's edits, not the loaded rows.
@@ -153,13 +150,13 @@ namespace DirectoryDownload
         {
             // These defaults are overwritten in both branches below; the selected tab decides
             // which filter boxes, grid and pager are used.
-            string code_1 = tbDirectoryCode.Text;
+            string filterCode = tbDirectoryCode.Text;
             string name = tbDircetoryName.Text;
             UIDataGridView dgv; UIPagination pgr;
             // Tab 1 is the download page; any other tab uses the centre directory controls.
             if (tabControl1.SelectedIndex == 1)
             {
-                code_1 = tbDirectoryCode.Text;
+                filterCode = tbDirectoryCode.Text;
                 name = tbDircetoryName.Text;
                 dgv = dgvDirectoy;
                 pgr = pgDownload;
@@ -167,40 +164,40 @@ namespace DirectoryDownload
             else
             {
                 name = tbCenterDirectoryFilter.Text;
-                code_1 = tbInsuCode.Text;
+                filterCode = tbInsuCode.Text;
                 dgv = dgvCenterDirectory;
                 pgr = pgCenterDirect;
             }
            
             IrisInterfaceService irisService = new IrisInterfaceService();
-            var result_fo0 = irisService.getDirectoryByPagination(currentPage, pageSize, code, directoryType, code_1, name, directoryDr);
+            var directoryResult = irisService.getDirectoryByPagination(currentPage, pageSize, code, directoryType, filterCode, name, directoryDr);
 
             //错误处理
-            if (result_fo0["errorCode"].ToString() != "0")
+            if (directoryResult["errorCode"].ToString() != "0")
             {
-                MessageBox.Show("IRIS数据返回错误:" + result_fo0["errorMessage"].ToString());
+                MessageBox.Show("IRIS数据返回错误:" + directoryResult["errorMessage"].ToString());
                 return;
             }
 
             // A missing Data node is reported separately from an empty result.
-            if (result_fo0["result"]["Data"] == null)
+            if (directoryResult["result"]["Data"] == null)
             {
                 MessageBox.Show("该节点不存在");
                 return;
             }
 
             // The grid is cleared on zero rows so the previous page's rows are not left showing.
-            if (result_fo0["result"]["TotalCount"].ToString() == "0")
+            if (directoryResult["result"]["TotalCount"].ToString() == "0")
             {
                 MessageBox.Show("未查询到数据");
                 dgv.DataSource = null;
                 return;
             }
 
-            DataTable dt = result_fo0["result"]["Data"].ToObject(typeof(DataTable)) as DataTable;
+            DataTable dt = directoryResult["result"]["Data"].ToObject(typeof(DataTable)) as DataTable;
             // TotalCount arrives as a JSON token and is parsed here; a non-numeric value would
             // throw.
-            int totalCount = int.Parse(result_fo0["result"]["TotalCount"].ToString());
+            int totalCount = int.Parse(directoryResult["result"]["TotalCount"].ToString());
             pgr.TotalCount = totalCount;           
             // The pager's page size is always set to 50 here, whatever pageSize was passed in.
             pgr.PageSize = 50;
@@ -276,7 +273,7 @@ namespace DirectoryDownload
                 code = "09010042";
             }
             // The radio index is zero-based and the service type one-based, so index 0 is sent as
-            // type 1. The code argument picks the service; code_1 inside the query is the user's
+            // type 1. The code argument picks the service; filterCode inside the query is the user's
             // filter.
             queryInsuDirectory(pageIndex, count, directoryType + 1, directoryDr, code);
             // Headers are set after the query so they apply to the columns just bound. If the
