@@ -93,7 +93,7 @@ namespace DirectoryDownload
                     MessageBox.Show("IRIS数据返回错误！");
                     return;
                 }
-                if ((object)hisdata["result"]["Data"] == null)
+                if (hisdata["result"]["Data"] == null)
                 {
                     MessageBox.Show("该节点不存在");
                     return;

@@ -11,7 +11,7 @@ namespace DirectoryDownload
     {
         private void btnInterfceSave_Click(object sender, EventArgs e)
         {
-            DataTable changes = dgvInterface.DataSource as DataTable;
+            DataTable interfaceTable = dgvInterface.DataSource as DataTable;
             dynamic json = new JObject();
             dynamic addInfo = new JObject();
             dynamic updateInfo = new JObject();
@@ -20,40 +20,40 @@ namespace DirectoryDownload
             JArray updateParams = new JArray();
             JArray deleteParams = new JArray();
 
-            for (int i = 0; i < changes.Rows.Count; i++)
+            for (int i = 0; i < interfaceTable.Rows.Count; i++)
             {
                 dynamic param = new JObject();
                 // Each row falls into at most one branch by RowState; Unchanged and Detached rows
                 // are skipped and are not sent.
-                if (changes.Rows[i].RowState.ToString() == DataRowState.Added.ToString())
+                if (interfaceTable.Rows[i].RowState == DataRowState.Added)
                 {
-                    for (int j = 0; j < changes.Columns.Count; j++)
+                    for (int j = 0; j < interfaceTable.Columns.Count; j++)
                     {
                         // Every column is sent as a string, so DBNull becomes an empty string.
-                        param.Add(changes.Columns[j].ColumnName, changes.Rows[i][j].ToString());
+                        param.Add(interfaceTable.Columns[j].ColumnName, interfaceTable.Rows[i][j].ToString());
                     }
                     // The operator ID is set after the column loop so it is the value sent for
                     // updateUserID.
                     param.updateUserID = GlobalVariables.operatorNO;
                     addParams.Add(param);
                 }
-                if (changes.Rows[i].RowState.ToString() == DataRowState.Deleted.ToString())
+                if (interfaceTable.Rows[i].RowState == DataRowState.Deleted)
                 {
-                    for (int j = 0; j < changes.Columns.Count; j++)
+                    for (int j = 0; j < interfaceTable.Columns.Count; j++)
                     {
-                        string colName = changes.Columns[j].ColumnName;
+                        string colName = interfaceTable.Columns[j].ColumnName;
                         // Deleted rows throw on current-version access, so values are read from
                         // the Original version.
-                        param.Add(colName, changes.Rows[i][colName, DataRowVersion.Original].ToString());
+                        param.Add(colName, interfaceTable.Rows[i][colName, DataRowVersion.Original].ToString());
                     }
                     param.updateUserID = GlobalVariables.operatorNO;
                     deleteParams.Add(param);
                 }
-                if (changes.Rows[i].RowState.ToString() == DataRowState.Modified.ToString())
+                if (interfaceTable.Rows[i].RowState == DataRowState.Modified)
                 {
-                    for (int j = 0; j < changes.Columns.Count; j++)
+                    for (int j = 0; j < interfaceTable.Columns.Count; j++)
                     {
-                        param.Add(changes.Columns[j].ColumnName, changes.Rows[i][j].ToString());
+                        param.Add(interfaceTable.Columns[j].ColumnName, interfaceTable.Rows[i][j].ToString());
                     }
                     param.updateUserID = GlobalVariables.operatorNO;
                     updateParams.Add(param);
@@ -94,8 +94,8 @@ namespace DirectoryDownload
             }
             else
             {
-                // The saved rows are no longer changes, so a later save does not send them again.
-                changes.AcceptChanges();
+                // The saved rows are no longer interfaceTable, so a later save does not send them again.
+                interfaceTable.AcceptChanges();
             }
 
             // The grid is locked again whether or not the save succeeded.

@@ -38,24 +38,24 @@ namespace DirectoryDownload
             var hisTypeName = this.rbgDirecType_C.Items[hisType - 1].ToString();
 
             JArray jArray = new JArray();
-            dynamic JObject = new JObject();
+            dynamic mapInfo = new JObject();
             // MapID is sent as the mapping record's ID, and ChargeItemDr and DiretoryDr carry the
             // two rows' own IDs.
-            JObject.ID = hisRow["MapID"];
-            JObject.HospitalDr = GlobalVariables.hospitalDr;
-            JObject.updateUserID = GlobalVariables.operatorNO;
-            JObject.InterfaceDr = int.Parse(this.cbxInterface.SelectedValue.ToString());
-            JObject.HISCode = dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
-            JObject.HISName = dgvHISDirectory.Rows[hisIndex].Cells["itemDesc"].Value;            
-            JObject.ChargeItemDr = hisRow["ID"];
-            JObject.DiretoryDr = insuRow["ID"];
-            JObject.State = 1;
-            JObject.HisType = hisType;
-            JObject.HisTypeName = hisTypeName;
-            JObject.InsuCode = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Code"].Value;
-            JObject.InsuName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;
-            JObject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            jArray.Add(JObject);
+            mapInfo.ID = hisRow["MapID"];
+            mapInfo.HospitalDr = GlobalVariables.hospitalDr;
+            mapInfo.updateUserID = GlobalVariables.operatorNO;
+            mapInfo.InterfaceDr = int.Parse(this.cbxInterface.SelectedValue.ToString());
+            mapInfo.HISCode = dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
+            mapInfo.HISName = dgvHISDirectory.Rows[hisIndex].Cells["itemDesc"].Value;            
+            mapInfo.ChargeItemDr = hisRow["ID"];
+            mapInfo.DiretoryDr = insuRow["ID"];
+            mapInfo.State = 1;
+            mapInfo.HisType = hisType;
+            mapInfo.HisTypeName = hisTypeName;
+            mapInfo.InsuCode = dgvCenterDirectory.Rows[insuIndex].Cells["Code"].Value;
+            mapInfo.InsuName = dgvCenterDirectory.Rows[insuIndex].Cells["Name"].Value;
+            mapInfo.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            jArray.Add(mapInfo);
             JObject jo = new JObject();
             jo.Add(new JProperty("params", jArray));
             // The code value selects the service operation, here inserting the mapping.
@@ -86,14 +86,14 @@ namespace DirectoryDownload
             DataRow hisRow = ((DataRowView)this.dgvHISDirectory.CurrentRow.DataBoundItem).Row;
 
             JArray jArray = new JArray();
-            dynamic JObject = new JObject();
-            JObject.ID = hisRow["MapID"];
-            JObject.HospitalDr = GlobalVariables.hospitalDr;
-            JObject.updateUserID = GlobalVariables.operatorNO;
-            JObject.InterfaceDr = GlobalVariables.interfaceDr;
-            JObject.HISCode = this.dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
-            JObject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            jArray.Add(JObject);
+            dynamic mapInfo = new JObject();
+            mapInfo.ID = hisRow["MapID"];
+            mapInfo.HospitalDr = GlobalVariables.hospitalDr;
+            mapInfo.updateUserID = GlobalVariables.operatorNO;
+            mapInfo.InterfaceDr = GlobalVariables.interfaceDr;
+            mapInfo.HISCode = this.dgvHISDirectory.Rows[hisIndex].Cells["itemCode"].Value;
+            mapInfo.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            jArray.Add(mapInfo);
             JObject jo = new JObject();
             jo.Add(new JProperty("params", jArray));
             // The code value selects the cancel operation, and MapID names the mapping to remove.
