@@ -40,8 +40,8 @@ namespace DirectoryDownload
         private void cbxInterface_down_SelectedValueChanged(object sender, EventArgs e)
         {
             GlobalVariables.interfaceDr_Download = int.Parse(cbxInterface_down.SelectedValue.ToString());
-            DordaVik.Business.IrisInterfaceService irisInterfaceService1 = new DordaVik.Business.IrisInterfaceService();
-            Newtonsoft.Json.Linq.JObject interfaceObj = irisInterfaceService1.getInterface(cbxInterface_down.SelectedValue.ToString());
+            DordaVik.Business.IrisInterfaceService irisService = new DordaVik.Business.IrisInterfaceService();
+            Newtonsoft.Json.Linq.JObject interfaceObj = irisService.getInterface(cbxInterface_down.SelectedValue.ToString());
             GlobalVariables.hospitalNO = (string)interfaceObj["HospitalNO"];
             GlobalVariables.hospitalName = DordaVik.Variables.Global.inf.hospitalName = (string)interfaceObj["HospitalName"];
             GlobalVariables.hospitalDr = (int)interfaceObj["HospitalDr"];
