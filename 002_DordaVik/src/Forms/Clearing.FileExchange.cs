@@ -1,9 +1,7 @@
-using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using Sunny.UI;
 using System;
 using System.Data;
 using System.IO;

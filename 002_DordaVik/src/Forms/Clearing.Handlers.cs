@@ -1,22 +1,13 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.Drawing;
-using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Forms;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using System.Runtime.Remoting.Metadata.W3cXsd2001;
-using System.Diagnostics.Eventing.Reader;
-using Org.BouncyCastle.Asn1.Cmp;
-using System.Management;
 
 namespace DordaVik.Forms
 {

@@ -5,13 +5,9 @@ using DordaVik.Helper;
 using DordaVik.Variables;
 using Sunny.UI;
 using System;
-using System.Collections.Generic;
-using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using System.IO;
-using System.IO.Compression;
-using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 
