@@ -203,8 +203,7 @@ namespace DordaVik.Forms
                 }
                 jdata.Add("data", indata);
                 InvokeHelper ih = new InvokeHelper();
-                JObject rtn;
-                rtn = ih.invokeCenterService("3261", jdata);
+                JObject rtn = ih.invokeCenterService("3261", jdata);
                 int iRtn = JsonHelper.parseCenterRtnValue(rtn, out outParam);
                 if (iRtn != 0)
                 {

@@ -152,8 +152,6 @@ namespace DordaVik.Forms
             outParam = "";
             try
             {
-                string message = outParam;
-
                 //1、检查明细文件下载
                 string fileInfoStr = "";
                 if (checkDetail(out fileInfoStr, out outParam) != 0)

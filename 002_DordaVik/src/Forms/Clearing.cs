@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.FormSetter;
 using DordaVik.Helper;
@@ -144,7 +143,7 @@ namespace DordaVik.Forms
             dpST.Text = DateTime.Now.ToString("yyyy-MM-01 00:00:00");
             dpMonth.Text = DateTime.Now.ToString("yyyy-MM-01");
             DateTime datetimVal = DateTime.Now;
-            datetimVal = (datetimVal.AddDays(1 - Convert.ToDateTime(DateTime.Now).Day));
+            datetimVal = (datetimVal.AddDays(1 - DateTime.Now.Day));
             datetimVal = datetimVal.AddMonths(1);
             DateTime lastDay = datetimVal.AddDays(-1);
             dpED.Text = lastDay.ToString("yyyy-MM-dd ") + "23:59:59";
@@ -375,10 +374,9 @@ namespace DordaVik.Forms
                 JObject returnState = invoker.invokeInsuService(data.ToString(), "查询结算信息");
 
                 JArray result = JArray.Parse(JsonHelper.getDestValue(returnState, "result.data"));
-                // The same result.data string is parsed into a JArray and then again into a
-                // DataTable. A payload that is not a JSON array throws and is reported through the
-                // catch below.
-                DataTable dtResult = (DataTable)JsonConvert.DeserializeObject(JsonHelper.getDestValue(returnState, "result.data"), (typeof(DataTable)));
+                // A payload that is not a JSON array throws and is reported through the catch
+                // below.
+                DataTable dtResult = result.ToObject<DataTable>();
                 dgvHisSettlRec.DataSource = dtResult;
 
                 return 0;
@@ -423,7 +421,7 @@ namespace DordaVik.Forms
             string checkDir = filePath + "\\" + fileName;
             if (!Directory.Exists(checkDir))
             {
-                System.IO.DirectoryInfo di = Directory.CreateDirectory(checkDir);
+                Directory.CreateDirectory(checkDir);
             }
             //无文件则创建文件
             string logFileName = checkDir + "\\" + fileName + ".txt";
