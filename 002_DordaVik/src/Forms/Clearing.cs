@@ -244,16 +244,16 @@ namespace DordaVik.Forms
                 param.medfee_sumamt = dtbl.Rows[index]["medfee_sumamt"].ToString();
                 // decimal.Parse uses the current culture and throws on an empty or non-numeric
                 // cell.
-                decimal fund_pay_sumamt_StrVal = decimal.Parse(dtbl.Rows[index]["fund_pay_sumamt"].ToString());
-                decimal acct_pay_StrVal = decimal.Parse(dtbl.Rows[index]["acct_pay"].ToString());
+                decimal fundPaySumamt = decimal.Parse(dtbl.Rows[index]["fund_pay_sumamt"].ToString());
+                decimal acctPay = decimal.Parse(dtbl.Rows[index]["acct_pay"].ToString());
                 // When the other-area flag is index 1, account pay is folded into the fund total.
                 // For example, fund 100.00 and account 20.00 send fund_pay_sumamt 120.00, while
                 // acct_pay is still sent as 20.00.
                 if (cbxOtherPlcFlag.SelectedIndex == 1)
                 {
-                    fund_pay_sumamt_StrVal = fund_pay_sumamt_StrVal + acct_pay_StrVal;
+                    fundPaySumamt = fundPaySumamt + acctPay;
                 }
-                param.fund_pay_sumamt = fund_pay_sumamt_StrVal.ToString();
+                param.fund_pay_sumamt = fundPaySumamt.ToString();
                 param.acct_pay = dtbl.Rows[index]["acct_pay"].ToString();
                 param.fixmedins_setl_cnt = dtbl.Rows[index]["fixmedins_setl_cnt"].ToString();
                 // Only the date part of the pickers is sent; the times are dropped.
@@ -471,12 +471,12 @@ namespace DordaVik.Forms
         public string byteArrayToDecString(Byte[] data)
         {
             StringBuilder res = new StringBuilder();
-            for (int callType = 0; callType < data.Length; callType++)
+            for (int i = 0; i < data.Length; i++)
             {
                 // Each byte is written as a signed value. For example, byte 200 becomes "-56", so
                 // {1, 200} gives "1,-56,". Trim only removes whitespace, so the trailing comma
                 // remains.
-                res.Append(((sbyte)data[callType]).ToString() + ",");
+                res.Append(((sbyte)data[i]).ToString() + ",");
             }
             return res.ToString().Trim();
         }
@@ -512,10 +512,10 @@ namespace DordaVik.Forms
                 // This strips the leading "\r\n" of the first line. With no rows the content is
                 // empty and Remove throws, so the catch reports the error and returns -1 without
                 // writing a file.
-                string tmpSing = content.Remove(0, 2);
+                string fileContent = content.Remove(0, 2);
 
                 //获得文件路径
-                writeToTxt(tmpSing, filePath, fileName);
+                writeToTxt(fileContent, filePath, fileName);
                 return 0;
             }
             catch (Exception EE)
