@@ -60,7 +60,7 @@ namespace DordaVik.Forms
             this.tsmUploadMapedDir = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmCanleUploadedMapedDir = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmUpdateMapedDirInfo = new System.Windows.Forms.ToolStripMenuItem();
             this.panel5 = new System.Windows.Forms.Panel();
             this.pgHISDirect = new Sunny.UI.UIPagination();
             this.panel3 = new System.Windows.Forms.Panel();
@@ -203,14 +203,14 @@ namespace DordaVik.Forms
             this.tsmQueryDir.Name = "tsmQueryDir";
             this.tsmQueryDir.Size = new System.Drawing.Size(172, 22);
             this.tsmQueryDir.Text = "查询医保目录信息";
-            this.tsmQueryDir.Click += new System.EventHandler(this.tsmUpdateDir_Click);
+            this.tsmQueryDir.Click += new System.EventHandler(this.tsmQueryDir_Click);
             // 
             // tsmUpdateDir
             // 
             this.tsmUpdateDir.Name = "tsmUpdateDir";
             this.tsmUpdateDir.Size = new System.Drawing.Size(172, 22);
             this.tsmUpdateDir.Text = "更新本地目录信息";
-            this.tsmUpdateDir.Click += new System.EventHandler(this.tsmUpdateDir_Click_1);
+            this.tsmUpdateDir.Click += new System.EventHandler(this.tsmUpdateDir_Click);
             // 
             // panel1
             // 
@@ -455,7 +455,7 @@ namespace DordaVik.Forms
             this.tsmUploadMapedDir,
             this.tsmCanleUploadedMapedDir,
             this.toolStripSeparator2,
-            this.toolStripMenuItem5});
+            this.tsmUpdateMapedDirInfo});
             this.cmsMapping.Name = "cmsMapping";
             this.cmsMapping.Size = new System.Drawing.Size(221, 126);
             // 
@@ -471,7 +471,7 @@ namespace DordaVik.Forms
             this.tsmiCancleMapping.Name = "tsmiCancleMapping";
             this.tsmiCancleMapping.Size = new System.Drawing.Size(220, 22);
             this.tsmiCancleMapping.Text = "取消对照";
-            this.tsmiCancleMapping.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
+            this.tsmiCancleMapping.Click += new System.EventHandler(this.tsmiCancleMapping_Click);
             // 
             // toolStripSeparator1
             // 
@@ -495,12 +495,12 @@ namespace DordaVik.Forms
             this.toolStripSeparator2.Name = "toolStripSeparator2";
             this.toolStripSeparator2.Size = new System.Drawing.Size(217, 6);
             // 
-            // toolStripMenuItem5
+            // tsmUpdateMapedDirInfo
             // 
-            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
-            this.toolStripMenuItem5.Size = new System.Drawing.Size(220, 22);
-            this.toolStripMenuItem5.Text = "更新已对照目录的医保信息";
-            this.toolStripMenuItem5.Click += new System.EventHandler(this.toolStripMenuItem5_Click);
+            this.tsmUpdateMapedDirInfo.Name = "tsmUpdateMapedDirInfo";
+            this.tsmUpdateMapedDirInfo.Size = new System.Drawing.Size(220, 22);
+            this.tsmUpdateMapedDirInfo.Text = "更新已对照目录的医保信息";
+            this.tsmUpdateMapedDirInfo.Click += new System.EventHandler(this.tsmUpdateMapedDirInfo_Click);
             // 
             // panel5
             // 
@@ -909,7 +909,7 @@ namespace DordaVik.Forms
             this.Name = "BasicData";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "基础数据";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.BasicData_Load);
             this.tbBasicData.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
             this.panel7.ResumeLayout(false);

@@ -177,7 +177,7 @@ namespace DordaVik.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void Form1_Load(object sender, EventArgs e)
+        private void BasicData_Load(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
         }
@@ -276,7 +276,7 @@ namespace DordaVik.Forms
             // Changing the directory type reloads the grid immediately; null is passed as sender.
             btnQuery_Click(null, new EventArgs());
         }
-        private void toolStripMenuItem2_Click(object sender, EventArgs e)
+        private void tsmiCancleMapping_Click(object sender, EventArgs e)
         {
             CancleMapping();
         }
@@ -393,7 +393,7 @@ namespace DordaVik.Forms
                 }
             }
         }
-        private void tsmUpdateDir_Click(object sender, EventArgs e)
+        private void tsmQueryDir_Click(object sender, EventArgs e)
         {
 
             JObject jop = new JObject();

@@ -193,7 +193,7 @@ namespace DordaVik.Forms
             }
         }
 
-        private void tsmUpdateDir_Click_1(object sender, EventArgs e)
+        private void tsmUpdateDir_Click(object sender, EventArgs e)
         {
             JObject joData = new JObject();
             string errMsg = "";

@@ -16,7 +16,7 @@ namespace DordaVik.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void toolStripMenuItem5_Click(object sender, EventArgs e)
+        private void tsmUpdateMapedDirInfo_Click(object sender, EventArgs e)
         {
             // Only matched entries have an insurance code to query.
             if (!rbMaped.Checked)

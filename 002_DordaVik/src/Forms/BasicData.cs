@@ -74,7 +74,7 @@ namespace DordaVik.Forms
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem tsmQueryDir;
         private System.Windows.Forms.ToolStripMenuItem tsmCanleUploadedMapedDir;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem tsmUpdateMapedDirInfo;
         private System.Windows.Forms.TabPage tabPage3;
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel9;
