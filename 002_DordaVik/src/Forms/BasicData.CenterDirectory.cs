@@ -85,9 +85,8 @@ namespace DordaVik.Forms
             }
             else
             {
-                JObject parsee = JObject.Parse(result1);
-                DataTable dt = (DataTable)parsee["result"]["Data"].ToObject(typeof(DataTable));
-                int totalCounts = int.Parse((parsee["result"]["TotalCount"]).ToString());
+                DataTable dt = (DataTable)para["result"]["Data"].ToObject(typeof(DataTable));
+                int totalCounts = int.Parse(para["result"]["TotalCount"].ToString());
                 pgCenterDirect.TotalCount = totalCounts;
                 // The pager counts pages at 50 rows each, whatever pageSize was requested; a
                 // TotalCount of 120 gives 3 pages.

@@ -35,13 +35,13 @@ namespace DordaVik.Forms
 			}
 			var reObj = new JObject();
 			JObject outputParam = new JObject();
-			InvokeHelper mIS = new InvokeHelper();
+			InvokeHelper invokeHelper = new InvokeHelper();
 			string TypeID = "";
 			// 全部 and 未对照 run the same query; the flag tells the HIS service which items to page.
 			if (rbAll.Checked || rbNoMaped.Checked)
 			{
-				JArray TypeIDArr = new JArray();
-				JArray inputArr = new JArray();
+				JArray paginationArr = new JArray();
+				JArray paramsArr = new JArray();
 				TypeID = "All";
 				if (rbNoMaped.Checked)
 				{
@@ -60,16 +60,16 @@ namespace DordaVik.Forms
 				obj.type = flag;
 				obj.flag = TypeID;
 				obj.specInput = "";
-				inputArr.Add(obj);
+				paramsArr.Add(obj);
 				dynamic param = new JObject();
 				param.pageSize = pageSize;
 				param.currentPage = currentPage;
 				param.sortColumn = "Code";
 				param.sortOrder = "asc";
-				TypeIDArr.Add(param);
+				paginationArr.Add(param);
 
-				if (hIS.getHISDir(TypeIDArr, inputArr, out reObj, out errMsg) != 0) { return -1; }
-				outputParam = mIS.ConvertHISDir(reObj);
+				if (hIS.getHISDir(paginationArr, paramsArr, out reObj, out errMsg) != 0) { return -1; }
+				outputParam = invokeHelper.ConvertHISDir(reObj);
 				if (JsonHelper.parseIrisRtnValue(outputParam, out errMsg) != 0) { return -1; }
 
 			}
@@ -77,30 +77,30 @@ namespace DordaVik.Forms
 			{
 				// Cleared first so a failed matched query never leaves the previous page visible.
 				dgvHISDirectory.DataSource = null;
-				JArray inputArr = new JArray();
-				JArray TypeIDArr = new JArray();
+				JArray paginationArr = new JArray();
+				JArray paramsArr = new JArray();
 				TypeID = "Maped";
 				dynamic obj = new JObject();
 				obj.alias = tbHISDirectoryFilter.Text;
 				obj.HospitalDr = Global.inf.hospitalDr;
 				obj.InterfaceDr = Global.inf.interfaceDr;
 				obj.hisType = flag;
-				TypeIDArr.Add(obj);
-				dynamic outputHsp = new JObject();
-				outputHsp.pageSize = pageSize;
-				outputHsp.currentPage = currentPage;
-				outputHsp.sortColumn = "HisCode";
-				outputHsp.sortOrder = "asc";
-				inputArr.Add(outputHsp);
+				paramsArr.Add(obj);
+				dynamic pagination = new JObject();
+				pagination.pageSize = pageSize;
+				pagination.currentPage = currentPage;
+				pagination.sortColumn = "HisCode";
+				pagination.sortOrder = "asc";
+				paginationArr.Add(pagination);
 
-				var maped = mIS.GetMappedHISDir(inputArr, TypeIDArr);
+				var maped = invokeHelper.GetMappedHISDir(paginationArr, paramsArr);
 				if (JsonHelper.parseIrisRtnValue(maped, out errMsg) != 0) { return -1; }
 
 				// The matched codes from the first query become compareArr, so the second query
 				// returns only catalogue entries that are already matched.
 				obj = new JObject();
 				obj.TotalCount = maped["result"]["TotalCount"];
-				JArray Data = JArray.Parse(JsonHelper.getDestValue(maped, $"result.Data"));
+				JArray Data = JArray.Parse(JsonHelper.getDestValue(maped, "result.Data"));
 				// An empty matched list is reported as a failure rather than shown as an empty
 				// grid.
 				if (Data.Count == 0)
@@ -117,16 +117,15 @@ namespace DordaVik.Forms
 				obj.include = "Hosp";
 				obj.groupID = "324";
 				obj.compareArr = maped["result"]["Data"];
-				TypeIDArr = new JArray();
-				TypeIDArr.Add(obj);
+				paramsArr = new JArray();
+				paramsArr.Add(obj);
 
-				if (hIS.getHISDir(inputArr, TypeIDArr, out outputParam, out errMsg) != 0) { return -1; }
-				var Data2 = JArray.Parse(JsonHelper.getDestValue(outputParam, $"result.Data"));
+				if (hIS.getHISDir(paginationArr, paramsArr, out outputParam, out errMsg) != 0) { return -1; }
+				var Data2 = JArray.Parse(JsonHelper.getDestValue(outputParam, "result.Data"));
 
 				for (int i = 0; i < Data2.Count; i++)
 				{
 					// Every row in this mode is matched, so each is flagged with the same text.
-					Data2[i]["flag"]=new JObject();
 					Data2[i]["flag"] = "已对照";
 				}
 				outputParam["result"]["Data"] = Data2;

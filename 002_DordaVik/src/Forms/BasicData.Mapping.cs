@@ -28,45 +28,45 @@ namespace DordaVik.Forms
 				MessageBox.Show("请查询中心目录");
 				return;
 			}
-			int num2 = dgvCenterDirectory.CurrentRow.Index;
+			int insuIndex = dgvCenterDirectory.CurrentRow.Index;
 			// The grids' rows are read through the table rows they show, so a sorted grid still
 			// gives the right IDs.
 			DataRow hisRow = ((DataRowView)dgvHISDirectory.Rows[index].DataBoundItem).Row;
-			DataRow centerRow = ((DataRowView)dgvCenterDirectory.Rows[num2].DataBoundItem).Row;
+			DataRow centerRow = ((DataRowView)dgvCenterDirectory.Rows[insuIndex].DataBoundItem).Row;
 			// The grid cells get the centre code and name before the service call. A failed call
 			// leaves them in place, with the flag showing "对照失败".
-			dgvHISDirectory.Rows[index].Cells["insuCode"].Value = dgvCenterDirectory.Rows[num2].Cells["Code"].Value.ToString();
-			dgvHISDirectory.Rows[index].Cells["insuName"].Value = dgvCenterDirectory.Rows[num2].Cells["Name"].Value.ToString();
+			dgvHISDirectory.Rows[index].Cells["insuCode"].Value = dgvCenterDirectory.Rows[insuIndex].Cells["Code"].Value.ToString();
+			dgvHISDirectory.Rows[index].Cells["insuName"].Value = dgvCenterDirectory.Rows[insuIndex].Cells["Name"].Value.ToString();
 			// HisType is 1-based: the first option (index 0) is sent as 1. HisTypeName comes from
 			// that same option.
-			int num3 = rbgDirecType_C.SelectedIndex + 1;
-			string hisTypeName = rbgDirecType_C.Items[num3 - 1].ToString();
+			int hisType = rbgDirecType_C.SelectedIndex + 1;
+			string hisTypeName = rbgDirecType_C.Items[hisType - 1].ToString();
 			JArray parameterArray = new JArray();
-			dynamic jobject = new JObject();
+			dynamic mapInfo = new JObject();
 			// A MapID of "0" means the row has no mapping yet, so an empty ID is sent. Otherwise
 			// the existing mapping ID is passed.
 			if (hisRow["MapID"].ToString() == "0")
 			{
-				jobject.ID = "";
+				mapInfo.ID = "";
 			}
 			else
 			{
-				jobject.ID = hisRow["MapID"];
+				mapInfo.ID = hisRow["MapID"];
 			}
-			jobject.HospitalDr = Variables.Global.inf.hospitalDr;
-			jobject.updateUserID = user.ID;
-			jobject.InterfaceDr = Variables.Global.inf.interfaceDr;
-			jobject.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
-			jobject.HISName = dgvHISDirectory.Rows[index].Cells["itemDesc"].Value;
-			jobject.ChargeItemDr = hisRow["ID"];
-			jobject.DiretoryDr = centerRow["ID"];
-			jobject.State = 1;
-			jobject.HisType = num3;
-			jobject.HisTypeName = hisTypeName;
-			jobject.InsuCode = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Code"].Value;
-			jobject.InsuName = dgvCenterDirectory.Rows[dgvCenterDirectory.CurrentRow.Index].Cells["Name"].Value;
-			jobject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-			parameterArray.Add(jobject);
+			mapInfo.HospitalDr = Variables.Global.inf.hospitalDr;
+			mapInfo.updateUserID = user.ID;
+			mapInfo.InterfaceDr = Variables.Global.inf.interfaceDr;
+			mapInfo.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
+			mapInfo.HISName = dgvHISDirectory.Rows[index].Cells["itemDesc"].Value;
+			mapInfo.ChargeItemDr = hisRow["ID"];
+			mapInfo.DiretoryDr = centerRow["ID"];
+			mapInfo.State = 1;
+			mapInfo.HisType = hisType;
+			mapInfo.HisTypeName = hisTypeName;
+			mapInfo.InsuCode = dgvCenterDirectory.Rows[insuIndex].Cells["Code"].Value;
+			mapInfo.InsuName = dgvCenterDirectory.Rows[insuIndex].Cells["Name"].Value;
+			mapInfo.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			parameterArray.Add(mapInfo);
 			var param = new JObject();
 			param.Add(new JProperty("params", parameterArray));
 			param.Add("code", "09010040");
@@ -97,14 +97,14 @@ namespace DordaVik.Forms
 			int index = dgvHISDirectory.CurrentRow.Index;
 			DataRow hisRow = ((DataRowView)dgvHISDirectory.Rows[index].DataBoundItem).Row;
 			JArray parameterArray = new JArray();
-			dynamic jobject = new JObject();
-			jobject.ID = hisRow["MapID"];
-			jobject.HospitalDr = Variables.Global.inf.hospitalDr;
-			jobject.updateUserID = user.ID;
-			jobject.InterfaceDr = Variables.Global.inf.interfaceDr;
-			jobject.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
-			jobject.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-			parameterArray.Add(jobject);
+			dynamic mapInfo = new JObject();
+			mapInfo.ID = hisRow["MapID"];
+			mapInfo.HospitalDr = Variables.Global.inf.hospitalDr;
+			mapInfo.updateUserID = user.ID;
+			mapInfo.InterfaceDr = Variables.Global.inf.interfaceDr;
+			mapInfo.HISCode = dgvHISDirectory.Rows[index].Cells["itemCode"].Value;
+			mapInfo.UpdateDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+			parameterArray.Add(mapInfo);
 			var param = new JObject();
 			param.Add(new JProperty("params", parameterArray));
 			param.Add("code", "09010041");
