@@ -441,8 +441,6 @@ namespace DordaVik.Forms
         }
         private void rbgDownType_3_ValueChanged(object sender, int index, string text)
         {
-            DataGridView dgvInfo = new DataGridView();
-            GridViewSetter gvs = new GridViewSetter();
         }
         private void btQueryDir_2_Click(object sender, EventArgs e)
         {

@@ -105,7 +105,7 @@ namespace DordaVik.Forms
                         }
                     }
 
-                    Newtonsoft.Json.Linq.JObject rst = mIS.UpdateDirectoryBySelf(item);
+                    mIS.UpdateDirectoryBySelf(item);
                 }
             }
             MessageBox.Show("更新完成！");

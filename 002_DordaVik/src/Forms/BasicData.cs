@@ -127,10 +127,6 @@ namespace DordaVik.Forms
             this.pgDownload.PageChanged += this.pgDownload_PageChanged;//分页插件页码改变事件
             this.pgCenterDirect.PageChanged += this.pgCenterDirect_PageChanged;
 
-            // These fonts are created but not used in the constructor.
-            Font fontAtt = new Font("UTF-8",8.0f);
-            Font fontName = new Font("UTF-8", 9.0f);
-
             //查询目录
             rbgDirecType.SelectedIndex = 8;
             rbAll.Checked = true;
