@@ -65,8 +65,7 @@ namespace DordaVik.Forms
                     }
                     string medinsuadmdvs = "";
 
-                    dynamic dt = new JObject();
-                    dt = GetInput(rbgDirecType.SelectedIndex, out medinsuadmdvs);
+                    dynamic dt = GetInput(rbgDirecType.SelectedIndex, out medinsuadmdvs);
                     if (Pt_hisbus.InsuMedQuery(dt, medinsuadmdvs, out errmsg) == 0)
                     {
 
@@ -90,8 +89,7 @@ namespace DordaVik.Forms
                 {
                     string medinsuadmdvs = "";
 
-                    dynamic dt = new JObject();
-                    dt = GetInput(rbgDirecType.SelectedIndex, out medinsuadmdvs);
+                    dynamic dt = GetInput(rbgDirecType.SelectedIndex, out medinsuadmdvs);
                     if (Pt_hisbus.InsuMedQuery(dt, medinsuadmdvs, out errmsg) != 0)
                     {
                         MessageBox.Show(errmsg);

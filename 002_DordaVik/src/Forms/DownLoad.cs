@@ -152,9 +152,8 @@ namespace DordaVik.Forms
                 string type = "";
                 string errorMessage = "";
                 HisBusiness his = new HisBusiness();
-                dynamic param = new JObject();
 
-                param = GetInput(rbgDirecType.SelectedIndex, out type);
+                dynamic param = GetInput(rbgDirecType.SelectedIndex, out type);
                 if (his.InsuMedQuery(param, type, out errorMessage) != 0)
                 {
                     MessageBox.Show(errorMessage);
@@ -162,8 +161,7 @@ namespace DordaVik.Forms
                 else
                 {
                     UIPagination pagination = pgDownload;
-                    JObject jo = (JObject)JsonConvert.DeserializeObject(errorMessage);
-                    JObject joParam = JObject.Parse(jo.ToString());
+                    JObject joParam = JObject.Parse(errorMessage);
                     DataTable dtDicInfo;
 
                     if (rbgDirecType.SelectedIndex == 20)
@@ -196,8 +194,6 @@ namespace DordaVik.Forms
         {
             string directoryCode = tbDirectoryCode.Text;
             string directoryName = tbDircetoryName.Text;
-            directoryCode = tbDirectoryCode.Text;
-            directoryName = tbDircetoryName.Text;
 
             UIDataGridView dataGridView = dgvDirectoy;
             UIPagination pagination = pgDownload;
