@@ -1,8 +1,5 @@
-using DordaVik.Helper;
 using System.Data;
 using System.Windows.Forms;
-using System.Collections.Concurrent;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Forms

@@ -1,9 +1,6 @@
-using System.ComponentModel;
-using System.Data;
 using System.Windows.Forms;
 using DordaVik.Variables;
 using DordaVik.Helper;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace DordaVik.Forms

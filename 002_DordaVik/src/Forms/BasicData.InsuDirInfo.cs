@@ -1,9 +1,7 @@
 using Newtonsoft.Json.Linq;
-using DordaVik.Business;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Newtonsoft.Json;
 using DordaVik.Helper;
 using DordaVik.FormSetter;
 using DordaVik.Variables;

@@ -3,9 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using DordaVik.Variables;
-using Sunny.UI;
-using Sunny.UI.Win32;
 using static DordaVik.Variables.Global;
 
 namespace DordaVik.Forms

@@ -1,11 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using Sunny.UI;
 using DordaVik.Business;
-using DordaVik.Common;
 using DordaVik.Helper;
 using Newtonsoft.Json.Linq;
 using DordaVik.FormSetter;

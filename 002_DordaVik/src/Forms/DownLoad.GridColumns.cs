@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Sunny.UI;
 
 namespace DordaVik.Forms
 {

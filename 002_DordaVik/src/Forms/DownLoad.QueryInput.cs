@@ -1,6 +1,4 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using System;
 using System.Windows.Forms;
 
 namespace DordaVik.Forms

@@ -1,4 +1,3 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Business;
 using DordaVik.FormSetter;
@@ -6,13 +5,9 @@ using DordaVik.Helper;
 using DordaVik.Variables;
 using Sunny.UI;
 using System;
-using System.ComponentModel;
 using System.Data;
-using System.IO.Compression;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using static DordaVik.Business.IrisInterfaceService;
 
 namespace DordaVik.Forms
 {
