@@ -365,9 +365,6 @@ namespace DordaVik.Forms
         }
         private void btEditDir_Click(object sender, EventArgs e)
         {
-            // The selected grid row index is used directly as an index into the bound DataTable.
-            // This relies on the grid showing the table's rows in their original order, with no
-            // sorting or filtering.
             DataTable dtPerson = (DataTable)dgvDirectoy.DataSource;
             //检查表数据
             if (dtPerson == null || dtPerson.Rows.Count < 1)
