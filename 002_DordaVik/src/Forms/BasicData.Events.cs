@@ -399,7 +399,7 @@ namespace DordaVik.Forms
             {
                 // Only the first three directory types can be queried. Their grid indices 0, 1 and
                 // 2 are sent as query types 0, 5 and 4 respectively.
-                int rowCount = dgvDirectoy.CurrentRow.Index;
+                int rowIndex = dgvDirectoy.CurrentRow.Index;
                 int type = -1;
                 switch (rbgDirecType.SelectedIndex)
                 {
@@ -423,7 +423,7 @@ namespace DordaVik.Forms
                 jop.Add("type", type);
                 // Asks for the catalogue details in force today, using the Code cell of the
                 // selected row.
-                jop.Add("med_list_codg", dgvDirectoy.Rows[rowCount].Cells["Code"].Value.ToString());
+                jop.Add("med_list_codg", dgvDirectoy.Rows[rowIndex].Cells["Code"].Value.ToString());
                 jop.Add("fee_ocur_time", DateTime.Now.ToString("yyyy-MM-dd"));
                 if (QueryAndShowInsuDirInfo(jop, out msg) != 0)
                 {

@@ -64,11 +64,11 @@ namespace DordaVik.Forms
                 data.med_list_codg = dt.Rows[i]["insuCode"].ToString();
                 input.data = data;
 
-                Newtonsoft.Json.Linq.JObject wop = (Newtonsoft.Json.Linq.JObject)invoker.invokeCenterService(msgid, input.ToString());
+                Newtonsoft.Json.Linq.JObject joRtn = (Newtonsoft.Json.Linq.JObject)invoker.invokeCenterService(msgid, input.ToString());
 
                 // Rows whose service call does not return 0 are skipped without notice, and the
                 // final message still reports completion.
-                if (JsonHelper.parseCenterReturnJson(wop, out _) == 0)
+                if (JsonHelper.parseCenterReturnJson(joRtn, out _) == 0)
                 {
                     // A new item for every row, so nothing of the previous row is stored under this
                     // code, and a code with no type "3" limit price is stored with 999999.
@@ -79,18 +79,18 @@ namespace DordaVik.Forms
 
                     // Name, class and types are copied only when the service returns a validity
                     // flag.
-                    if (!string.IsNullOrEmpty(JsonHelper.getDestValue(wop, "output.hilist.vali_flag")))
+                    if (!string.IsNullOrEmpty(JsonHelper.getDestValue(joRtn, "output.hilist.vali_flag")))
                     {
-                        item.Name = wop["output"]["hilist"]["hilist_name"];
-                        item.ChargeItemLevel = wop["output"]["hilist"]["chrgitm_lv"];
+                        item.Name = joRtn["output"]["hilist"]["hilist_name"];
+                        item.ChargeItemLevel = joRtn["output"]["hilist"]["chrgitm_lv"];
                         if (item.ChargeItemLevel == "01") item.ChargeItemLevelName = "甲类";
                         else if (item.ChargeItemLevel == "02") item.ChargeItemLevelName = "乙类";
                         else if (item.ChargeItemLevel == "03") item.ChargeItemLevelName = "丙类";
-                        item.ListType = wop["output"]["hilist"]["list_type"];
-                        item.ChargeItemType = wop["output"]["hilist"]["med_chrgitm_type"];
+                        item.ListType = joRtn["output"]["hilist"]["list_type"];
+                        item.ChargeItemType = joRtn["output"]["hilist"]["med_chrgitm_type"];
                     }
                     //截取最高限价
-                    DataTable dtPriceUp = (DataTable)wop["output"]["lmtpric"].ToObject(typeof(DataTable));
+                    DataTable dtPriceUp = (DataTable)joRtn["output"]["lmtpric"].ToObject(typeof(DataTable));
                     if (dtPriceUp.Rows.Count > 0)
                     {
                         for (int j = 0; j < dtPriceUp.Rows.Count; j++)
