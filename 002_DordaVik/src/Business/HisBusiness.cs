@@ -1,4 +1,3 @@
-using log4net;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
 

@@ -1,7 +1,5 @@
-using System;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
-using DordaVik.Variables;
 
 namespace DordaVik.Business
 {

@@ -2,12 +2,9 @@ using DordaVik.Common;
 using DordaVik.Forms;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using DordaVik.Business;
 using System;
 using System.Data;
-using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 

@@ -2,7 +2,6 @@ using System;
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using System.Windows.Forms;
 
 namespace DordaVik.Business
 {

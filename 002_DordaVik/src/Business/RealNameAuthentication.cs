@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using DordaVik.Helper;
 using DordaVik.Variables;
-using System.Windows.Forms;
 
 namespace DordaVik.Business
 {
