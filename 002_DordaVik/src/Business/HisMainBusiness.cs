@@ -260,7 +260,7 @@ namespace DordaVik.Business
                         CardReader cr = new CardReader();
                         string tmpSz = "";
                         // On a transport failure the raw reader output is returned as the message.
-                        string rtnCode = cr.NationEcTrans(Global.inf.ecURL, ((object)jo).ToString(), out tmpSz);
+                        string rtnCode = cr.NationEcTrans(Global.inf.ecURL, jo.ToString(), out tmpSz);
                         if (rtnCode == "0000")
                         {
                             JObject joRtn = JObject.Parse(tmpSz);
@@ -398,7 +398,7 @@ namespace DordaVik.Business
                         }
                     }
                 }
-                outParam = ((object)readCardRtn).ToString();
+                outParam = readCardRtn.ToString();
                 return 0;
             }
             catch (Exception ex)
@@ -430,7 +430,7 @@ namespace DordaVik.Business
             joInfo.Add("params", jaInput);
 
             InvokeHelper invoker = new InvokeHelper();
-            JObject joRtnInfo = invoker.invokeInsuService(((object)joInfo).ToString(), "患者信息编码转换");
+            JObject joRtnInfo = invoker.invokeInsuService(joInfo.ToString(), "患者信息编码转换");
 
             PatientInsuInfo piif = new PatientInsuInfo(joRtnInfo);
             piif.StartPosition = FormStartPosition.CenterScreen;
@@ -458,20 +458,20 @@ namespace DordaVik.Business
                     joInsuInfo.Add("mdtrt_cert_no", Global.pat.mdtrtcertNO);
                     // The area from the card read replaces the area in the chosen record.
                     joInsuInfo["insuplc_admdvs"] = Global.pat.insuplc_admdvs;
-                    ((JToken)joRtn.Property("output")).AddBeforeSelf(new JProperty("selectedInsuInfo", joInsuInfo));
-                    ((JToken)joRtn.Property("output")).AddBeforeSelf(new JProperty("selectedIdInfo", joTidetInfo));
-                    outparam = ((object)joRtn).ToString();
+                    joRtn.Property("output").AddBeforeSelf(new JProperty("selectedInsuInfo", joInsuInfo));
+                    joRtn.Property("output").AddBeforeSelf(new JProperty("selectedIdInfo", joTidetInfo));
+                    outparam = joRtn.ToString();
                     return 0;
                 }
                 else
                 {
-                    outparam = ((object)JsonHelper.setExceptionJson(-1, "门诊读卡", "收款员取消读卡")).ToString();
+                    outparam = JsonHelper.setExceptionJson(-1, "门诊读卡", "收款员取消读卡").ToString();
                     return -1;
                 }
             }
             catch (Exception ex)
             {
-                outparam = ((object)JsonHelper.setExceptionJson(-1, "患者参保信息展示", ex.Message)).ToString();
+                outparam = JsonHelper.setExceptionJson(-1, "患者参保信息展示", ex.Message).ToString();
                 return -1;
             }
         }
@@ -549,7 +549,7 @@ namespace DordaVik.Business
             string diagnose;
             if (hIS.getPatDiagnoses(Global.pat, out diagnose) != 0)
             {
-                regInfo = ((object)JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose)).ToString();
+                regInfo = JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose).ToString();
                 return -1;
             }
             JObject jo = JObject.Parse(diagnose);
@@ -689,7 +689,7 @@ namespace DordaVik.Business
                     mdtrtinfo.Add("mdtrtarea_admvs", Global.inf.areaCode);
                     joRegister.Add("mdtrtinfo", mdtrtinfo);
                     joRegister.Add("diseinfo", jaSelDiagnoses);
-                    regInfo = ((object)joRegister).ToString();
+                    regInfo = joRegister.ToString();
                     return 0;
                 }
                 else
@@ -807,7 +807,7 @@ namespace DordaVik.Business
                 }
 
 
-                rf.DtDiagnose = ((JArray)jsonServiceParam).ToObject<DataTable>();
+                rf.DtDiagnose = jsonServiceParam.ToObject<DataTable>();
                 if (rf.ShowDialog() == DialogResult.OK)
                 {
                     string diseCode = rf.diseCodg;
@@ -882,7 +882,7 @@ namespace DordaVik.Business
                     joParam.Add("DischargeRegister", DischargeRegister);
                     joParam.Add("Settlement", Settlement);
                     joParam.Add("errorCode", 0);
-                    outParam = ((object)joParam).ToString();
+                    outParam = joParam.ToString();
                     return 0;
                 }
                 else
@@ -907,7 +907,7 @@ namespace DordaVik.Business
             string diagnose;
             if (hIS.getPatDiagnoses(Global.pat, out diagnose) != 0)
             {
-                regInfo = ((object)JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose)).ToString();
+                regInfo = JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose).ToString();
                 return -1;
             }
             JObject jo = JObject.Parse(diagnose);
@@ -1039,7 +1039,7 @@ namespace DordaVik.Business
                     jsonResult.Add("mdtrtinfo", mdtrtinfo);
                     jsonResult.Add("diseinfo", jaDiagnoses);
                     jsonResult.Add("settlement", settlement);
-                    regInfo = ((object)jsonResult).ToString();
+                    regInfo = jsonResult.ToString();
                     return 0;
                 }
                 else
@@ -1471,7 +1471,7 @@ namespace DordaVik.Business
                     outPar = JsonHelper.setExceptionJson(-100, "保存文件异常", foo);
                     return outPar;
                 }
-                string zipfilePath = ((object)joSaveFile["filePath"]).ToString();//下载文件路径
+                string zipfilePath = joSaveFile["filePath"].ToString();//下载文件路径
                 string toPath = Environment.CurrentDirectory + @"\Download"; //解压文件路径
                 // The folder name is the file name minus its last 4 characters, so "data.zip"
                 // gives Download\data. A name shorter than 4 characters throws and is reported by
@@ -1484,7 +1484,7 @@ namespace DordaVik.Business
                 }
                 // Success returns the save result with "filePath" replaced by the extracted
                 // folder.
-                outPar = (JObject)(((JToken)joSaveFile).DeepClone());//方法执行成功，下载文件的信息赋值个返回出参
+                outPar = (JObject)joSaveFile.DeepClone();//方法执行成功，下载文件的信息赋值个返回出参
                 outPar["filePath"] = filePath;//获取文件夹绝对路径
                 return outPar;
             }
@@ -1495,13 +1495,13 @@ namespace DordaVik.Business
             }
             finally
             {
-                Global.writeLog("HisMainBusiness.DownloadDirectory", inParam, ((object)outPar).ToString());
+                Global.writeLog("HisMainBusiness.DownloadDirectory", inParam, outPar.ToString());
             }
         }
         public string downDictionary(string inParam)
         {
             JObject jo = invoker.invokeCenterService("1901", inParam);
-            return ((object)jo).ToString();
+            return jo.ToString();
         }
         public int showSettlementForm(JObject joSettlement, out string outParam)
         {
@@ -1538,12 +1538,12 @@ namespace DordaVik.Business
             JObject joRtn = invoker.invokeCenterService("2206", jdata);
             if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "出院预结算", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "出院预结算", outParam).ToString();
                 return -1;
             }
             else if (mIS.convertSettlementWithInsuCode(joRtn, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "结算信息转换", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "结算信息转换", outParam).ToString();
                 return -1;
             }
             else
@@ -1551,7 +1551,7 @@ namespace DordaVik.Business
                 JObject JBefSetlInfo = JObject.Parse(outParam);
                 if (showSettlementForm(JBefSetlInfo, out outParam) != 0)
                 {
-                    outParam = ((object)JsonHelper.setExceptionJson(-1, "结算信息展示", outParam)).ToString();
+                    outParam = JsonHelper.setExceptionJson(-1, "结算信息展示", outParam).ToString();
                     return -1;
                 }
                 else
@@ -1575,7 +1575,7 @@ namespace DordaVik.Business
             string verRtn = "";
             if (mIS.getSumFee(out feeInfo) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "获取医保费用各项汇总金额", feeInfo)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "获取医保费用各项汇总金额", feeInfo).ToString();
                 return -1;
             }
             JObject joFeeSum = JObject.Parse(feeInfo);
@@ -1592,7 +1592,7 @@ namespace DordaVik.Business
             }
             if (mIS.queryRegisterInfo(medAdmType, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "查询患者云平台登记信息", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "查询患者云平台登记信息", outParam).ToString();
                 return -1;
             }
             JObject joRegistInfo = JObject.Parse(outParam);
@@ -1609,13 +1609,13 @@ namespace DordaVik.Business
             // pre-settlement.
             if (readCard(out verRtn) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "readCard", verRtn)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "readCard", verRtn).ToString();
                 return -1;
             }
             string diagnose;
             if (hIS.getPatDiagnoses(Global.pat, out diagnose) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "getPatDiagnoses", diagnose).ToString();
                 return -1;
             }
             JObject jo = JObject.Parse(diagnose);
@@ -1623,14 +1623,14 @@ namespace DordaVik.Business
             // which are parsed just below.
             if (showDischargeRegisterForm(funNO, joFeeSum, jo, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "展示出院预结算界面", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "展示出院预结算界面", outParam).ToString();
                 return -1;
             }
             if (Global.pat.isCommercialInsurance)
             {
                 if (cBus.UploadAdmSpecAttribute(out verRtn) != 0)
                 {
-                    outParam = ((object)JsonHelper.setExceptionJson(-1, "就医特殊属性上传失败", verRtn)).ToString();
+                    outParam = JsonHelper.setExceptionJson(-1, "就医特殊属性上传失败", verRtn).ToString();
                     return -1;
                 }
             }
@@ -1645,7 +1645,7 @@ namespace DordaVik.Business
             JObject jdischg = invoker.invokeCenterService("2402", settlementRoute);
             if (JsonHelper.parseCenterRtnValue(jdischg, out verRtn) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "预结算失败：出院登记失败", verRtn)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "预结算失败：出院登记失败", verRtn).ToString();
                 return -1;
             }
             JObject jdata = new JObject();
@@ -1653,7 +1653,7 @@ namespace DordaVik.Business
             JObject joRtn = invoker.invokeCenterService(funNO, jdata);
             if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "出院预结算", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "出院预结算", outParam).ToString();
                 return -1;
             }
             // Only for 2303 is the centre's settlement info passed back to HIS before it is
@@ -1667,25 +1667,25 @@ namespace DordaVik.Business
                 param.Add("billID", Global.pat.billID);
                 if (hIS.preSettlementInfo(param,setlinfo, out outParam) != 0)
                 {
-                    outParam = ((object)JsonHelper.setExceptionJson(-1, "出院预结算", outParam)).ToString();
+                    outParam = JsonHelper.setExceptionJson(-1, "出院预结算", outParam).ToString();
                     return -1;
                 }
             }
             if (mIS.convertSettlementWithInsuCode(joRtn, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "结算信息转换", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "结算信息转换", outParam).ToString();
                 return -1;
             }
             JObject JBefSetlInfo = JObject.Parse(outParam);
 
             if (showSettlementForm(JBefSetlInfo, out outParam) != 0)
             {
-                outParam = ((object)JsonHelper.setExceptionJson(-1, "结算信息展示", outParam)).ToString();
+                outParam = JsonHelper.setExceptionJson(-1, "结算信息展示", outParam).ToString();
                 return -1;
             }
             // The returned object is a deep clone of the form output, so later edits by the caller
             // do not touch the parsed original.
-            joSettlement = (JObject)(((JToken)join).DeepClone());
+            joSettlement = (JObject)join.DeepClone();
             return 0;
         }
 
@@ -1697,9 +1697,9 @@ namespace DordaVik.Business
                 JObject jsetl = JObject.Parse(JsonHelper.getDestValue(joHisServieRtn, "result"));
                 jsetl.Add("setl_id", JsonHelper.getDestValue(joCenterRtn, "output.setlinfo.setl_id"));
 
-                JObject joRtn = (JObject)(((JToken)joCenterRtn).DeepClone());
+                JObject joRtn = (JObject)joCenterRtn.DeepClone();
                 joRtn.Add("hisInsuInfo", jsetl);
-                outParam = ((object)joRtn).ToString();
+                outParam = joRtn.ToString();
                 return 0;
             }
             catch(Exception ex)
@@ -1758,7 +1758,7 @@ namespace DordaVik.Business
                 {
                     return -1;
                 }
-                outparam = ((object)pai.Get3101Inpar(trig_scen, Global.pat)).ToString();
+                outparam = pai.Get3101Inpar(trig_scen, Global.pat).ToString();
 
                 JObject job = new JObject();
                 if (trig_scen == "4" || trig_scen == "2")
@@ -1822,7 +1822,7 @@ namespace DordaVik.Business
                 {
                     return -1;
                 }
-                outparam = ((object)pai.Get3101Inpar("5", Global.pat)).ToString();  //5 入院审核
+                outparam = pai.Get3101Inpar("5", Global.pat).ToString();  //5 入院审核
 
                 JObject job = invoker.invokeCenterService("3102", outparam);
 
