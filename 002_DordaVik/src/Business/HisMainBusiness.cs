@@ -168,8 +168,8 @@ namespace DordaVik.Business
                 int hisHospID = 0;
                 // JObject.Parse throws rather than returning null, so a missing "interfaceinfo"
                 // usually ends in the catch, not the else branch.
-                JObject butTemp = JObject.Parse(JsonHelper.getDestValue(jo, "interfaceinfo"));
-                if (butTemp != null)
+                JObject joInterface = JObject.Parse(JsonHelper.getDestValue(jo, "interfaceinfo"));
+                if (joInterface != null)
                 {
                     // For "P1" the HIS hospital id stays 0 and "hospID" is not read. Other types
                     // require a numeric "hospID", or int.Parse throws.
@@ -177,20 +177,20 @@ namespace DordaVik.Business
                     {
                         // The id is added into the interface object so the setter can read it like
                         // the other fields. Add throws if the key already exists.
-                        butTemp.Add("hisHospitalDr", hisHospID);
-                        setGlobalInterface_Plat(butTemp, out Global.inf);
+                        joInterface.Add("hisHospitalDr", hisHospID);
+                        setGlobalInterface_Plat(joInterface, out Global.inf);
                     }
                     else
                     {
                         hisHospID = int.Parse(JsonHelper.getDestValue(jo, "hospID"));
-                        butTemp.Add("hisHospitalDr", hisHospID);
-                        setGlobalInterface(butTemp, out Global.inf);
+                        joInterface.Add("hisHospitalDr", hisHospID);
+                        setGlobalInterface(joInterface, out Global.inf);
                     }
                     // Only the first session entry is used for the operator.
-                    JObject butTemp2 = JObject.Parse(JsonHelper.getDestValue(jo, "session[0]"));
-                    if (butTemp2 != null)
+                    JObject joSession = JObject.Parse(JsonHelper.getDestValue(jo, "session[0]"));
+                    if (joSession != null)
                     {
-                        getSessionInfo(butTemp2);
+                        getSessionInfo(joSession);
                         Global.writeLog("HIS环境初始化成功！");
                         return 0;
                     }
@@ -1068,8 +1068,8 @@ namespace DordaVik.Business
             {
                 return -1;
             }
-            JObject dhfife = JObject.Parse(outParam);
-            if (mIS.convertHisFeeWithInsuCode(dhfife, out outParam) != 0)
+            JObject joHisFee = JObject.Parse(outParam);
+            if (mIS.convertHisFeeWithInsuCode(joHisFee, out outParam) != 0)
             {
                 return -2;
             }
@@ -1454,21 +1454,21 @@ namespace DordaVik.Business
         /// </summary>
         public JObject DownloadDirectory(string funNO, string inParam) 
         {
-            string foo = "";
+            string errMsg = "";
             JObject outPar = new JObject();
             try
             {
                 JObject raw = cBus.DownDirecotry(funNO, inParam);
-                if (JsonHelper.parseCenterRtnValue(raw, out foo) != 0)
+                if (JsonHelper.parseCenterRtnValue(raw, out errMsg) != 0)
                 {
-                    outPar = JsonHelper.setExceptionJson(-100, "下载异常", foo);
+                    outPar = JsonHelper.setExceptionJson(-100, "下载异常", errMsg);
                     return outPar;
                 }
                 string filename = JsonHelper.getDestValue(raw, "output.filename");
                 JObject joSaveFile = cBus.SaveFile(raw);
-                if (JsonHelper.parseIrisRtnValue(joSaveFile, out foo) != 0)
+                if (JsonHelper.parseIrisRtnValue(joSaveFile, out errMsg) != 0)
                 {
-                    outPar = JsonHelper.setExceptionJson(-100, "保存文件异常", foo);
+                    outPar = JsonHelper.setExceptionJson(-100, "保存文件异常", errMsg);
                     return outPar;
                 }
                 string zipfilePath = joSaveFile["filePath"].ToString();//下载文件路径
@@ -1477,9 +1477,9 @@ namespace DordaVik.Business
                 // gives Download\data. A name shorter than 4 characters throws and is reported by
                 // the catch.
                 string filePath = toPath + @"\" + filename.Substring(0, filename.Length - 4); //文件路径
-                if (Common.tools.ExtractFile(zipfilePath, toPath, out foo) != 0)
+                if (Common.tools.ExtractFile(zipfilePath, toPath, out errMsg) != 0)
                 {
-                    outPar = JsonHelper.setExceptionJson(-100, "提取文件", foo);
+                    outPar = JsonHelper.setExceptionJson(-100, "提取文件", errMsg);
                     return outPar;
                 }
                 // Success returns the save result with "filePath" replaced by the extracted
@@ -1490,7 +1490,7 @@ namespace DordaVik.Business
             }
             catch (Exception ex)
             {
-                outPar = JsonHelper.setExceptionJson(-100, "下载中心目录", foo + ex.ToString());
+                outPar = JsonHelper.setExceptionJson(-100, "下载中心目录", errMsg + ex.ToString());
                 return outPar;
             }
             finally
@@ -1634,22 +1634,20 @@ namespace DordaVik.Business
                     return -1;
                 }
             }
-            // Despite the variable names, the "Settlement" part goes to funNO and the
-            // "DischargeRegister" part goes to 2402.
-            JObject join = JObject.Parse(outParam);
-            JObject dshargeRegisterRoute = JObject.Parse(JsonHelper.getDestValue(join, "Settlement"));
-            JObject settlementRoute = JObject.Parse(JsonHelper.getDestValue(join, "DischargeRegister"));
+            JObject joForm = JObject.Parse(outParam);
+            JObject settlement = JObject.Parse(JsonHelper.getDestValue(joForm, "Settlement"));
+            JObject dischargeRegister = JObject.Parse(JsonHelper.getDestValue(joForm, "DischargeRegister"));
 
             // Discharge registration must succeed before settlement is attempted. A failure here
             // means funNO is never called.
-            JObject jdischg = invoker.invokeCenterService("2402", settlementRoute);
+            JObject jdischg = invoker.invokeCenterService("2402", dischargeRegister);
             if (JsonHelper.parseCenterRtnValue(jdischg, out verRtn) != 0)
             {
                 outParam = JsonHelper.setExceptionJson(-1, "预结算失败：出院登记失败", verRtn).ToString();
                 return -1;
             }
             JObject jdata = new JObject();
-            jdata.Add("data", dshargeRegisterRoute);
+            jdata.Add("data", settlement);
             JObject joRtn = invoker.invokeCenterService(funNO, jdata);
             if (JsonHelper.parseCenterRtnValue(joRtn, out outParam) != 0)
             {
@@ -1685,7 +1683,7 @@ namespace DordaVik.Business
             }
             // The returned object is a deep clone of the form output, so later edits by the caller
             // do not touch the parsed original.
-            joSettlement = (JObject)join.DeepClone();
+            joSettlement = (JObject)joForm.DeepClone();
             return 0;
         }
 
