@@ -78,14 +78,14 @@ namespace DordaVik.Business
                 // Filename, query number and count are read from the "output" node of an earlier
                 // centre reply, so jo must be that whole reply. data_cnt is read but not sent.
                 String fileName = JsonHelper.getDestValue(jo, "output.filename");
-                String csCode = JsonHelper.getDestValue(jo, "output.file_qury_no");
+                String fileQueryNo = JsonHelper.getDestValue(jo, "output.file_qury_no");
                 String alreadyDown = JsonHelper.getDestValue(jo, "output.data_cnt");
 
                 dynamic joData = new JObject();
                 dynamic joinput = new JObject();
 
                 joinput.filename = fileName;
-                joinput.file_qury_no = csCode;
+                joinput.file_qury_no = fileQueryNo;
                 joinput.fixmedins_code = Global.inf.hospitalNO;
                 joData.fsDownloadIn = joinput;
 
@@ -182,8 +182,8 @@ namespace DordaVik.Business
                 JObject data = new JObject();
                 data.Add("data", inPar);
 
-                String inParStr = "1160";
-                JObject joRtn = invoker.invokeCenterService(inParStr, data);
+                String funNO = "1160";
+                JObject joRtn = invoker.invokeCenterService(funNO, data);
 
                 String msg;
                 // A non-zero result from parseCenterRtnValue puts the centre's message in outPar.
@@ -277,7 +277,7 @@ namespace DordaVik.Business
             {
                 
 
-                String parse;
+                String errMsg;
                 dynamic jo = new JObject();
                 jo.mdtrt_id = Global.pat.mdtrtID;
                 jo.psn_no = Global.pat.psn_no;
@@ -293,9 +293,9 @@ namespace DordaVik.Business
                 data.Add("data", jo);
 
                 JObject joRtn = invoker.invokeCenterService(funNO, data);
-                if (JsonHelper.parseCenterRtnValue(joRtn, out parse) != 0)
+                if (JsonHelper.parseCenterRtnValue(joRtn, out errMsg) != 0)
                 {
-                    outparam = parse;
+                    outparam = errMsg;
                     return -1;
                 }
                 outparam = joRtn.ToString();
