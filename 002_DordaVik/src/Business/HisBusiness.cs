@@ -57,8 +57,7 @@ namespace DordaVik.Business
             try
             {
                 DataImoport dataImport = new DataImoport();
-                JObject joRet =new JObject();
-                joRet = dataImport.importDataToIrisByJson(sInput,Code);
+                JObject joRet = dataImport.importDataToIrisByJson(sInput,Code);
 
                 if (JsonHelper.parseBusinessJson(joRet, out message) == 0)
                 {
@@ -112,7 +111,6 @@ namespace DordaVik.Business
 
             try
             {
-                CenterBusiness cbs =new CenterBusiness();
                 JObject outDownloadResultPar = new HisMainBusiness().DownloadDirectory(funNo, ver);
                 if (JsonHelper.parseBusinessJson(outDownloadResultPar, out errorMessage) == 0)
                 {
@@ -190,11 +188,11 @@ namespace DordaVik.Business
                 // what ends it.
                 while (mark == 0)
                 {
-                    IrisInterfaceService cbs = new IrisInterfaceService();
-                    JObject outDownloadResultPar = cbs.getDirectoryMaxVersionNO(directoryType);
-                    string ver = outDownloadResultPar["result"]["MaxVersionNO"].ToString();
+                    IrisInterfaceService iris = new IrisInterfaceService();
+                    JObject joVersion = iris.getDirectoryMaxVersionNO(directoryType);
+                    string ver = joVersion["result"]["MaxVersionNO"].ToString();
                     // A failed version query ends the loop before any download.
-                    mark = JsonHelper.parseBusinessJson(outDownloadResultPar, out errorMessage);
+                    mark = JsonHelper.parseBusinessJson(joVersion, out errorMessage);
                     if (mark == 0) mark = SingleDownload(ver, directoryType, uiProcessBar, out errorMessage);
                 }
                 return mark;
