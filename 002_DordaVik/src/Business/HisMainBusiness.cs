@@ -745,13 +745,12 @@ namespace DordaVik.Business
                     }
                 }
 
-                DataTable dtmedIpptype = (DataTable)rf.dblkcbxMedicalType.DataSource;
-                for (int i = 0; i < dtmedIpptype.Rows.Count; i++)
+                for (int i = 0; i < dtmedtype.Rows.Count; i++)
                 {
-                    if (dtmedIpptype.Rows[i]["Code"].ToString() == "21")
+                    if (dtmedtype.Rows[i]["Code"].ToString() == "21")
                     {
-                        rf.dblkcbxMedicalType.Text = dtmedIpptype.Rows[i]["Name"].ToString();
-                        rf.med_type = dtmedIpptype.Rows[i]["Code"].ToString();
+                        rf.dblkcbxMedicalType.Text = dtmedtype.Rows[i]["Name"].ToString();
+                        rf.med_type = dtmedtype.Rows[i]["Code"].ToString();
                     }
                 }
 
