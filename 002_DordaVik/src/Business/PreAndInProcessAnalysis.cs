@@ -302,8 +302,8 @@ namespace DordaVik.Business
                     System.Windows.Forms.MessageBox.Show("GetFsi__order_dtos:" + results);
                     return null;
                 }
-                JObject yo2 = JObject.Parse(results);
-                JArray res = JArray.FromObject(yo2["data"]);
+                JObject joConverted = JObject.Parse(results);
+                JArray res = JArray.FromObject(joConverted["data"]);
 
                 for (int i = 0; i < res.Count; i++)
                 {

@@ -59,9 +59,9 @@ namespace DordaVik.Business
             string res;
             HisCallFace hcf = new HisCallFace();
             hcf.HisCallAtten(jo.ToString(), out res);
-            JObject yo = JObject.Parse(res);
-            Global.writeLog(yo.ToString());
-            return yo;
+            JObject joRtn = JObject.Parse(res);
+            Global.writeLog(joRtn.ToString());
+            return joRtn;
         }
         /// <summary>
         /// 药剂师证
@@ -73,9 +73,9 @@ namespace DordaVik.Business
             string res;
             HisCallFace hcf = new HisCallFace();
             hcf.zjHisFunCall(jo.ToString(), out res);
-            JObject yo = JObject.Parse(res);
-            Global.writeLog(yo.ToString());
-            return yo;
+            JObject joRtn = JObject.Parse(res);
+            Global.writeLog(joRtn.ToString());
+            return joRtn;
         }
     }
 }
