@@ -222,7 +222,6 @@ namespace DordaVik.Business
         {
             outParam = "";
             string verRtn = "";
-            JObject ecRtnObj = new JObject();
             ChooseCard cc = new ChooseCard();
             cc.StartPosition = FormStartPosition.CenterScreen;
             try
@@ -258,12 +257,12 @@ namespace DordaVik.Business
 
 
                         CardReader cr = new CardReader();
-                        string tmpSz = "";
+                        string ecReply = "";
                         // On a transport failure the raw reader output is returned as the message.
-                        string rtnCode = cr.NationEcTrans(Global.inf.ecURL, jo.ToString(), out tmpSz);
+                        string rtnCode = cr.NationEcTrans(Global.inf.ecURL, jo.ToString(), out ecReply);
                         if (rtnCode == "0000")
                         {
-                            JObject joRtn = JObject.Parse(tmpSz);
+                            JObject joRtn = JObject.Parse(ecReply);
                             if (JsonHelper.getDestValue(joRtn, "code") != "0")
                             {
                                 outParam = JsonHelper.getDestValue(joRtn, "message");
@@ -279,7 +278,7 @@ namespace DordaVik.Business
                         }
                         else
                         {
-                            outParam = tmpSz;
+                            outParam = ecReply;
                             return -1;
                         }
                     }
@@ -324,17 +323,17 @@ namespace DordaVik.Business
                         Global.pat.card.NO = tools.getDestPosStrBySpliter(rtnInfo, 3, "|");
                         Global.pat.card.SN = tools.getDestPosStrBySpliter(rtnInfo, 4, "|");
                         Global.pat.name = tools.getDestPosStrBySpliter(rtnInfo, 5, "|");
-                        string sz = "";
+                        string passwordHash = "";
                         try
                         {
-                            sz = FensaVoEncrypt.EncryptBySM3HASH(cc.tbPassword.Text);
+                            passwordHash = FensaVoEncrypt.EncryptBySM3HASH(cc.tbPassword.Text);
                         }catch(Exception ex)
                         {
                             outParam = "卡密加密异常：" + ex.Message;
                             return -1;
                         }
     
-                        Global.pat.card.password = sz;
+                        Global.pat.card.password = passwordHash;
                         Global.pat.card.level = "0" + (cc.cbCardLevel.SelectedIndex + 1).ToString();
 
                     }
@@ -771,7 +770,7 @@ namespace DordaVik.Business
                 if (rf.dblkcbxMedicalType.Text != "") rf.dblkcbxMedicalType.Enabled = false;
 
                 //主要诊断判断
-                JArray jsonServiceParam = new JArray();
+                JArray jaAddDiagnoses = new JArray();
                 string mainDiagCode = "";
                 string mainDiagName = "";
                 //设置诊断类型
@@ -790,23 +789,23 @@ namespace DordaVik.Business
                     // tagged with the current visit id.
                     if (jaDiagnoses[i]["diaTypeCode"].ToString() == "ADD")
                     {
-                        jsonServiceParam.Add(jaDiagnoses[i]);
+                        jaAddDiagnoses.Add(jaDiagnoses[i]);
                     }
                 }
-                for (int i = 0; i < jsonServiceParam.Count; i++)
+                for (int i = 0; i < jaAddDiagnoses.Count; i++)
                 {
-                    jsonServiceParam[i]["diag_srt_no"] = i + 1;
-                    if (jsonServiceParam[i]["maindiag_flag"].ToString() == "1")
+                    jaAddDiagnoses[i]["diag_srt_no"] = i + 1;
+                    if (jaAddDiagnoses[i]["maindiag_flag"].ToString() == "1")
                     {
-                        mainDiagCode = jsonServiceParam[i]["diag_code"].ToString();
-                        mainDiagName = jsonServiceParam[i]["diag_name"].ToString();
+                        mainDiagCode = jaAddDiagnoses[i]["diag_code"].ToString();
+                        mainDiagName = jaAddDiagnoses[i]["diag_name"].ToString();
                     }
-                    jsonServiceParam[i]["mdtrt_id"] = new JObject();
-                    jsonServiceParam[i]["mdtrt_id"] = Global.pat.mdtrtID;
+                    jaAddDiagnoses[i]["mdtrt_id"] = new JObject();
+                    jaAddDiagnoses[i]["mdtrt_id"] = Global.pat.mdtrtID;
                 }
 
 
-                rf.DtDiagnose = jsonServiceParam.ToObject<DataTable>();
+                rf.DtDiagnose = jaAddDiagnoses.ToObject<DataTable>();
                 if (rf.ShowDialog() == DialogResult.OK)
                 {
                     string diseCode = rf.diseCodg;
@@ -849,7 +848,7 @@ namespace DordaVik.Business
 
                     JObject DischargeRegister = new JObject();
                     DischargeRegister.Add("dscginfo", dscginfo);
-                    DischargeRegister.Add("diseinfo", jsonServiceParam);
+                    DischargeRegister.Add("diseinfo", jaAddDiagnoses);
 
 
                     JObject Settlement = new JObject();
