@@ -1,8 +1,3 @@
-#region
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-#endregion
-
 namespace DordaVik
 {
     /// <summary>

@@ -1,9 +1,5 @@
-using Microsoft.CSharp.RuntimeBinder;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
-using System.Data.OleDb;
-using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -14,7 +10,6 @@ using DordaVik.Common;
 using DordaVik.Helper;
 using DordaVik.Variables;
 using System.Data;
-using DordaVik;
 namespace DordaVik
 {
     public class InsuBusiness : IInsuBusiness

@@ -1,8 +1,6 @@
 using Newtonsoft.Json.Linq;
 using System.IO;
 using System.Net;
-using System.Net.Security;
-using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 namespace DordaVik

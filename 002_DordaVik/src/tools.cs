@@ -1,7 +1,4 @@
-using Microsoft.Win32;
-using Newtonsoft.Json;
 using System;
-using System.Management;
 
 namespace DordaVik
 {

@@ -1,5 +1,3 @@
-using SM2Crypto;
-using SM2Crypto.Lib;
 using System;
 using System.Windows.Forms;
 using DordaVik.Variables;

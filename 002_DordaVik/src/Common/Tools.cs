@@ -1,14 +1,6 @@
 using System;
-using System.Windows.Forms;
-using DordaVik.Variables;
 using System.IO;
-using Newtonsoft;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using DordaVik;
-using System.Security.Cryptography;
 using System.IO.Compression;
-using SM2Crypto.Lib;
 
 namespace DordaVik.Common
 {

@@ -1,7 +1,5 @@
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Variables;
-using SM2Crypto.Lib;
 using System;
 using System.Linq;
 

@@ -2,11 +2,7 @@ using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using DordaVik.Common;
-using System.Text;
 using SM2Crypto.Lib;
-using Org.BouncyCastle.Asn1;
-using Org.BouncyCastle.Crypto.Digests;
-using Org.BouncyCastle.Crypto.Parameters;
 
 namespace DordaVik.Helper
 {

@@ -1,6 +1,5 @@
 #region
 using Newtonsoft.Json.Linq;
-using DordaVik.Business;
 using System;
 
 #endregion

@@ -1,11 +1,8 @@
 using System;
-using System.Security;
-using System.Security.Cryptography;
 using System.Text;
 
 using Org.BouncyCastle.Utilities.Encoders;
 
-using Newtonsoft.Json;
 using DordaVik.Variables;
 using Newtonsoft.Json.Linq;
 /**
