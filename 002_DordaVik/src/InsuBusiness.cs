@@ -195,11 +195,11 @@ namespace DordaVik
             // The request is parsed again here because GetPatientInfo does not call parseInparam,
             // so the instance fields keep whatever the previous call left in them.
             JObject joIn = JObject.Parse(InParam);
-            string m_businessType = JsonHelper.getDestValue(joIn, "businessType");
+            string sBusinessType = JsonHelper.getDestValue(joIn, "businessType");
 
             try
             {
-                switch (m_businessType)
+                switch (sBusinessType)
                 {
                     case "M1":
                         string sPat;
@@ -444,7 +444,6 @@ namespace DordaVik
             {
                 Global.writeLog("Register 出参:" +  JsonHelper.Compress(sRtn));
             }
-            // The try block returns on every path, so this line is never reached.
             return "";
         }
 
@@ -656,7 +655,6 @@ namespace DordaVik
                             return sRtn;
                         }
                         sPatInfo = sEst;
-                        sPatInfo = sEst;
                         // Global.pat is refreshed from the confirmed patient info before the name
                         // check reads Global.pat.name.
                         if (hBus.setGlobalPatAfaterShowPatInfo(sPatInfo, out sErr) != 0)
@@ -684,7 +682,6 @@ namespace DordaVik
                         joRegisterHis = JObject.Parse(JsonHelper.setCenterInpar_plain("2201", joRegisterHis));//mdtrt_id
 
                         JObject joMdtrtinfo_diseinfo = new JObject();
-                        JObject joRetDiseinfor = new JObject();
 
                         joMdtrtinfo_diseinfo.Add("mdtrtinfo", JObject.Parse(JsonHelper.getDestValue(joOutInfo, "mdtrtinfo")));
                         joMdtrtinfo_diseinfo.Add("diseinfo", JArray.Parse(JsonHelper.getDestValue(joOutInfo, "diseinfo")));
@@ -717,7 +714,7 @@ namespace DordaVik
                         // issued. The wrapped copy is built after it is set, so the saved record
                         // includes the ID.
                         joMdtrtinfo_diseinfo["mdtrtinfo"]["mdtrt_id"] =Global.pat.mdtrtID;
-                        joRetDiseinfor = JObject.Parse(JsonHelper.setCenterInpar_plain("2203",  joMdtrtinfo_diseinfo));
+                        JObject joRetDiseinfor = JObject.Parse(JsonHelper.setCenterInpar_plain("2203",  joMdtrtinfo_diseinfo));
 
                         joRegInfo.Add("validflag", 1);
                         joRegInfo.Add("regstate", 1);//登记
@@ -990,8 +987,8 @@ namespace DordaVik
                         }
                         // On success, returnInpatSettlementInfo returns the patient JSON through
                         // sErr.
-                        JObject joNPOI = JObject.Parse(sErr);
-                        hBus.returnToFrontEndAfterSettlement(joLocalSetRet, joNPOI,out sErr);
+                        JObject joPatient = JObject.Parse(sErr);
+                        hBus.returnToFrontEndAfterSettlement(joLocalSetRet, joPatient,out sErr);
                         sRtn =  JsonHelper.setIrisReturnValue(0, "结算成功", JObject.Parse(sErr)).ToString();
                         break;
 
@@ -1088,11 +1085,11 @@ namespace DordaVik
                 switch (businessType)
                 {
                     case "BasicData"://基础数据维护
-                        STA STA = new STA();                        
+                        STA sta = new STA();                        
                         // Windows Forms screens need a single-threaded apartment. The maintenance
                         // screen therefore runs on its own STA thread, and Join blocks the caller
                         // until that screen closes.
-                        Thread staThread = new Thread(STA.ShowBasicData);
+                        Thread staThread = new Thread(sta.ShowBasicData);
                         staThread.SetApartmentState(ApartmentState.STA);
                         // Marking the thread as background keeps a screen left open from holding
                         // the process alive on exit. Join still makes this call wait for it.
@@ -1116,8 +1113,8 @@ namespace DordaVik
                         break;
 
                     case "AuxFun"://辅助功能
-                        AuxFun AuxFun = new AuxFun();
-                        if (AuxFun.ShowDialog() == DialogResult.OK)
+                        AuxFun auxFun = new AuxFun();
+                        if (auxFun.ShowDialog() == DialogResult.OK)
                         {
                         }                        
                         break;
@@ -1182,8 +1179,8 @@ namespace DordaVik
                         if(Global.inf.interfaceDr == 5)
                         {
                             RealNameAuthentication real = new RealNameAuthentication();
-                            JObject joTrue = real.DoctorAttendance(joParam);
-                            if (JsonHelper.parseRealNameRtnValue(joTrue, out sErr) != 0)
+                            JObject joAttendance = real.DoctorAttendance(joParam);
+                            if (JsonHelper.parseRealNameRtnValue(joAttendance, out sErr) != 0)
                             {
                                 sRtn = JsonHelper.setExceptionJson(-1, "人脸验证未通过", sErr).ToString();
                                 return sRtn;
