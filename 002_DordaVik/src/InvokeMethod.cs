@@ -11,17 +11,14 @@ namespace DordaVik
         {
             GlobalVariables.writeLog("URL:" + Url);
             GlobalVariables.writeLog("jsonParas:" + jsonParas);
-            string strURL = Url;
             //创建一个HTTP请求 
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(strURL);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
             //Post请求方式 
             request.Method = "POST";
             //内容类型
             request.ContentType = "application/json";
 
-            string paraUrlCoded = jsonParas;
-
-            byte[] payload = System.Text.Encoding.UTF8.GetBytes(paraUrlCoded);
+            byte[] payload = System.Text.Encoding.UTF8.GetBytes(jsonParas);
 
             //设置请求的 ContentLength 
             request.ContentLength = payload.Length;
@@ -33,7 +30,6 @@ namespace DordaVik
             }
             catch (System.Exception ex)
             {
-                writer = null;
                 GlobalVariables.writeLog("连接服务器失败!");
                 throw;
             }
@@ -54,7 +50,7 @@ namespace DordaVik
             //获取互联网返回值流
             Stream s = response.GetResponseStream();
             StreamReader sr = new StreamReader(s);
-            string content2 = sr.ReadToEnd();
+            string content = sr.ReadToEnd();
             sr.Close();
 
             IrisServices irisService = new IrisServices();
@@ -64,7 +60,7 @@ namespace DordaVik
             JObject inOut = new JObject();
 
             inOut.Add("In", jsonParas);
-            inOut.Add("out", content2);
+            inOut.Add("out", content);
 
             res.code = "09010021";
             res.Add("params", JObject.FromObject(inOut));
@@ -78,7 +74,7 @@ namespace DordaVik
                 GlobalVariables.writeLog("日志记录失败:" + ex.Message);
             }
 
-            return content2;
+            return content;
         }
 
         public bool Download(string url, string strParams)
@@ -87,8 +83,8 @@ namespace DordaVik
             try
             {
                 GlobalVariables.writeLog("strParams" + strParams);
-                JObject obj = JObject.Parse(strParams);
-                string filename = (string)obj["input"]["fsDownloadIn"]["filename"];
+                JObject joParams = JObject.Parse(strParams);
+                string filename = (string)joParams["input"]["fsDownloadIn"]["filename"];
                 GlobalVariables.writeLog("filename" + filename);
 
 
@@ -108,17 +104,14 @@ namespace DordaVik
 
                 stream = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
 
-                string Url = url;
                 //创建一个HTTP请求 
-                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 //Post请求方式 
                 request.Method = "POST";
                 //内容类型
                 request.ContentType = "application/json";
 
-                string paraUrlCoded = strParams;
-
-                byte[] payload = System.Text.Encoding.UTF8.GetBytes(paraUrlCoded);
+                byte[] payload = System.Text.Encoding.UTF8.GetBytes(strParams);
                 //设置请求的 ContentLength 
                 request.ContentLength = payload.Length;
                 //发送请求 
@@ -129,7 +122,6 @@ namespace DordaVik
                 }
                 catch (System.Exception ex)
                 {
-                    writer = null;
                     Console.Write("连接服务器失败!");
                     throw;
                 }
@@ -141,13 +133,11 @@ namespace DordaVik
                 Stream respStream = respon.GetResponseStream();
 
                 byte[] bArr = new byte[1024];
-                int size = respStream.Read(bArr, 0, (int)bArr.Length);
-                int sumSize = 0;
+                int size = respStream.Read(bArr, 0, bArr.Length);
                 while (size > 0)
                 {
-                    sumSize += size;
                     stream.Write(bArr, 0, size);
-                    size = respStream.Read(bArr, 0, (int)bArr.Length);
+                    size = respStream.Read(bArr, 0, bArr.Length);
                 }
                 stream.Close();
                 respStream.Close();
