@@ -72,13 +72,13 @@ namespace DordaVik.Helper
         /// </summary>
         public static T getResult<T>(JObject response)
         {
-            Response Response = response.ToObject<Response>();
+            Response reply = response.ToObject<Response>();
 
-            if (Response.errorCode == "0")
+            if (reply.errorCode == "0")
             {
-                if (Response.result?.GetType() == typeof(JObject))
+                if (reply.result?.GetType() == typeof(JObject))
                 {
-                    var result = (JObject)Response.result;
+                    var result = (JObject)reply.result;
                     JArray rows = result.Value<JArray>("rows");
 
                     // An absent or empty "rows" falls through to the whole result, so T must match
@@ -92,9 +92,9 @@ namespace DordaVik.Helper
                         return result.ToObject<T>();
                     }
                 }
-                else if (Response.result?.GetType() == typeof(JArray))
+                else if (reply.result?.GetType() == typeof(JArray))
                 {
-                    var r = (JArray)Response.result;
+                    var r = (JArray)reply.result;
 
                     if (r?.Count > 0)
                     {
@@ -473,14 +473,14 @@ namespace DordaVik.Helper
         {
             try
             {
-                var infcode = getDestValue(joRtn, "errcode");
-                var retinfcode = getDestValue(joRtn, "errorCode");
-                if (infcode != "")
+                var errcode = getDestValue(joRtn, "errcode");
+                var errorCode = getDestValue(joRtn, "errorCode");
+                if (errcode != "")
                 {
                     errorMsg = getDestValue(joRtn, "message");
                     return -1;
                 }
-                else if (retinfcode != "")
+                else if (errorCode != "")
                 {
                     errorMsg = getDestValue(joRtn, "errorMessage");
                     return -2;
@@ -508,8 +508,8 @@ namespace DordaVik.Helper
         {
             try
             {
-                var infcode = "";
-                var retinfcode = "";
+                var errcode = "";
+                var errorCode = "";
                 var code = "";
                 if (joRtn["code"] != null)
                 {
@@ -518,20 +518,20 @@ namespace DordaVik.Helper
 
                 if (joRtn["errcode"] != null)
                 {
-                    infcode = getDestValue(joRtn, "errcode");
+                    errcode = getDestValue(joRtn, "errcode");
                 }
 
                 if (joRtn["errorCode"] != null)
                 {
-                    retinfcode = getDestValue(joRtn, "errorCode");
+                    errorCode = getDestValue(joRtn, "errorCode");
                 }
 
-                if (infcode != "")
+                if (errcode != "")
                 {
                     errorMsg = getDestValue(joRtn, "errmsg");
                     return -1;
                 }
-                else if(retinfcode != "")
+                else if(errorCode != "")
                 {
                     errorMsg = getDestValue(joRtn, "errorMessage");
                     return -2;
