@@ -65,7 +65,7 @@ namespace DordaVik
                 if (ex.InnerException != null)
                 {
                     strErrMsg = ex.InnerException.Message;
-                    RetVal = strErrMsg.ToString();
+                    RetVal = strErrMsg;
                 }
             }
             return RetVal;

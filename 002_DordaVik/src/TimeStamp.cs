@@ -14,8 +14,7 @@ namespace DordaVik
         public static long get13()
         {
             TimeSpan t = DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1);
-            long m_tem_milliseconds = (long)t.TotalMilliseconds;
-            return m_tem_milliseconds;
+            return (long)t.TotalMilliseconds;
         }
 
         /// <summary>
@@ -25,8 +24,7 @@ namespace DordaVik
         public static long get10()
         {
             TimeSpan t = DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1);
-            long m_tem_milliseconds = (long)t.TotalSeconds;
-            return m_tem_milliseconds;
+            return (long)t.TotalSeconds;
         }
     }
 }

@@ -5,13 +5,13 @@ namespace DordaVik
 {
     class YinHaiCom
     {
-        private string progID1 = "YinHai.CHS.InterfaceSCS";
+        private string progID = "YinHai.CHS.InterfaceSCS";
 
         private Type YinHaiComType;
         private object YinHaiComInstance;
         public int Init()
         {
-            YinHaiComType = Type.GetTypeFromProgID(progID1);
+            YinHaiComType = Type.GetTypeFromProgID(progID);
             if (YinHaiComType != null)
             {
                 GlobalVariables.writeLog("开始COM组件Init");
