@@ -22,8 +22,8 @@ namespace DordaVik.Common
             DateTime startTime = TimeZoneInfo.ConvertTime(new System.DateTime(1970, 1, 1), TimeZoneInfo.Local);
             // Takes milliseconds, unlike GetTimeStamp's seconds; the 8 hours added give UTC+8 wall
             // time.
-            DateTime year = startTime.AddMilliseconds(timestamp);
-            DateTime destTime = year.AddHours(+8.0);
+            DateTime utcTime = startTime.AddMilliseconds(timestamp);
+            DateTime destTime = utcTime.AddHours(+8.0);
             return destTime;
         }
 
@@ -95,9 +95,9 @@ namespace DordaVik.Common
 
         public static T mergeObject<T>(T to, T from)
         {
-            JObject to1 = JObject.FromObject(to);
-            JObject from1 = JObject.FromObject(from);
-            JObject mergedInfo = merge(to1, from1);
+            JObject joTo = JObject.FromObject(to);
+            JObject joFrom = JObject.FromObject(from);
+            JObject mergedInfo = merge(joTo, joFrom);
             return mergedInfo.ToObject<T>();
         }
 
