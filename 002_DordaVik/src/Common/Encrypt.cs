@@ -22,15 +22,13 @@ namespace DordaVik.Common
 
         public static string HMACSHA1Text(string EncryptText, string EncryptKey)
         {
-            string signature = EncryptText;
-            string key = EncryptKey;
             ////HMACSHA1加密
             System.Text.ASCIIEncoding ascii = new System.Text.ASCIIEncoding();
             // ASCII encoding turns each non-ASCII character into '?', so for such input the result
             // differs from the UTF-8 methods.
-            byte[] keyBytes = ascii.GetBytes(key);
+            byte[] keyBytes = ascii.GetBytes(EncryptKey);
             HMACSHA1 hmacsha1 = new HMACSHA1(keyBytes);
-            byte[] dataBytes = ascii.GetBytes(signature);
+            byte[] dataBytes = ascii.GetBytes(EncryptText);
             byte[] bytes = hmacsha1.ComputeHash(dataBytes);
             return Convert.ToBase64String(bytes);
         }
