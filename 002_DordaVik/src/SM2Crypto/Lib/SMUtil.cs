@@ -22,8 +22,7 @@ namespace SM2Crypto.Lib
 
         public static string decrypt(string data, string sm4Key)
         {
-            string dataStr;
-            dataStr = Encoding.UTF8.GetString(EasyGmUtils.sm4Decrypt(Encoding.UTF8.GetBytes(sm4Key.Substring(0, 16)), Base64.Decode(data)));
+            string dataStr = Encoding.UTF8.GetString(EasyGmUtils.sm4Decrypt(Encoding.UTF8.GetBytes(sm4Key.Substring(0, 16)), Base64.Decode(data)));
             return dataStr;
         }
 
@@ -55,10 +54,10 @@ namespace SM2Crypto.Lib
             // The sign text and the SM2 ID both depend on appSecret, so both sides must use the
             // same value.
             byte[] data = Encoding.UTF8.GetBytes(SignUtil.getSignText(jsonObject, appSecret));
-            byte[] c = Encoding.UTF8.GetBytes(appSecret);
-            byte[] d = Base64.Decode(publicKey);
+            byte[] userId = Encoding.UTF8.GetBytes(appSecret);
+            byte[] publicKeyBytes = Base64.Decode(publicKey);
             byte[] responseSignBytes = Base64.Decode(responseSign);
-            return EasyGmUtils.verifySm3WithSm2(data, c, responseSignBytes, d);
+            return EasyGmUtils.verifySm3WithSm2(data, userId, responseSignBytes, publicKeyBytes);
         }
 
         public static bool verify(string jsonString, string appSecret, string publicKey, string responseSign)
@@ -66,10 +65,10 @@ namespace SM2Crypto.Lib
             // Throws if jsonString is not a JSON object.
             JObject jsonObject = JObject.Parse(jsonString);
             byte[] data = Encoding.UTF8.GetBytes(SignUtil.getSignText(jsonObject, appSecret));
-            byte[] c = Encoding.UTF8.GetBytes(appSecret);
-            byte[] d = Base64.Decode(publicKey);
+            byte[] userId = Encoding.UTF8.GetBytes(appSecret);
+            byte[] publicKeyBytes = Base64.Decode(publicKey);
             byte[] responseSignBytes = Base64.Decode(responseSign);
-            return EasyGmUtils.verifySm3WithSm2(data, c, responseSignBytes, d);
+            return EasyGmUtils.verifySm3WithSm2(data, userId, responseSignBytes, publicKeyBytes);
         }
 
         public static string sign(JObject jsonObject, string appSecret, string privateKey)
@@ -77,9 +76,9 @@ namespace SM2Crypto.Lib
             Global.writeLog("待签名串：" + SignUtil.getSignText(jsonObject, appSecret));
 
             byte[] data = Encoding.UTF8.GetBytes(SignUtil.getSignText(jsonObject, appSecret));
-            byte[] c = Encoding.UTF8.GetBytes(appSecret);
-            byte[] d = Base64.Decode(privateKey);
-            string outsend = Base64.ToBase64String(EasyGmUtils.signSm3WithSm2(data, c, d));
+            byte[] userId = Encoding.UTF8.GetBytes(appSecret);
+            byte[] privateKeyBytes = Base64.Decode(privateKey);
+            string outsend = Base64.ToBase64String(EasyGmUtils.signSm3WithSm2(data, userId, privateKeyBytes));
             return outsend;
         }
 
