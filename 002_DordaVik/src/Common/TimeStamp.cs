@@ -8,15 +8,13 @@ namespace DordaVik.Common
         {
             // Milliseconds since 1970-01-01 UTC; ToUniversalTime makes the result independent of
             // the machine's time zone.
-            var timeStamp = (long)(DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds;
-            return timeStamp;
+            return (long)(DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalMilliseconds;
         }
 
         public static long get10()
         {
             // Same as get13 but in whole seconds, truncated toward zero.
-            var timeStamp = (long)(DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds;
-            return timeStamp;
+            return (long)(DateTime.Now.ToUniversalTime() - new DateTime(1970, 1, 1)).TotalSeconds;
         }
 
     }

@@ -359,12 +359,11 @@ namespace DordaVik.Helper
             else
             {
                 FensaVoEncrypt encrypt = new DordaVik.Common.FensaVoEncrypt();
-                string jsonData = "";
                 // Both the signature and the encryption use joInput.ToString(), which is indented
                 // text. The exact whitespace is therefore part of what gets signed.
                 Variables.Global.inf.cainfo = encrypt.Signature(joInput.ToString());
                 jo.cainfo = Variables.Global.inf.cainfo;
-                jsonData = encrypt.Encrypt(joInput.ToString());
+                string jsonData = encrypt.Encrypt(joInput.ToString());
                 jo.input = jsonData.Replace("\r\n", "");
             }
 

@@ -1,7 +1,7 @@
 namespace DordaVik.Helper
 {
     /// <summary>
-    /// Reply envelope; property names stay lowercase, likely matching serialized field names.
+    /// Reply envelope; property names stay lowercase, matching the reply's JSON keys.
     /// </summary>
     internal class Response
     {
