@@ -63,14 +63,14 @@ namespace DordaVik.Helper
             outMsg = "";
             try
             {
-                // The native side gets a pointer to the first byte through ref outmsg[0], and
+                // The native side gets a pointer to the first byte through ref outBuffer[0], and
                 // 10240 bytes is all the room it has.
-                var outmsg = new byte[10240];
-                int resut = HisCallAtten(hisMsg,ref outmsg[0]);//调用dll的方法
+                var outBuffer = new byte[10240];
+                int resut = HisCallAtten(hisMsg,ref outBuffer[0]);//调用dll的方法
                 // Decodes with the system's default ANSI code page, matching CharSet.Ansi on the
                 // import.
                 // The reply ends at the first null byte; the rest of the buffer is not part of it.
-                outMsg= Encoding.Default.GetString(outmsg, 0, outmsg.Length).TrimEnd('\0');//转换格式
+                outMsg= Encoding.Default.GetString(outBuffer, 0, outBuffer.Length).TrimEnd('\0');//转换格式
                 return resut;
             }
             catch (Exception ex)
