@@ -116,15 +116,15 @@ namespace DordaVik.FormSetter
             SetHeaderTextOfDiagnose(dgv);
         }
 
-        public void GetChineseDiagnoseJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
-        public void GetTCMSyndromeJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
-        public void GetEthnicMedicineJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfChineseMedicine(dgv); }
-        public void GetMedInsuCatalogJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
-        public void GetMedInsuCorrespondencJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
-        public void GetMedInstCorrespondencJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
-        public void GetMedInsuFixedPriceJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
-        public void GetMedInsuFirstPayProportionJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
-        public void GetMedicalInstitutionJsonByTxt(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
+        public void SetHeaderTextOfChineseDiagnose(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
+        public void SetHeaderTextOfTCMSyndrome(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
+        public void SetHeaderTextOfEthnicMedicine(UIDataGridView dgv) { SetHeaderTextOfChineseMedicine(dgv); }
+        public void SetHeaderTextOfMedInsuCatalog(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
+        public void SetHeaderTextOfMedInsuCorrespondence(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
+        public void SetHeaderTextOfMedInstCorrespondence(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
+        public void SetHeaderTextOfMedInsuFixedPrice(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
+        public void SetHeaderTextOfMedInsuFirstPayProportion(UIDataGridView dgv) { SetHeaderTextOfDrug(dgv); }
+        public void SetHeaderTextOfMedicalInstitution(UIDataGridView dgv) { SetHeaderTextOfDiagnose(dgv); }
 
         public void SetHeaderTextOfDictionary(UIDataGridView dgv)
         {

@@ -277,31 +277,31 @@ namespace DordaVik.Forms
                     gridViewSetter.SetHeaderTextOfTumorMorphology(dgv);//肿瘤形态
                     break;
                 case 12:
-                    gridViewSetter.GetChineseDiagnoseJsonByTxt(dgv);//中医病症
+                    gridViewSetter.SetHeaderTextOfChineseDiagnose(dgv);//中医病症
                     break;
                 case 13:
-                    gridViewSetter.GetTCMSyndromeJsonByTxt(dgv);//中医证候
+                    gridViewSetter.SetHeaderTextOfTCMSyndrome(dgv);//中医证候
                     break;
                 case 14:
-                    gridViewSetter.GetEthnicMedicineJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfEthnicMedicine(dgv);
                     break;
                 case 15:
-                    gridViewSetter.GetMedInsuCatalogJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfMedInsuCatalog(dgv);
                     break;
                 case 16:
-                    gridViewSetter.GetMedInsuCorrespondencJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfMedInsuCorrespondence(dgv);
                     break;
                 case 17:
-                    gridViewSetter.GetMedInstCorrespondencJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfMedInstCorrespondence(dgv);
                     break;
                 case 18:
-                    gridViewSetter.GetMedInsuFixedPriceJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfMedInsuFixedPrice(dgv);
                     break;
                 case 19:
-                    gridViewSetter.GetMedInsuFirstPayProportionJsonByTxt(dgv);
+                    gridViewSetter.SetHeaderTextOfMedInsuFirstPayProportion(dgv);
                     break;
                 case 20:
-                    gridViewSetter.GetMedicalInstitutionJsonByTxt(dgv);//医疗机构
+                    gridViewSetter.SetHeaderTextOfMedicalInstitution(dgv);//医疗机构
                     break;
             }
         }
