@@ -210,7 +210,7 @@ namespace DordaVik.Tests
                 var grid = Grid(form, "dgvCenterMonthSettlData");
                 Assert.Equal(0, grid.Rows.Count);
 
-                Ctl<Button>(form, "uiSymbolButton2").PerformClick();
+                Ctl<Button>(form, "btnAddOneMonth").PerformClick();
                 Ctl<Button>(form, "btQueryMonthSettlData").PerformClick();
                 Assert.Equal(new[] { "230199", "239900", "230199" }, Column(grid, "setl_optins"));
                 Assert.Equal(new[] { "3", "1", "2" }, Column(grid, "setl_cnt"));

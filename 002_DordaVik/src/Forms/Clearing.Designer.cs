@@ -18,7 +18,7 @@ namespace DordaVik.Forms
             this.tsmCheckDetail_Batch = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmHisRecord = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmAICheck = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmAccountPaySumamt = new System.Windows.Forms.ToolStripMenuItem();
             this.导出TXTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmExport = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmCompress = new System.Windows.Forms.ToolStripMenuItem();
@@ -87,9 +87,9 @@ namespace DordaVik.Forms
             this.uiButton7 = new Sunny.UI.UIButton();
             this.uiButton8 = new Sunny.UI.UIButton();
             this.uiGroupBox5 = new Sunny.UI.UIGroupBox();
-            this.uiSymbolButton1 = new Sunny.UI.UISymbolButton();
+            this.btnReduceOneMonth = new Sunny.UI.UISymbolButton();
             this.dpMonth = new Sunny.UI.UIDatetimePicker();
-            this.uiSymbolButton2 = new Sunny.UI.UISymbolButton();
+            this.btnAddOneMonth = new Sunny.UI.UISymbolButton();
             this.cmsCheck.SuspendLayout();
             this.tabPage1.SuspendLayout();
             this.uiPanel2.SuspendLayout();
@@ -127,7 +127,7 @@ namespace DordaVik.Forms
             this.tsmCheckDetail_Batch,
             this.tsmHisRecord,
             this.tsmAICheck,
-            this.toolStripMenuItem1,
+            this.tsmAccountPaySumamt,
             this.导出TXTToolStripMenuItem,
             this.tsmHandCheck});
             this.cmsCheck.Name = "cmsCheck";
@@ -174,12 +174,12 @@ namespace DordaVik.Forms
             this.tsmAICheck.Text = "智能对账";
             this.tsmAICheck.Click += new System.EventHandler(this.tsmAICheck_Click);
             // 
-            // toolStripMenuItem1
+            // tsmAccountPaySumamt
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(180, 22);
-            this.toolStripMenuItem1.Text = "账户支付金额";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.tsmAccountPaySumamt.Name = "tsmAccountPaySumamt";
+            this.tsmAccountPaySumamt.Size = new System.Drawing.Size(180, 22);
+            this.tsmAccountPaySumamt.Text = "账户支付金额";
+            this.tsmAccountPaySumamt.Click += new System.EventHandler(this.tsmAccountPaySumamt_Click);
             // 
             // 导出TXTToolStripMenuItem
             // 
@@ -781,9 +781,9 @@ namespace DordaVik.Forms
             // 
             // uiGroupBox5
             // 
-            this.uiGroupBox5.Controls.Add(this.uiSymbolButton1);
+            this.uiGroupBox5.Controls.Add(this.btnReduceOneMonth);
             this.uiGroupBox5.Controls.Add(this.dpMonth);
-            this.uiGroupBox5.Controls.Add(this.uiSymbolButton2);
+            this.uiGroupBox5.Controls.Add(this.btnAddOneMonth);
             this.uiGroupBox5.Location = new System.Drawing.Point(280, 5);
             this.uiGroupBox5.Name = "uiGroupBox5";
             this.uiGroupBox5.Size = new System.Drawing.Size(330, 70);
@@ -791,14 +791,14 @@ namespace DordaVik.Forms
             this.uiGroupBox5.TabStop = false;
             this.uiGroupBox5.Text = "结算月份";
             // 
-            // uiSymbolButton1
+            // btnReduceOneMonth
             // 
-            this.uiSymbolButton1.Location = new System.Drawing.Point(10, 28);
-            this.uiSymbolButton1.Name = "uiSymbolButton1";
-            this.uiSymbolButton1.Size = new System.Drawing.Size(80, 32);
-            this.uiSymbolButton1.TabIndex = 0;
-            this.uiSymbolButton1.Text = "上一月";
-            this.uiSymbolButton1.Click += new System.EventHandler(this.uiSymbolButton1_Click);
+            this.btnReduceOneMonth.Location = new System.Drawing.Point(10, 28);
+            this.btnReduceOneMonth.Name = "btnReduceOneMonth";
+            this.btnReduceOneMonth.Size = new System.Drawing.Size(80, 32);
+            this.btnReduceOneMonth.TabIndex = 0;
+            this.btnReduceOneMonth.Text = "上一月";
+            this.btnReduceOneMonth.Click += new System.EventHandler(this.btnReduceOneMonth_Click);
             // 
             // dpMonth
             // 
@@ -809,14 +809,14 @@ namespace DordaVik.Forms
             this.dpMonth.Size = new System.Drawing.Size(130, 29);
             this.dpMonth.TabIndex = 1;
             // 
-            // uiSymbolButton2
+            // btnAddOneMonth
             // 
-            this.uiSymbolButton2.Location = new System.Drawing.Point(240, 28);
-            this.uiSymbolButton2.Name = "uiSymbolButton2";
-            this.uiSymbolButton2.Size = new System.Drawing.Size(80, 32);
-            this.uiSymbolButton2.TabIndex = 2;
-            this.uiSymbolButton2.Text = "下一月";
-            this.uiSymbolButton2.Click += new System.EventHandler(this.uiSymbolButton2_Click);
+            this.btnAddOneMonth.Location = new System.Drawing.Point(240, 28);
+            this.btnAddOneMonth.Name = "btnAddOneMonth";
+            this.btnAddOneMonth.Size = new System.Drawing.Size(80, 32);
+            this.btnAddOneMonth.TabIndex = 2;
+            this.btnAddOneMonth.Text = "下一月";
+            this.btnAddOneMonth.Click += new System.EventHandler(this.btnAddOneMonth_Click);
             // 
             // uiGroupBox3
             // 

@@ -284,7 +284,7 @@ namespace DordaVik.Forms
             return;
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void tsmAccountPaySumamt_Click(object sender, EventArgs e)
         {
             DataRow currentRow = ((DataRowView)dgvHisSettlRec.CurrentRow.DataBoundItem).Row;
 
@@ -485,19 +485,19 @@ namespace DordaVik.Forms
             return;
         }
 
-        private void uiSymbolButton2_Click(object sender, EventArgs e)
+        private void btnAddOneMonth_Click(object sender, EventArgs e)
         {
             dpMonth.Value = dpMonth.Value.AddMonths(1);
         }
 
-        private void uiSymbolButton1_Click(object sender, EventArgs e)
+        private void btnReduceOneMonth_Click(object sender, EventArgs e)
         {
             dpMonth.Value = dpMonth.Value.AddMonths(-1);
         }
 
 
         //中心对账设置cbxInterface赋值
-        private void cbxInterface_2_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxInterface_2_SelectedValueChanged(object sender, EventArgs e)
         {
             DataTable dtInterface = (DataTable)cbxInterface_2.DataSource;
             int currentInterfaceRow = cbxInterface_2.SelectedIndex;

@@ -28,7 +28,7 @@ namespace DordaVik.Forms
         private System.Windows.Forms.ToolStripMenuItem tsmCheckDetail_Batch;
         private System.Windows.Forms.ToolStripMenuItem tsmHisRecord;
         private System.Windows.Forms.ToolStripMenuItem tsmAICheck;
-        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem tsmAccountPaySumamt;
         private System.Windows.Forms.ToolStripMenuItem 导出TXTToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem tsmExport;
         private System.Windows.Forms.ToolStripMenuItem tsmCompress;
@@ -97,8 +97,8 @@ namespace DordaVik.Forms
         private Sunny.UI.UIButton uiButton7;
         private Sunny.UI.UIButton uiButton8;
         private Sunny.UI.UIGroupBox uiGroupBox5;
-        private Sunny.UI.UISymbolButton uiSymbolButton1;
-        private Sunny.UI.UISymbolButton uiSymbolButton2;
+        private Sunny.UI.UISymbolButton btnReduceOneMonth;
+        private Sunny.UI.UISymbolButton btnAddOneMonth;
         private Sunny.UI.UIDatetimePicker dpMonth;
         private System.ComponentModel.IContainer components = null;
 
@@ -122,7 +122,7 @@ namespace DordaVik.Forms
             cmbSetter.setCbxDictionaryDataSource(Global.inf.interfaceDr.ToString(), "insutype", cbxInsuType);
             cmbSetter.setCbxDictionaryDataSource(Global.inf.interfaceDr.ToString(), "clr_type", cbxClrType);
             cbxInterface.SelectedValueChanged += cbxInterface_SelectedValueChanged;
-            cbxInterface_2.SelectedValueChanged += cbxInterface_2_SelectedIndexChanged;
+            cbxInterface_2.SelectedValueChanged += cbxInterface_2_SelectedValueChanged;
 
             grdSetter.SetHeaderTextOfCheck(dgvSettlSummary);
             grdSetter.SetHeaderTextOfDgvCenterSetlRec(dgvCenterSettlRec);
