@@ -338,7 +338,7 @@ namespace DordaVik.Tests
 
                     Ctl<UIRadioButton>(form, "rbMaped").Checked = true;  // 已对照 [09010058 → 05111002]
                     Assert.Equal(new[] { "BDY0007", "XA01AAA0003", "已对照" }, new[] { "itemCode", "insuCode", "flag" }.Select(c => Cell(his, 0, c)));
-                    Menu(form, "tsmUpdateMapedDirInfo");                    // mapped items refreshed from the centre [1360]
+                    Menu(form, "tsmUpdateMapedDirInfo");                 // mapped items refreshed from the centre [1360]
                     Assert.Equal("更新完成！", Said(dlg.Texts));
                     var item = (JObject)Rows("InsuDirectory", "XA01AAA0003").Single();
                     Assert.Equal(new[] { "18.5", "甲类", "101" }, new[] { "CeilingPrice", "ChargeItemLevelName", "ListType" }.Select(c => (string)item[c]));

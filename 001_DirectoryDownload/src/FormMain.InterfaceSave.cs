@@ -94,7 +94,7 @@ namespace DirectoryDownload
             }
             else
             {
-                // The saved rows are no longer interfaceTable, so a later save does not send them again.
+                // The saved rows are no longer changes, so a later save does not send them again.
                 interfaceTable.AcceptChanges();
             }
 

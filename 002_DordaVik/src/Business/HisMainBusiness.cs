@@ -800,7 +800,6 @@ namespace DordaVik.Business
                         mainDiagCode = jaAddDiagnoses[i]["diag_code"].ToString();
                         mainDiagName = jaAddDiagnoses[i]["diag_name"].ToString();
                     }
-                    jaAddDiagnoses[i]["mdtrt_id"] = new JObject();
                     jaAddDiagnoses[i]["mdtrt_id"] = Global.pat.mdtrtID;
                 }
 
